@@ -1,0 +1,164 @@
+using UnityEngine;
+using System;
+using P31RestKit;
+using UnityEngine.UI;
+
+
+public partial class GameManager : MonoBehaviour
+{
+	public static GameManager current = null;
+
+	/// <summary>
+	/// Clears every saved-match key under the given prefix, so only that mode's saved match is
+	/// wiped. Counters and their SET flags are zeroed rather than deleted.
+	/// </summary>
+	private void resetnormalPrefs(string append)
+	{
+		PlayerPrefs.SetInt(append + "isShowGameSaveDataPopup", 0);
+		PlayerPrefs.SetInt(append + "FistSaveData", 0);
+		PlayerPrefs.SetInt(append + "isPlayerBattingSET", 0);
+		PlayerPrefs.SetInt(append + "TotalOversToPlay", 0);
+		PlayerPrefs.SetInt(append + "TotalOversToPlaySET", 0);
+		PlayerPrefs.SetInt(append + "CurrentMatchRuns", 0);
+		PlayerPrefs.SetInt(append + "CurrentMatchRunsSET", 0);
+		PlayerPrefs.SetInt(append + "TargetRuns", 0);
+		PlayerPrefs.SetInt(append + "TargetRunsSET", 0);
+		PlayerPrefs.SetInt(append + "WicketCount", 0);
+		PlayerPrefs.SetInt(append + "WicketCountSET", 0);
+		PlayerPrefs.SetInt(append + "TotalWicketCountSET", 0);
+		PlayerPrefs.SetInt(append + "TotalGameExtras", 0);
+		PlayerPrefs.SetInt(append + "NoOfOversDone", 0);
+		PlayerPrefs.SetInt(append + "goodBallCnt", 0);
+		PlayerPrefs.SetInt(append + "NoOfBallsThrown", 0);
+		PlayerPrefs.SetInt(append + "inningChange", 0);
+		PlayerPrefs.SetInt(append + "MatchEnd", 0);
+		PlayerPrefs.SetInt(append + "OverExtras", 0);
+		PlayerPrefs.SetFloat(append + "RunRate", 0f);
+		PlayerPrefs.SetInt(append + "runsRequireToWin", 0);
+		PlayerPrefs.SetInt(append + "ballsRemaining", 0);
+		// The count is read again on each pass and zeroed only after this loop. Zeroing it first
+		// would leave the stored ball entries in place.
+		for (int i = 0; i < PlayerPrefs.GetInt(append + "BallsTypeList.Count"); i++)
+		{
+			PlayerPrefs.DeleteKey(append + "BallsTypeList.ToString()" + i);
+		}
+		PlayerPrefs.SetInt(append + "BallsTypeList.Count", 0);
+
+		PlayerPrefs.SetInt(append + "TotalGameExtrasSET", 0);
+		PlayerPrefs.SetInt(append + "NoOfOversDoneSET", 0);
+		PlayerPrefs.SetInt(append + "goodBallCntSET", 0);
+
+		PlayerPrefs.SetInt(append + "NoOfBallsThrownSET", 0);
+		PlayerPrefs.SetInt(append + "InningChange", 0);
+		PlayerPrefs.SetInt(append + "OverExtrasSET", 0);
+		PlayerPrefs.SetFloat(append + "RunRateSET", 0f);
+		PlayerPrefs.SetInt(append + "runsRequireToWin", 0);
+
+		PlayerPrefs.SetInt(append + "isBattingOnlySET", 0);
+		PlayerPrefs.SetInt(append + "isBowlingOnlySET", 0);
+		PlayerPrefs.SetInt(append + "isBattingBowlingSET", 0);
+	}
+
+	public void CalculateBatPowerMultiplier()
+	{
+		// Checked in order Bat0, Bat1, Bat2, so the first owned bat wins. If none is "true", the
+		// multiplier and BatNo keep their previous values.
+		if (PlayerPrefs.GetString("Bat0") == "true")
+		{
+			BatPowerMultiplier = 2;
+			BatNo = 0;
+		}
+		else if (PlayerPrefs.GetString("Bat1") == "true")
+		{
+			BatPowerMultiplier = 4;
+			BatNo = 1;
+		}
+		else if (PlayerPrefs.GetString("Bat2") == "true")
+		{
+			BatPowerMultiplier = 8;
+			BatNo = 2;
+		}
+	}
+
+	public void ResetBannerFlags()
+	{
+		isInsufficientBal = false;
+		isInsufficientBal1 = false;
+		isInsufficientBal2 = false;
+	}
+
+	public void LoadSelectedPlayMode()
+	{
+		// Each branch runs only when DataPrefix already names that mode and its selection flag is
+		// 1. Otherwise nothing changes.
+		if (DataPrefix.Equals("Q") && PlayerPrefs.GetInt("QuickMatchSelected") == 1)
+		{
+			DataPrefix = "Q";
+			isInsufficientBal2 = false;
+			IngameFlag = false;
+			isFunMode = false;
+
+			// A quick match needs at least 100 coins. With 99 the player goes back to the main
+			// menu.
+			if (Total_Coins >= 100)
+			{
+				GameStates.SetCurrent_State_TO(GAME_STATE.SELECT_TEAM);
+			}
+			else
+			{
+				GameStates.SetCurrent_State_TO(GAME_STATE.BK_MAIN_MENU);
+			}
+		}
+		else if (DataPrefix.Equals("T") && PlayerPrefs.GetInt("TournamentSelected") == 1)
+		{
+			DataPrefix = "T";
+			isInsufficientBal2 = false;
+			IngameFlag = false;
+			isFunMode = false;
+			ResetBets();
+			if (Total_Coins >= 0)
+			{
+				isPlayingTournament = true;
+				PlayerPrefs.SetInt(DataPrefix + "isBattingOnly", 0);
+				PlayerPrefs.SetInt(DataPrefix + "isBowlingOnly", 0);
+				PlayerPrefs.SetInt(DataPrefix + "isBattingBowling", 1);
+				PlayerPrefs.SetInt("ShowTournamentTeamSelectScreen", 0);
+
+				if (PlayerPrefs.GetInt("ShowTournamentTeamSelectScreen") == 0)
+				{
+					Tournament_PopUp_Flag = false;
+					GameStates.SetCurrent_State_TO(GAME_STATE.SELECT_TEAM_TOUR);
+				}
+				else
+				{
+					if(Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL)) {
+						setJumpToSemiFinal_From_Menu();
+					}
+					setTournamentParameters();
+					Tournament_PopUp_Flag = true;
+					// Round indices 0 to 2 open the group points table, and 3 or higher open the
+					// team match screen.
+					if (GameManager.SharedInstance.playerTournamentRoundIndex < 3)
+					{
+						GameStates.SetCurrent_State_TO(GAME_STATE.GROUP_POINTS_TABLE);
+					}
+					else
+					{
+						GameStates.SetCurrent_State_TO(GAME_STATE.TOUR_TEAMS_MATCH);
+					}
+				}
+			}
+			else
+			{
+				GameStates.SetCurrent_State_TO(GAME_STATE.BK_MAIN_MENU);
+			}
+		}
+		else if (DataPrefix.Equals("H") && PlayerPrefs.GetInt("isFunModeSET") == 1)
+        {
+			DataPrefix = "H";
+			isPlayingTournament = false;
+			isInsufficientBal2 = false;
+			IngameFlag = false;
+		}
+    }
+}
