@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Linq;
-using RestSdk_Wrapper;
 
 public partial class GameManager : MonoBehaviour
 {

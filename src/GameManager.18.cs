@@ -1,13 +1,9 @@
 using UnityEngine;
 using System;
-using P31RestKit;
-using UnityEngine.UI;
 
 
 public partial class GameManager : MonoBehaviour
 {
-	public static GameManager current = null;
-
 	/// <summary>
 	/// Clears every saved-match key under the given prefix, so only that mode's saved match is
 	/// wiped. Counters and their SET flags are zeroed rather than deleted.

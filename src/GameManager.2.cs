@@ -3,7 +3,6 @@ using System.Collections;
 using SimpleJSON; 
 using UnityEngine.Networking; 
 using System;
-using UnityEngine.UI;
 
 // Firebase Imports 
 using Firebase;

@@ -16,7 +16,7 @@ public partial class GameManager : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("FirstTime") == 0) {
 			PlayerPrefs.SetInt("Initial_coin",2000);
 			PlayerPrefs.SetInt("Total_PowerUp",0);
-			GameManager.Total_level=1;
+			Total_level=1;
 			// Matches Initial_coin, so a new player starts with 2000 coins.
 			PlayerPrefs.SetInt("TotalCoinsEarned",2000);
 			PlayerPrefs.SetString("Bat0","true");
@@ -213,7 +213,7 @@ public partial class GameManager : MonoBehaviour {
 			PlayerPrefs.SetInt("Match_Runs",0);
 			PlayerPrefs.SetInt ("FirstTimeSplash", 0);
 			PlayerPrefs.SetInt ("FirstTimeHITMode", 0);
-			GameManager.Total_level=1;
+			Total_level=1;
 			PlayerPrefs.SetString("Bat0","true");
 			PlayerPrefs.SetString("Bat1","false");
 			PlayerPrefs.SetString("Bat2","false");

@@ -464,7 +464,7 @@ public partial class                    GameManager: MonoBehaviour
         if (SharedInstance.isCoinsLess == true)
         {
             Debug.Log("In Here 222");
-            InGamecontroller.SharedInstance.Bk_Insufficient_Coins_PopUp_Retain();
+            Bk_Insufficient_Coins_PopUp_Retain();
         }
     }
     //--------------------------------------------------------------------------

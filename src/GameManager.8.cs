@@ -1,9 +1,6 @@
-using UnityEngine.SceneManagement;
 using UnityEngine;
 using System.Net.NetworkInformation;
 using System.Diagnostics;
-using P31RestKit;
-using UnityEngine.UI;
 using Firebase;
 using Debug = UnityEngine.Debug;
 using Firebase.Messaging;

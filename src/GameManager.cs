@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using UnityEngine.UI;
 using System;
 
 using Firebase.Messaging;
@@ -68,7 +67,7 @@ public partial class GameManager : MonoBehaviour
     private string Status;
     public string FCM_Token;
    
-    private string ElleVioResponseString;
+    private string MoMagicResponseString;
 	
     private static GameManager _instance = null;
  

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using Facebook.MiniJSON;
 using Firebase.Messaging;
-using P31.RestKit;
-using UnityEngine.SceneManagement;
 using Firebase;
 
 public partial class InGamecontroller : MonoBehaviour {

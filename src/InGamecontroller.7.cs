@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using MiniJSON;
-using UnityEngine.SceneManagement;
 using System.Linq;
 
 public partial class InGamecontroller : MonoBehaviour

@@ -1,4 +1,3 @@
-using AppStrings;
 
 /// <summary>
 /// Fields start as empty strings, not null, until login fills them.

@@ -1,0 +1,7 @@
+/// <summary>
+/// In-match banners.
+/// </summary>
+public enum BANNERS
+{
+	NONE
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// The batsman's stumps.
+/// </summary>
+public class Stumps : MonoBehaviour
+{
+	private static Stumps _instance = null;
+
+	public static Stumps SharedInstance
+	{
+		get
+		{
+			if (_instance == null) _instance = FindObjectOfType(typeof(Stumps)) as Stumps;
+			return _instance;
+		}
+	}
+
+	public void play(STUMPS_ANIMATION animation) { }
+}
