@@ -12,6 +12,7 @@ public static class MainMenuScene
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		new GameObject("Sound").AddComponent<MySound>();
+		MenuCarousels.Build();
 		new GameObject("GameManager").AddComponent<GameManager>();
 	}
 }

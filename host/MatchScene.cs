@@ -13,6 +13,7 @@ public static class MatchScene
 		camera.AddComponent<Camera>();
 		camera.AddComponent<Animation>();
 		new GameObject("Sound").AddComponent<MySound>();
+		MatchActors.Build();
 		new GameObject("InGamecontroller").AddComponent<InGamecontroller>();
 	}
 }

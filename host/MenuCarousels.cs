@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// The MainMenu scene's selection carousels: the team carousels and the story and challenge boards.
+/// </summary>
+public static class MenuCarousels
+{
+	public static void Build()
+	{
+	}
+}
