@@ -12,7 +12,7 @@ public static class MainMenuScene
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		new GameObject("Sound").AddComponent<MySound>();
-		MenuCarousels.Build();
-		new GameObject("GameManager").AddComponent<GameManager>();
+		GameManager manager = new GameObject("GameManager").AddComponent<GameManager>();
+		MenuCarousels.Build(manager);
 	}
 }

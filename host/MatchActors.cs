@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The match scenes' players and their props: batsmen, bowler, keeper, fielders, ball and stumps.
+/// The match scenes' fielding side and the ball: bowler, keeper, fielders, ball, pitch marker and stumps.
 /// </summary>
 public static class MatchActors
 {

@@ -14,6 +14,7 @@ public static class MatchScene
 		camera.AddComponent<Animation>();
 		new GameObject("Sound").AddComponent<MySound>();
 		MatchActors.Build();
+		MatchBatsmen.Build();
 		new GameObject("InGamecontroller").AddComponent<InGamecontroller>();
 	}
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public static class MenuCarousels
 {
-	public static void Build()
+	public static void Build(GameManager manager)
 	{
 	}
 }
