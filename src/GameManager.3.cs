@@ -317,6 +317,8 @@ public partial class GameManager : MonoBehaviour {
 		GameStates.RegisterStates (GAME_STATE.START_BATSMAN_SELECT_SCREEN, StartBatsmanSelectScreen);
 		GameStates.RegisterStates (GAME_STATE.BATSMAN_SELECT_SCREEN, BatsmanSelectScreen);
 		GameStates.RegisterStates (GAME_STATE.BOWLER_SELECT_SCREEN, BowlerSelectScreen);
+		// An over that ended on a wicket picks its next bowler after the new batsman.
+		GameStates.RegisterStates (GAME_STATE.PRE_INNING_OVER_CHANGE, BowlerSelectScreen);
 		GameStates.RegisterStates (GAME_STATE.POPUP_SUCCESS, PopUP_Success);
 		GameStates.RegisterStates (GAME_STATE.SETTINGS,settings);
 		GameStates.RegisterStates (GAME_STATE.GAMEDATASAVE_POPUP, GameDataSave_Popup);
