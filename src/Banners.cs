@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// In-match banners.
+/// In-match banners. The match only ever clears them (BANNERS.NONE), so nothing is drawn.
 /// </summary>
 public class Banners : MonoBehaviour
 {
@@ -16,5 +16,10 @@ public class Banners : MonoBehaviour
 		}
 	}
 
-	public void DisplayBanner(BANNERS banner) { }
+	public BANNERS currentBanner = BANNERS.NONE;
+
+	public void DisplayBanner(BANNERS banner)
+	{
+		currentBanner = banner;
+	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The batsman's stumps.
+/// The batsman's stumps; the ball breaks them with the clip named after the STUMPS_ANIMATION.
 /// </summary>
 public class Stumps : MonoBehaviour
 {
@@ -16,5 +16,8 @@ public class Stumps : MonoBehaviour
 		}
 	}
 
-	public void play(STUMPS_ANIMATION animation) { }
+	public void play(STUMPS_ANIMATION stumpsAnimation)
+	{
+		GetComponent<Animation>().Play(stumpsAnimation.ToString());
+	}
 }

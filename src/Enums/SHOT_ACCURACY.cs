@@ -3,5 +3,8 @@
 /// </summary>
 public enum SHOT_ACCURACY
 {
-	NONE = -1
+	NONE = -1,
+	EARLY,
+	PERFECT,
+	LATE
 }

@@ -3,5 +3,9 @@
 /// </summary>
 public enum WICKET_KEEPER_STATES
 {
+	IDLE,
+	COLLECT_BALL,
+	DIVE,
+	STUMPING,
 	APPEAL
 }
