@@ -50,9 +50,7 @@ public partial class GameManager : MonoBehaviour
 				Player_Available = null;
 				
 				selectBatsman = true;
-				if(PlayerPrefs.GetInt (DataPrefix + "isPlayerBatting") == 1){
-					BatsmanScript.SharedInstance.setBatsManDetailsObject ();
-				}
+				BatsmanScript.SharedInstance.setBatsManDetailsObject ();
                 stopAllCoroutine = false;
                 // This stops every coroutine started on this component before the state changes,
                 // so nothing still running can act on the new state.
@@ -277,6 +275,7 @@ public partial class GameManager : MonoBehaviour
 				StopAllCoroutines ();
 				BatsManIndex = 8;						
 				RunnerIndex = 7;
+				BatsmanScript.SharedInstance.setBatsManDetailsObject ();
 				
 				InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.BATSMAN_ENTERING_GROUND);
 				GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
@@ -287,6 +286,7 @@ public partial class GameManager : MonoBehaviour
 			StopAllCoroutines ();
 			BatsManIndex = 8;						
 			RunnerIndex = 7;
+			BatsmanScript.SharedInstance.setBatsManDetailsObject ();
 			
 			InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.BATSMAN_ENTERING_GROUND);
 			GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);

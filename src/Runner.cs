@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The non-striking runner.
+/// The non-striking batsman at the bowler's end. BatsmanScript moves him when the batsmen run.
 /// </summary>
 public class Runner : MonoBehaviour
 {
@@ -16,5 +16,17 @@ public class Runner : MonoBehaviour
 		}
 	}
 
-	public void StartRunner() { }
+	// His place at the bowler's end, where every ball starts.
+	[HideInInspector]
+	public Vector3 creasePosition;
+
+	void Awake()
+	{
+		creasePosition = transform.position;
+	}
+
+	public void StartRunner()
+	{
+		transform.position = creasePosition;
+	}
 }
