@@ -1,0 +1,101 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The menu jobs: the agreement, the main menu hub, settings, help and about.
+/// </summary>
+public class MenuTests : GameTest
+{
+	const string Agree = "tap 753 471";
+
+	static bool Shows(string texture)
+	{
+		return Engine.LastDrawn.Exists(record => record.kind == "texture" && record.text == texture);
+	}
+
+	static bool IsMenuMusicPlaying()
+	{
+		return Camera.main.transform.Find("MAIN_MENU").GetComponent<AudioSource>().isPlaying;
+	}
+
+	[Fact]
+	public void AgreementShowsUntilAgreedThenTheMenuOpensAtOnce()
+	{
+		Launch();
+		Assert.Equal(GAME_STATE.END_USER_AGREEMENT, GameStates.currentState);
+		Assert.Contains("End User Agreement", Labels);
+		Run("tap 213 471");
+		Assert.True(Engine.QuitRequested);
+
+		Launch();
+		Assert.Equal(GAME_STATE.END_USER_AGREEMENT, GameStates.currentState);
+		Run(Agree);
+		Assert.Equal(1, PlayerPrefs.GetInt("EndUserScreen"));
+		Assert.Equal(GAME_STATE.BK_MAIN_MENU, GameStates.currentState);
+		Assert.Contains("2000", Labels);
+		Run("quit");
+
+		Launch();
+		Assert.Equal(GAME_STATE.BK_MAIN_MENU, GameStates.currentState);
+	}
+
+	[Fact]
+	public void MainMenuButtonsReachTheirScreensAndLinksOpen()
+	{
+		Launch();
+		Run(Agree, "tap 842 455");
+		Assert.Equal(GAME_STATE.STORE, GameStates.currentState);
+		Run("tap 100 612", "tap 100 615");
+		Assert.Equal(GAME_STATE.ABOUT_US, GameStates.currentState);
+		Run("tap 100 612", "tap 296 615");
+		Assert.Equal(GAME_STATE.SETTINGS, GameStates.currentState);
+		Run("tap 100 612", "tap 495 615");
+		Assert.Equal(GAME_STATE.HELP, GameStates.currentState);
+		Run("tap 100 612", "tap 695 615", "tap 875 615");
+		Assert.Equal(GAME_STATE.BK_MAIN_MENU, GameStates.currentState);
+		Assert.Equal(2, Engine.OpenedUrls.Count);
+	}
+
+	[Fact]
+	public void SettingsAreSavedOnBackAppliedToSoundAndShownAfterRelaunch()
+	{
+		Launch();
+		Run(Agree);
+		Assert.True(IsMenuMusicPlaying());
+		Run("tap 296 615", "tap 132 355", "tap 304 355", "tap 478 306", "tap 653 355", "tap 826 306", "back");
+		Assert.Equal(GAME_STATE.SETTINGS, GameStates.currentState);
+		Run("tap 479 468");
+		Assert.Single(Engine.OpenedUrls);
+		Run("tap 100 612");
+		Assert.Equal(GAME_STATE.BK_MAIN_MENU, GameStates.currentState);
+		Assert.Equal(new int[] { 0, 0, 1, 2, 1 }, new int[] { PlayerPrefs.GetInt("soundON"), PlayerPrefs.GetInt("commentaryON"), PlayerPrefs.GetInt("controlCount"), PlayerPrefs.GetInt("cameraCount"), PlayerPrefs.GetInt("isAutoBallMode") });
+		Assert.False(IsMenuMusicPlaying());
+		Run("quit");
+
+		Launch();
+		Run("tap 296 615");
+		Assert.True(Shows("Bk_Tex_Settings_Sound_off_btn_active"));
+		Assert.True(Shows("Bk_Tex_Settings_PlayControl_tap_btn_active"));
+		Assert.True(Shows("Bk_Tex_Settings_Camera_back_btn_active"));
+		Run("tap 132 306", "tap 100 612");
+		Assert.True(IsMenuMusicPlaying());
+	}
+
+	[Fact]
+	public void HelpTabsAndAboutUsGoBackWithButtonOrBackKey()
+	{
+		Launch();
+		Run(Agree, "tap 495 615", "tap 284 220");
+		Assert.True(Shows("Bk_Tex_Help_bowling_content"));
+		Run("tap 125 220");
+		Assert.True(Shows("Bk_Tex_Help_batting_content"));
+		Run("back");
+		Assert.Equal(GAME_STATE.BK_MAIN_MENU, GameStates.currentState);
+		Run("tap 100 615");
+		Assert.Contains("ABOUT US", Labels);
+		Run("back");
+		Assert.Equal(GAME_STATE.BK_MAIN_MENU, GameStates.currentState);
+		Run("tap 100 615", "tap 100 612");
+		Assert.Equal(GAME_STATE.BK_MAIN_MENU, GameStates.currentState);
+	}
+}
