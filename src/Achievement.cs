@@ -1,7 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Batting and bowling achievements.
+/// Batting and bowling achievements, kept in PlayerPrefs under their GameManager.AchievementIcons
+/// names (1 unlocked), which the achievements screen reads. ACHIEVEMENTS follows the order of
+/// AchievementIds, the ids paired by index with those names.
 /// </summary>
 public class Achievement : MonoBehaviour
 {
@@ -16,6 +18,13 @@ public class Achievement : MonoBehaviour
 		}
 	}
 
-	public void UnLock(ACHIEVEMENTS achievement) { }
-	public bool isUnLock(ACHIEVEMENTS achievement) { return false; }
+	public void UnLock(ACHIEVEMENTS achievement)
+	{
+		PlayerPrefs.SetInt(GameManager.SharedInstance.AchievementIcons[(int)achievement], 1);
+	}
+
+	public bool isUnLock(ACHIEVEMENTS achievement)
+	{
+		return PlayerPrefs.GetInt(GameManager.SharedInstance.AchievementIcons[(int)achievement]) == 1;
+	}
 }

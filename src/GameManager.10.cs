@@ -376,8 +376,7 @@ public partial class GameManager : MonoBehaviour
         gui.DrawTexture(750f, 260f, 162f, 225f, IMAGE_TYPE.Bk_Tex_Store_50000_coins_tab);
         if (gui.Button(750f, 442f, 160f, 42f, IMAGE_TYPE.Bk_Tex_Store_200_rs_btn_active, IMAGE_TYPE.Bk_Tex_Store_200_rs_btn_normal, false, null, string.Empty))
         {
-            // The fifth pack uses index 5, not 4, so Bk_InApp_Ids must have at least six entries.
-            InApp_CoinsPack_Index = 5;
+            InApp_CoinsPack_Index = 4;
              InAppIntegration.SharedInstance.PurchaseInAppProduct(Bk_InApp_Ids[InApp_CoinsPack_Index]);
         }
 

@@ -1,32 +1,33 @@
 /// <summary>
-/// Batting and bowling milestones unlocked during a match.
+/// Batting and bowling milestones unlocked during a match, in the order of GameManager.AchievementIds
+/// (paired by index with the AchievementIcons names they are kept under).
 /// </summary>
 public enum ACHIEVEMENTS
 {
-	SERIAL_HITTER,
 	BOUNDARY_BLASTER,
+	SERIAL_HITTER,
 	POWER_HITTER,
 	THUNDER_BLADE,
 	BALL_BLASTER,
 	GOLDEN_OVER_BAT,
-	RAISE_TO_BAT,
 	QUICK_HITTER,
+	RAISE_TO_BAT,
 	RUN_MACHINE,
 	MASTER_BLASTER,
 	LITTLE_MASTER,
 	BLADE_MASTER,
 	GOD_OF_CRICKET,
-	RAISE_TO_BALL,
-	GOLDEN_OVER_BALL,
-	THE_BOWL_NATOR,
-	DOT_KING,
 	THE_DESOLATOR,
-	THE_WRECKING_BALL,
 	BATSMEN_DILEMMA,
 	BATSMEN_NIGHTMARE,
+	THE_WRECKING_BALL,
 	MASTER_OF_THE_BALL,
 	WICKET_SLAYER,
 	WICKET_MASTER,
 	THE_GOLDEN_HAND,
+	RAISE_TO_BALL,
+	THE_BOWL_NATOR,
+	DOT_KING,
+	GOLDEN_OVER_BALL,
 	NUKER
 }
