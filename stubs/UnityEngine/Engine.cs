@@ -440,7 +440,7 @@ namespace UnityEngine
 				foreach (Component c in components.ToArray())
 				{
 					MonoBehaviour mb = c as MonoBehaviour;
-					if (!(mb is null) && !mb.started && mb.awoken && mb.on && Live(mb))
+					if (!(mb is null) && !mb.started && mb.awoken && mb.on && Live(mb) && !Doomed(mb))
 					{
 						Ready(mb);
 						any = true;
