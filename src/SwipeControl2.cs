@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Swipe control of the story board.
+/// Swipe control of the story board (a SwipeControl5 that the screens find and reset).
 /// </summary>
-public class SwipeControl2 : MonoBehaviour
+public class SwipeControl2 : SwipeControl5
 {
 	private static SwipeControl2 _instance = null;
 
@@ -15,6 +15,4 @@ public class SwipeControl2 : MonoBehaviour
 			return _instance;
 		}
 	}
-
-	public void ResetValues() { }
 }

@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Swipe control of the challenge boards.
+/// Swipe control shared by the batting and bowling challenge boards (a SwipeControl5 that the
+/// screens find and reset).
 /// </summary>
-public class SwipeControl3 : MonoBehaviour
+public class SwipeControl3 : SwipeControl5
 {
 	private static SwipeControl3 _instance = null;
 
@@ -15,6 +16,4 @@ public class SwipeControl3 : MonoBehaviour
 			return _instance;
 		}
 	}
-
-	public void ResetValues() { }
 }

@@ -1,19 +1,6 @@
-using UnityEngine;
-
 /// <summary>
-/// Swipe value control of a team carousel.
+/// Swipe value control of the opponent team carousel: the same control as SwipeControl5.
 /// </summary>
-public class SwipeControl6 : MonoBehaviour
+public class SwipeControl6 : SwipeControl5
 {
-
-	public bool skipAutoSetup;
-	public bool clickEdgeToSwitch;
-	public int maxValue;
-	public int currentValue;
-	public int startValue;
-	public float partWidth;
-	public float smoothValue;
-
-	public void SetMouseRect(Rect rect) { }
-	public void Setup() { }
 }

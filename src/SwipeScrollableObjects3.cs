@@ -1,10 +1,11 @@
-using UnityEngine;
-
 /// <summary>
-/// A selection carousel.
+/// The bowling challenge board: the story board's carousel with an option of its own.
 /// </summary>
-public class SwipeScrollableObjects3 : MonoBehaviour
-{
+public class SwipeScrollableObjects3 : SwipeScrollableObjects1 {
 
-	public static int currentSelectedOption;
+	public static new int currentSelectedOption;
+
+	protected override void Select ( int option ) {
+		currentSelectedOption = option;
+	}
 }
