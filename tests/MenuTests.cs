@@ -43,15 +43,16 @@ public class MenuTests : GameTest
 	public void MainMenuButtonsReachTheirScreensAndLinksOpen()
 	{
 		Launch();
-		Run(Agree, "tap 842 455");
-		Assert.Equal(GAME_STATE.STORE, GameStates.currentState);
-		Run("tap 100 612", "tap 100 615");
-		Assert.Equal(GAME_STATE.ABOUT_US, GameStates.currentState);
-		Run("tap 100 612", "tap 296 615");
-		Assert.Equal(GAME_STATE.SETTINGS, GameStates.currentState);
-		Run("tap 100 612", "tap 495 615");
-		Assert.Equal(GAME_STATE.HELP, GameStates.currentState);
-		Run("tap 100 612", "tap 695 615", "tap 875 615");
+		Run(Agree);
+		GAME_STATE[] screens = { GAME_STATE.BK_STORY_SELECTION, GAME_STATE.BK_CHALLENGES, GAME_STATE.SELECT_TEAM, GAME_STATE.STORE, GAME_STATE.ABOUT_US, GAME_STATE.SETTINGS, GAME_STATE.HELP };
+		string[] buttons = { "tap 424 366", "tap 632 366", "tap 842 270", "tap 842 455", "tap 100 615", "tap 296 615", "tap 495 615" };
+		for (int i = 0; i < screens.Length; i++)
+		{
+			Run(buttons[i]);
+			Assert.Equal(screens[i], GameStates.currentState);
+			Run("tap 100 612");
+		}
+		Run("tap 695 615", "tap 875 615");
 		Assert.Equal(GAME_STATE.BK_MAIN_MENU, GameStates.currentState);
 		Assert.Equal(2, Engine.OpenedUrls.Count);
 	}
