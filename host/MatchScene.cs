@@ -43,8 +43,8 @@ public static class MatchScene
 		new GameObject("Store").AddComponent<Store>();
 
 		InGamecontroller controller = new GameObject("InGamecontroller").AddComponent<InGamecontroller>();
-		controller.playerBatsMan_RH = new GameObject("playerBatsMan_RH").transform;
-		controller.OpponentBatsMan_RH = new GameObject("OpponentBatsMan_RH").transform;
+		controller.playerBatsMan_RH = GameObject.Find("PlayerBatsMan_RH").transform;
+		controller.OpponentBatsMan_RH = GameObject.Find("OpponentBatsMan_RH").transform;
 		controller.playerMaterial = Kit("Player");
 		controller.playerPropsMaterial = Kit("PlayerProps");
 		controller.PlayerhelmetPropsMaterial = Kit("PlayerHelmet");

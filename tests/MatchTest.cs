@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Starts a quick match as a player does: agree, Quick Play, two different teams, the overs and
+/// the mode, then OK on the reward notice, which loads the match at its ground view.
+/// </summary>
+public abstract class MatchTest : GameTest
+{
+	protected const int Batting = 0, Bowling = 1, BattingBowling = 2;
+
+	/// <summary>
+	/// Seeds for StartQuickMatch that make the toss of a batting-and-bowling match won, or lost
+	/// with the opponent choosing to bat or to bowl.
+	/// </summary>
+	protected const int WonToss = 3, LostTossOpponentBats = 2, LostTossOpponentBowls = 1;
+
+	static readonly string[] ModeTaps = { "tap 787 400", "tap 867 400", "tap 828 448" };
+
+	protected void StartQuickMatch(int mode, int overs, int seed = 0)
+	{
+		Launch();
+		// Agree, Quick Play, the next opponent team, Next.
+		Run("tap 750 470", "tap 840 270", "tap 87 395", "tap 850 612");
+		int overIndex = System.Array.IndexOf(new int[] { 3, 5, 10, 20 }, overs);
+		Run("tap " + (264 + 83 * (overIndex % 2)) + " " + (401 + 48 * (overIndex / 2)), ModeTaps[mode], "tap 850 612");
+		Random.InitState(seed);
+		Run("tap 468 411");
+	}
+
+	protected static InGamecontroller Match
+	{
+		get { return InGamecontroller.SharedInstance; }
+	}
+}
