@@ -67,4 +67,79 @@ public class MatchStartTests : MatchTest
 		Assert.Equal(GAME_STATE.START_BATSMAN_SELECT_SCREEN, GameStates.currentState);
 		Assert.True(Shows("NON STRIKER"));
 	}
+
+	/// <summary>
+	/// From the ground view of a bowling-only quick match to the first delivery, which waits for
+	/// the pitch marker.
+	/// </summary>
+	void BowlFirstBall()
+	{
+		StartQuickMatch(Bowling, 3);
+		Run("tap 850 612", "tap 850 612", "wait 1.5", "tap 850 612", "tap 850 612", "tap 850 612");
+		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
+	}
+
+	[Fact]
+	public void PauseResumesShowsTheScoreboardsAndQuitsToTheMainMenu()
+	{
+		BowlFirstBall();
+		Run("tap 40 40");
+		Assert.Equal(GAME_STATE.BK_PAUSE_MENU, GameStates.currentState);
+		Assert.Contains("GAME PAUSED", Labels);
+		Assert.Equal(0f, Time.timeScale);
+		Run("tap 480 262");
+		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		Assert.Equal(1f, Time.timeScale);
+
+		Run("tap 40 40", "tap 480 333");
+		Assert.Contains("Batting Score Board", Labels);
+		Run("tap 670 41");
+		Assert.Contains("Bowling Score Board", Labels);
+		Run("back");
+		Assert.Equal(GAME_STATE.BK_PAUSE_MENU, GameStates.currentState);
+
+		Run("back");
+		Assert.Contains("Do you want to return to main menu?", Labels);
+		Run("tap 453 416", "tap 480 403", "tap 452 344");
+		Assert.Equal(GAME_STATE.BK_MAIN_MENU, GameStates.currentState);
+		Assert.Equal("MainMenu", Engine.CurrentScene);
+		Assert.Equal(1, PlayerPrefs.GetInt("QisShowGameSaveDataPopup"));
+	}
+
+	[Fact]
+	public void RestartInAChallengeChargesItsFeeAgainOrAsksForCoins()
+	{
+		Launch();
+		// Agree, Challenges, Batting, the first challenge, then on to the first ball.
+		Run("tap 750 470", "tap 632 366", "tap 266 309", "tap 850 612");
+		Assert.Equal(1750, PlayerPrefs.GetInt("TotalCoinsEarned"));
+		Run("tap 850 612", "tap 850 612", "tap 850 612", "tap 40 40", "tap 480 333");
+		Assert.Equal(1500, PlayerPrefs.GetInt("TotalCoinsEarned"));
+		Assert.Equal(INGAME_STATES.BASIC, Match.currentState);
+
+		Run("tap 850 612", "tap 850 612", "tap 40 40");
+		PlayerPrefs.SetInt("TotalCoinsEarned", 200);
+		Run("tap 480 333");
+		Assert.Equal(GAME_STATE.BK_INSUFFICIENT_COINS_POPUP, GameStates.currentState);
+		Assert.Equal(200, PlayerPrefs.GetInt("TotalCoinsEarned"));
+	}
+
+	[Fact]
+	public void StoryObjectivesShowAtTheFirstBallAndInTheInfoOverlay()
+	{
+		Launch();
+		// Agree, Story, the first story and its match.
+		Run("tap 750 470", "tap 424 366", "tap 850 612", "tap 850 612");
+		Run("tap 850 612", "tap 850 612", "tap 850 612");
+		Assert.Contains("Required 30 Runs in 30 Balls", Labels);
+		Assert.Contains("Required 30 from 30 balls", Labels);
+
+		Run("tap 922 37");
+		Assert.Equal(GAME_STATE.BK_INGAME_INFO, GameStates.currentState);
+		Assert.Contains("Minimum 4's Required = 2 & Minimum 6's Required = 2", Labels);
+		Run("tap 922 37");
+		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		Run("tap 685 150");
+		Assert.DoesNotContain("Objective 1", Labels);
+	}
 }
