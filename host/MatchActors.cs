@@ -64,7 +64,8 @@ public static class MatchActors
 
 		GameObject ball = Place("Ball", bowlerScript.BallReleasePosition.position, null);
 		ball.AddComponent<Renderer>();
-		ball.AddComponent<Rigidbody>();
+		// Kinematic in the bowler's hand, as BallScript.resetBallVariables leaves it.
+		ball.AddComponent<Rigidbody>().isKinematic = true;
 		BallScript ballScript = ball.AddComponent<BallScript>();
 		BallIndicatorScript indicator = ball.AddComponent<BallIndicatorScript>();
 		ballScript.ballShadow = Place("Ball_Shadow", new Vector3(0f, 0.01f, 0f), null).transform;

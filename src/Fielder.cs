@@ -18,13 +18,10 @@ public class Fielder : MonoBehaviour
 	// The ball is picked up within this distance on the ground.
 	public float pickUpDistance = 1.5f;
 
-	private bool hasBall;
-
 	public void StartFielder()
 	{
 		StopAllCoroutines();
 		activate = false;
-		hasBall = false;
 		if (Bowler == null)
 		{
 			transform.position = IdlePosition;
@@ -35,7 +32,7 @@ public class Fielder : MonoBehaviour
 	{
 		BallScript ball = BallScript.SharedInstance;
 		bool isChasing = (Bowler == null) ? (activate && fieldingActivated) : MoveBowlerTowardBall;
-		if (!isChasing || hasBall || ball.isBallInFielderHand || ball.isBallThrownAtWeeketKeeper || ball.isBallAtWicketKeeper)
+		if (!isChasing || ball.isBallInFielderHand || ball.isBallThrownAtWeeketKeeper || ball.isBallAtWicketKeeper)
 		{
 			return;
 		}
@@ -50,7 +47,6 @@ public class Fielder : MonoBehaviour
 
 	IEnumerator ThrowToWicketKeeper()
 	{
-		hasBall = true;
 		BallScript ball = BallScript.SharedInstance;
 		ball.isBallInFielderHand = true;
 		ball.setBallVelocitToZero();

@@ -40,10 +40,12 @@ public class WicketKeeper : MonoBehaviour
 
 	void Update()
 	{
-		if (_currentState != null)
+		// He takes his stance again as the bowler runs in.
+		if (_currentState != idle && InGamecontroller.SharedInstance.currentState == INGAME_STATES.START_BOWLING)
 		{
-			_currentState();
+			StartWicketKeeper();
 		}
+		_currentState();
 	}
 
 	public void StartWicketKeeper()
