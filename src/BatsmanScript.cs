@@ -276,6 +276,12 @@ public class BatsmanScript : MonoBehaviour
 	/// </summary>
 	void running()
 	{
+		// A run-out ends the running.
+		if (isBatsManOut)
+		{
+			setCurrentStateTo(BATSMAN_STATES.IDLE_STAND);
+			return;
+		}
 		transform.position = Vector3.MoveTowards(transform.position, runTo, runSpeed * Time.deltaTime);
 		Transform runner = Runner.SharedInstance.transform;
 		runner.position = new Vector3(runner.position.x, runner.position.y, battingCrease.z + Runner.SharedInstance.creasePosition.z - transform.position.z);

@@ -327,6 +327,7 @@ public partial class                    GameManager: MonoBehaviour
         if (gui.Button(312.0f, 385.0f, 134.0f, 70.0f, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_NOTSELECTED, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_SELECTED))
         {
             // Both the YES and NO buttons end up in the same story decision call.
+            isCoinsLess = false;
             if (InGamecontroller.SharedInstance != null)
                 InGamecontroller.SharedInstance.CheckStoryGameDecision();
         }
@@ -334,6 +335,7 @@ public partial class                    GameManager: MonoBehaviour
 
         if (gui.Button(525.0f, 385.0f, 134.0f, 70.0f, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_NOTSELECTED, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_SELECTED))
         {
+            isCoinsLess = false;
             if (InGamecontroller.SharedInstance != null)
                 InGamecontroller.SharedInstance.CheckStoryGameDecision();
         }
@@ -456,8 +458,8 @@ public partial class                    GameManager: MonoBehaviour
             else
             {
                 Debug.Log("In Here else");
-                // Once set, this flag keeps the retain popup drawing on every pass. Nothing in
-                // these screens clears it.
+                // Once set, this flag keeps the insufficient-coins popup drawing on every pass
+                // until one of its buttons gives up.
                 isCoinsLess = true;
             }                          
         }
