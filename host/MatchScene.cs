@@ -26,6 +26,7 @@ public static class MatchScene
 			umpire.animationClip[i] = Resources.Load("AnimationClips/Umpire_" + (UMPIRE_DECISION)i) as AnimationClip;
 		}
 		umpire.IdlePosition = new GameObject("Umpire Position").transform;
+		umpire.idleAnimationSpeed = 1f;
 
 		new GameObject("Effects").AddComponent<Effects>();
 		EffectHandler effectHandler = new GameObject("EffectHandler").AddComponent<EffectHandler>();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -142,4 +143,46 @@ public class MatchStartTests : MatchTest
 		Run("tap 685 150");
 		Assert.DoesNotContain("Objective 1", Labels);
 	}
+
+	/// <summary>
+	/// One delivery of the player's: the marker where it is, the needle stopped short of a no-ball,
+	/// a yorker, and then what the ball meets.
+	/// </summary>
+	void Bowl(string meets)
+	{
+		Run("tap 500 100", "tap 500 450");
+		float wait = 0f;
+		while (Mathf.PingPong(Time.time + wait + 0.02f, 1f) > 0.5f)
+		{
+			wait += 0.02f;
+		}
+		Run("wait " + wait.ToString(CultureInfo.InvariantCulture), "tap 60 200", "tap 870 420", "wait 1.5", "touch " + meets, "wait 3");
+	}
+
+	[Fact]
+	public void AnOverEndingOnAWicketPicksTheNextBowlerAfterTheNewBatsman()
+	{
+		BowlFirstBall();
+		Player_Details firstBowler = BowlerScript.SharedInstance.BowlerObject;
+		for (int ball = 0; ball < 5; ball++)
+		{
+			Bowl("Wk_Body");
+			Run("tap 850 612", "wait 0.5");
+		}
+		Bowl("Stumps");
+		Run("tap 850 612", "tap 850 612");
+		Assert.Equal(GAME_STATE.PRE_INNING_OVER_CHANGE, GameStates.currentState);
+		// The first bowler has bowled his one over: "NA", and a tap on him changes nothing.
+		Assert.Contains("NA", Labels);
+		Run("tap 300 157", "tap 850 612");
+		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		Assert.NotSame(firstBowler, BowlerScript.SharedInstance.BowlerObject);
+
+		// A wicket within the over brings in the batsman and play goes straight on.
+		Bowl("Stumps");
+		Run("tap 850 612", "tap 850 612");
+		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		Assert.Equal(2, Match.WicketCount);
+	}
 }
+
