@@ -120,7 +120,7 @@ public partial class InGamecontroller : MonoBehaviour
 		case INGAME_STATES.MATCH_END:
 			_currentState = matchEnd;
 			break;
-		default:
+		case INGAME_STATES.UMPIRE_DECISION:
 			// The umpire's signals drive the match until they end.
 			_currentState = null;
 			break;

@@ -76,8 +76,13 @@ public class MatchStartTests : MatchTest
 	void BowlFirstBall()
 	{
 		StartQuickMatch(Bowling, 3);
-		Run("tap 850 612", "tap 850 612", "wait 1.5", "tap 850 612", "tap 850 612", "tap 850 612");
+		Run("tap 850 612", "tap 850 612", "wait 1.5", "tap 850 612", "tap 850 612");
+		Assert.DoesNotContain("OVERS  0.0", Labels);
+		// Past the tutorial page the HUD shows the score, the overs and the target.
+		Run("tap 850 612");
 		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
+		Assert.Contains("OVERS  0.0", Labels);
+		Assert.Contains("Target : " + Match.TargetRuns, Labels);
 	}
 
 	[Fact]
