@@ -39,9 +39,8 @@ public static class MatchScene
 		effectHandler.effectCamera = new GameObject("Effect Camera").AddComponent<Camera>();
 		effectHandler.effectCamera.enabled = false;
 
+		// Store and Achievement come with the GameManager, which lasts from the main menu.
 		new GameObject("Tutorial").AddComponent<Tutorial>();
-		new GameObject("Achievement").AddComponent<Achievement>();
-		new GameObject("Store").AddComponent<Store>();
 
 		InGamecontroller controller = new GameObject("InGamecontroller").AddComponent<InGamecontroller>();
 		controller.playerBatsMan_RH = GameObject.Find("PlayerBatsMan_RH").transform;
