@@ -96,7 +96,8 @@ public static class Launcher
 	}
 
 	/// <summary>
-	/// The states and what the last frame drew: labels and buttons with their layout rects.
+	/// The states and what the last frame drew: labels and buttons with their layout rects, and the
+	/// 3D texts in view.
 	/// </summary>
 	public static string Screen()
 	{
@@ -113,7 +114,8 @@ public static class Launcher
 			{
 				continue;
 			}
-			string line = string.Format(CultureInfo.InvariantCulture, "  {0,-7} {1} ({2:0},{3:0},{4:0},{5:0})", record.kind, record.kind == "label" ? "\"" + record.text.Replace("\n", "\\n") + "\"" : record.text, record.rect.x, record.rect.y, record.rect.width, record.rect.height);
+			string content = record.kind == "label" || record.kind == "text" ? "\"" + record.text.Replace("\n", "\\n") + "\"" : record.text;
+			string line = record.kind == "text" ? "  text    " + content : string.Format(CultureInfo.InvariantCulture, "  {0,-7} {1} ({2:0},{3:0},{4:0},{5:0})", record.kind, content, record.rect.x, record.rect.y, record.rect.width, record.rect.height);
 			if (shown.Add(line))
 			{
 				text.Append(line).Append('\n');

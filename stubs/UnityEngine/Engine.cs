@@ -71,6 +71,10 @@ namespace UnityEngine
 				Drawn.Clear();
 				Broadcast("OnGUI");
 				GUI.BeginLayer();
+				// 3D text in view is recorded too, as kind "text" with no screen rect.
+				foreach (Component c in components)
+					if (c is TextMesh && Live(c))
+						Drawn.Add(new GUIRecord { kind = "text", text = ((TextMesh)c).text });
 				LastDrawn = new List<GUIRecord>(Drawn);
 				FlushDestroys();
 				time += FrameSeconds * frameScale;

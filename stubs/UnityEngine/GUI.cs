@@ -11,7 +11,7 @@ namespace UnityEngine
 	// One thing drawn in a frame (not Unity's).
 	public sealed class GUIRecord
 	{
-		public string kind;     // "label", "button", "texture" or "toggle"
+		public string kind;     // "label", "button", "texture", "toggle", or "text" for a TextMesh in view
 		public string text;     // the text, or the texture's name; "" for none
 		public Rect rect;       // screen pixels, origin at the top left
 		public int fontSize;    // the label style's font size
