@@ -1,0 +1,187 @@
+using System.Globalization;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The player bowls in a quick match: a delivery from the tap on the pitch to the ball in flight,
+/// what the ball then meets (typed as touch TAG), and the end of the over.
+/// </summary>
+public class BowlingTests : MatchTest
+{
+	const string Next = "tap 850 612", Pitch = "tap 500 100", Confirm = "tap 500 450", Needle = "tap 60 200", Yorker = "tap 870 420";
+
+	/// <summary>
+	/// From the start to the first ball of a three-over quick match in which the player bowls.
+	/// </summary>
+	void StartBowling()
+	{
+		StartQuickMatch(Bowling, 3);
+		// Ground view, target, the computer's openers, their walk in, the bowler, the tutorial page.
+		Run(Next, Next, "wait 1.5", Next, Next, Next, Pitch);
+		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
+	}
+
+	/// <summary>
+	/// Waits until the speed needle, which sweeps 0 to 1 and back every 2 s, stands at least (or at
+	/// most) at the value when the tap stopping it lands.
+	/// </summary>
+	void WaitForNeedle(bool late)
+	{
+		float wait = 0f;
+		while (late ? Mathf.PingPong(Time.time + wait + 0.02f, 1f) < 0.9f : Mathf.PingPong(Time.time + wait + 0.02f, 1f) > 0.5f)
+		{
+			wait += 0.02f;
+		}
+		Run("wait " + wait.ToString(CultureInfo.InvariantCulture));
+	}
+
+	/// <summary>
+	/// One delivery: the pitch, the marker where it is, the needle, a yorker; the ball is then in
+	/// flight toward the marker.
+	/// </summary>
+	void Bowl(bool late = false)
+	{
+		Run(Pitch, Confirm);
+		WaitForNeedle(late);
+		Run(Needle, Yorker, "wait 1.5");
+		Assert.Equal(INGAME_STATES.READY_TO_PLAY, Match.currentState);
+	}
+
+	[Fact]
+	public void ADeliveryIsBowledAtTheDraggedMarkerAndCounted()
+	{
+		StartBowling();
+		float markerAcross = BallCursor.SharedInstance.transform.position.x;
+		Run("swipe 500 100 460 100", Confirm);
+		Assert.Equal(markerAcross + 2f, BallCursor.SharedInstance.transform.position.x, 2);
+		Assert.Equal(INGAME_STATES.SET_BOWLING_SPEED, Match.currentState);
+		WaitForNeedle(false);
+		Run(Needle);
+		Assert.Equal(INGAME_STATES.SET_SPIN_DIR, Match.currentState);
+		Assert.False(BallIndicatorScript.SharedInstance.isNoBall);
+		Run(Yorker);
+		Assert.Equal(INGAME_STATES.START_BOWLING, Match.currentState);
+		Assert.Equal(0, Match.NoOfBallsThrown);
+		Run("wait 1.5");
+		Assert.Equal(INGAME_STATES.READY_TO_PLAY, Match.currentState);
+		Assert.Equal(1, Match.NoOfBallsThrown);
+		Assert.InRange(Vector3.Distance(BallCursor.SharedInstance.transform.position, BallScript.SharedInstance.transform.position), 0f, 3f);
+	}
+
+	[Fact]
+	public void TheBallOnTheStumpsBowlsTheBatsmanAndTheNextOneComesIn()
+	{
+		StartBowling();
+		Bowl();
+		string batsman = BatsmanScript.SharedInstance.BatsmanObject.Name;
+		Run("touch Stumps", "wait 3");
+		Assert.Equal(UMPIRE_DECISION.OUT, Umpire.SharedInstance.currentDecision);
+		Assert.Equal(INGAME_STATES.BATSMAN_EXIT_GROUND, Match.currentState);
+		Assert.Contains("Bowled out", Labels);
+		Assert.Equal(1, Match.WicketCount);
+		Assert.Equal(1, BowlerScript.SharedInstance.BowlerObject.Wickets);
+		Run(Next, "wait 5");
+		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		Assert.NotEqual(batsman, BatsmanScript.SharedInstance.BatsmanObject.Name);
+		Assert.Contains("0-1", Labels);
+	}
+
+	[Fact]
+	public void ABallPastTheOffSideOfTheBatsmanIsAWideOfOneRun()
+	{
+		// After a ball the keeper took, so he is ready again for the next.
+		StartBowling();
+		Bowl();
+		Run("touch Wk_Body", "wait 2", Next, "wait 0.5", "swipe 500 100 440 100");
+		Bowl();
+		Run("touch Wide", "wait 1.5");
+		Assert.Equal(UMPIRE_DECISION.WIDE, Umpire.SharedInstance.currentDecision);
+		Run("wait 2");
+		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
+		Assert.Equal(1, Match.CurrentMatchRuns);
+		Assert.Equal(1, BowlerScript.SharedInstance.BowlerObject.BowlerExtras);
+		Assert.Equal(BALL_TYPE.WIDE_BALL, Match.BallsTypeList[1]);
+	}
+
+	[Fact]
+	public void ALateNeedleIsANoBallAndTheFreeHitCannotBeBowled()
+	{
+		StartBowling();
+		Bowl(true);
+		Assert.True(BallIndicatorScript.SharedInstance.isNoBall);
+		Run("touch Wk_Body", "wait 2");
+		Assert.Equal(UMPIRE_DECISION.NO_BALL, Umpire.SharedInstance.currentDecision);
+		Run("wait 4");
+		Assert.True(Match.isFreeHit);
+		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
+
+		Run(Next, "wait 0.5");
+		Bowl();
+		Run("touch Stumps", "wait 2");
+		Assert.Equal(UMPIRE_DECISION.NODDING, Umpire.SharedInstance.currentDecision);
+		Run("wait 2");
+		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
+		Assert.Equal(0, Match.WicketCount);
+		Assert.Equal("Not out", BatsmanScript.SharedInstance.BatsmanObject.outStatus);
+
+		// The free hit was one ball: the next one can bowl the batsman.
+		Run(Next, "wait 0.5");
+		Bowl();
+		Assert.False(Match.isFreeHit);
+	}
+
+	[Fact]
+	public void TheKeeperTakesAMissedBallForADotAndAHitGoesToTheBoundaryOrIsRun()
+	{
+		StartBowling();
+		Bowl();
+		Run("touch Wk_Body", "wait 2");
+		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
+		Assert.Equal(0, Match.CurrentMatchRuns);
+
+		// Over the rope on the full is six; after the ball has grounded, four.
+		Run(Next, "wait 0.5");
+		Bowl();
+		Run("touch Bat", "touch StadiumBoundary", "wait 0.5");
+		Assert.Equal(UMPIRE_DECISION.SIX, Umpire.SharedInstance.currentDecision);
+		Assert.Contains(Engine.LastDrawn, drawn => drawn.text == "FHC_TEX_EFFECT_6_RUNS");
+		Run("wait 2");
+		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
+		Assert.Equal(6, Match.CurrentMatchRuns);
+
+		Run(Next, "wait 0.5");
+		Bowl();
+		Run("touch Bat", "touch Ground", "touch StadiumBoundary", "wait 0.5");
+		Assert.Equal(UMPIRE_DECISION.FOUR, Umpire.SharedInstance.currentDecision);
+		Run("wait 2");
+		Assert.Equal(10, Match.CurrentMatchRuns);
+
+		// The batsmen run while a fielder goes for the ball and throws it to the keeper.
+		Run(Next, "wait 0.5");
+		Bowl();
+		Run("touch Bat", "touch Fielder_DeadZone", "wait 8");
+		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
+		Assert.True(BallScript.SharedInstance.isBallAtWicketKeeper);
+		Assert.Equal(11, Match.CurrentMatchRuns);
+		Assert.Contains("11-0", Labels);
+	}
+
+	[Fact]
+	public void SixGoodBallsEndTheOverAndTheBowlerHasBowledHisLimit()
+	{
+		StartBowling();
+		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
+		for (int ball = 0; ball < 6; ball++)
+		{
+			Bowl();
+			Run("touch Wk_Body", "wait 2", Next, "wait 0.5");
+		}
+		Assert.Equal(GAME_STATE.BOWLER_SELECT_SCREEN, GameStates.currentState);
+		Assert.Equal(1, Match.NoOfOversDone);
+		Assert.Equal(1, bowler.OverCount);
+		Assert.False(bowler.isBowlerAvailable);
+		Assert.Contains("NA", Labels);
+		Run(Next);
+		Assert.NotSame(bowler, BowlerScript.SharedInstance.BowlerObject);
+	}
+}
