@@ -16,7 +16,15 @@ public class BowlingTests : MatchTest
 	void StartBowling()
 	{
 		StartQuickMatch(Bowling, 3);
-		// Ground view, target, the computer's openers, their walk in, the bowler, the tutorial page.
+		ToFirstBall();
+	}
+
+	/// <summary>
+	/// From the ground view: the target, the computer's openers, their walk in, the bowler, the
+	/// tutorial page, and the pitch.
+	/// </summary>
+	void ToFirstBall()
+	{
 		Run(Next, Next, "wait 1.5", Next, Next, Next, Pitch);
 		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
 	}
@@ -55,6 +63,7 @@ public class BowlingTests : MatchTest
 		Run("swipe 500 100 460 100", Confirm);
 		Assert.Equal(markerAcross + 2f, BallCursor.SharedInstance.transform.position.x, 2);
 		Assert.Equal(INGAME_STATES.SET_BOWLING_SPEED, Match.currentState);
+		Assert.Equal(BALL_LENGTH_TYPES.GOOD_LENGTH, BallIndicatorScript.SharedInstance.ballLenghtType);
 		WaitForNeedle(false);
 		Run(Needle);
 		Assert.Equal(INGAME_STATES.SET_SPIN_DIR, Match.currentState);
@@ -66,6 +75,23 @@ public class BowlingTests : MatchTest
 		Assert.Equal(INGAME_STATES.READY_TO_PLAY, Match.currentState);
 		Assert.Equal(1, Match.NoOfBallsThrown);
 		Assert.InRange(Vector3.Distance(BallCursor.SharedInstance.transform.position, BallScript.SharedInstance.transform.position), 0f, 3f);
+	}
+
+	[Fact]
+	public void WithAutomaticBowlingTheDeliveryPickedPlacesTheMarker()
+	{
+		Launch();
+		// Agree, Settings, Auto, Back; then a three-over bowling quick match.
+		Run("tap 750 470", "tap 290 610", "tap 820 300", "tap 100 612");
+		Run("tap 840 270", "tap 87 395", "tap 850 612", "tap 264 401", "tap 867 400", "tap 850 612", "tap 468 411");
+		ToFirstBall();
+		Run(Confirm);
+		WaitForNeedle(false);
+		// The yorker of the automatic buttons.
+		Run(Needle, "tap 870 450");
+		Assert.Equal(INGAME_STATES.START_BOWLING, Match.currentState);
+		Assert.Equal(BALL_LENGTH_TYPES.YORKER, BallIndicatorScript.SharedInstance.ballLenghtType);
+		Assert.InRange(BallCursor.SharedInstance.transform.position.z, -9.5f, -7.5f);
 	}
 
 	[Fact]
