@@ -55,6 +55,7 @@ public class BatsmanScript : MonoBehaviour
 	private Vector3 runFrom, runTo;
 	private Vector3 swipeStart;
 	private bool isClipsAdded;
+	private INGAME_STATES matchState;
 
 	void Awake()
 	{
@@ -65,6 +66,14 @@ public class BatsmanScript : MonoBehaviour
 
 	void Update()
 	{
+		// The batsmen take their places again as the bowler runs in.
+		INGAME_STATES state = InGamecontroller.SharedInstance.currentState;
+		if (state == INGAME_STATES.START_BOWLING && matchState != INGAME_STATES.START_BOWLING)
+		{
+			StartBatsMan();
+			Runner.SharedInstance.StartRunner();
+		}
+		matchState = state;
 		if (_currentState != null)
 		{
 			_currentState();
@@ -126,6 +135,7 @@ public class BatsmanScript : MonoBehaviour
 		transform.position = runFrom = runTo = battingCrease;
 		insideCrease = isBatsmanAtCreaseEndLine = true;
 		RunningRuns = 0;
+		InGamecontroller.SharedInstance.takeRunDecision = false;
 		InGamecontroller.SharedInstance.toggleRunButton = true;
 		isEnableSwipeHandler = InGamecontroller.SharedInstance.isPlayerBatting && !GameManager.SharedInstance.isButtonMode;
 		isShotButtonVisible = InGamecontroller.SharedInstance.isPlayerBatting && GameManager.SharedInstance.isButtonMode;
