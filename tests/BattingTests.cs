@@ -9,6 +9,9 @@ public class BattingTests : MatchTest
 {
 	const string Next = "tap 850 612", RunToggle = "tap 896 349", Loft = "tap 889 504";
 
+	// A seed for StartBatting with which the first lofted hit draws the slow-motion replay.
+	const int SlowMotion = 2;
+
 	public BattingTests()
 	{
 		// A fresh start has the bowler standing; an earlier test may have left him chasing a ball.
@@ -24,9 +27,9 @@ public class BattingTests : MatchTest
 	/// A 3-over batting match up to the pitch: ground view, target, openers, walk in, the
 	/// computer's bowler and the batting tutorial.
 	/// </summary>
-	void StartBatting()
+	void StartBatting(int seed = 0)
 	{
-		StartQuickMatch(Batting, 3);
+		StartQuickMatch(Batting, 3, seed);
 		Run(Next, Next, Next, Next, Next, Next);
 	}
 
@@ -113,16 +116,23 @@ public class BattingTests : MatchTest
 	}
 
 	[Fact]
-	public void LoftToggleLiftsTheShotAndLeavesNoRunToTake()
+	public void LoftToggleLiftsTheShotIntoASlowMotionReplayWithNoRunToTake()
 	{
-		StartBatting();
+		StartBatting(SlowMotion);
 		Bowl();
 		Run(Loft);
 		Assert.True(Match.isLaftShot);
 		Hit();
 		Assert.True(Batsman.shotDirection.y > 0f);
 		Assert.True(Match.takeRunDecision);
-		Assert.DoesNotContain(Engine.LastDrawn, record => record.text.StartsWith("Bk_Btn_Ingame_TakeRun"));
+		// The game's time stands still while the replay plays, with no pause and no run toggle.
+		Assert.True(Batsman_Slow_Animation.is_BatsmanSlow_Animation_Playing);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.DoesNotContain(Engine.LastDrawn, record => record.text.StartsWith("Bk_Btn_Pause") || record.text.StartsWith("Bk_Btn_Ingame_TakeRun"));
+		Run("wait 3");
+		Assert.False(Batsman_Slow_Animation.batsManSlow.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Contains(Engine.LastDrawn, record => record.text.StartsWith("Bk_Btn_Pause"));
 	}
 
 	[Fact]
