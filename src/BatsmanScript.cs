@@ -301,7 +301,9 @@ public class BatsmanScript : MonoBehaviour
 			return;
 		}
 		isBatsmanAtCreaseEndLine = true;
-		if (currentState == BATSMAN_STATES.RUN)
+		// A run counts only while the ball is live; once it is dead (a boundary, an umpire's call)
+		// the batsmen stop at the end they reach.
+		if (currentState == BATSMAN_STATES.RUN && InGamecontroller.SharedInstance.currentState == INGAME_STATES.READY_TO_PLAY)
 		{
 			RunningRuns++;
 			InGamecontroller.SharedInstance.CurrentMatchRuns++;

@@ -86,16 +86,19 @@ public class BattingTests : MatchTest
 	}
 
 	[Fact]
-	public void SixClearsTheRopeInTheAirInPlaceOfTheRunsTaken()
+	public void SixClearsTheRopeInTheAirWhileTheRunBeingTakenDoesNotCount()
 	{
 		StartBatting();
 		Bowl();
 		Hit();
-		Run(RunToggle, "wait 2.1", "touch StadiumBoundary", "wait 1");
+		Run(RunToggle, "wait 0.4", "touch StadiumBoundary", "wait 2");
 		Assert.Equal(6, Match.CurrentMatchRuns);
 		Assert.Equal(6, Batsman.BatsmanObject.BatsmanRuns);
 		Assert.Equal(1, Batsman.BatsmanObject.Sixes);
-		Assert.False(Batsman.isStrikeChanged);
+		// The batsmen stop at the end they were running to.
+		Assert.Equal(BATSMAN_STATES.IDLE_STAND, Batsman.currentState);
+		Assert.True(Batsman.insideCrease);
+		Assert.Equal(0, Batsman.RunningRuns);
 	}
 
 	[Fact]
