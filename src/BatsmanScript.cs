@@ -118,11 +118,12 @@ public class BatsmanScript : MonoBehaviour
 	/// </summary>
 	public void StartBatsMan()
 	{
-		if (isStrikeChanged)
+		// A new innings starts before its openers are picked, with no ends to swap.
+		if (isStrikeChanged && BatsmanObject != null)
 		{
 			StrikeChange();
-			isStrikeChanged = false;
 		}
+		isStrikeChanged = false;
 		// The clips InGamecontroller loaded are added once, under their own names.
 		if (!isClipsAdded)
 		{
