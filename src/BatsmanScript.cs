@@ -136,6 +136,7 @@ public class BatsmanScript : MonoBehaviour
 		transform.position = runFrom = runTo = battingCrease;
 		insideCrease = isBatsmanAtCreaseEndLine = true;
 		RunningRuns = 0;
+		isLastBallRunComplete = false;
 		InGamecontroller.SharedInstance.takeRunDecision = false;
 		InGamecontroller.SharedInstance.toggleRunButton = true;
 		isEnableSwipeHandler = InGamecontroller.SharedInstance.isPlayerBatting && !GameManager.SharedInstance.isButtonMode;
