@@ -55,6 +55,7 @@ public class BatsmanScript : MonoBehaviour
 	private Vector3 runFrom, runTo;
 	private Vector3 swipeStart;
 	private bool isClipsAdded;
+	private INGAME_STATES matchState;
 
 	void Awake()
 	{
@@ -65,6 +66,14 @@ public class BatsmanScript : MonoBehaviour
 
 	void Update()
 	{
+		// The batsmen take their places again as the bowler runs in.
+		INGAME_STATES state = InGamecontroller.SharedInstance.currentState;
+		if (state == INGAME_STATES.START_BOWLING && matchState != INGAME_STATES.START_BOWLING)
+		{
+			StartBatsMan();
+			Runner.SharedInstance.StartRunner();
+		}
+		matchState = state;
 		if (_currentState != null)
 		{
 			_currentState();
@@ -109,11 +118,12 @@ public class BatsmanScript : MonoBehaviour
 	/// </summary>
 	public void StartBatsMan()
 	{
-		if (isStrikeChanged)
+		// A new innings starts before its openers are picked, with no ends to swap.
+		if (isStrikeChanged && BatsmanObject != null)
 		{
 			StrikeChange();
-			isStrikeChanged = false;
 		}
+		isStrikeChanged = false;
 		// The clips InGamecontroller loaded are added once, under their own names.
 		if (!isClipsAdded)
 		{
@@ -126,6 +136,8 @@ public class BatsmanScript : MonoBehaviour
 		transform.position = runFrom = runTo = battingCrease;
 		insideCrease = isBatsmanAtCreaseEndLine = true;
 		RunningRuns = 0;
+		isLastBallRunComplete = false;
+		InGamecontroller.SharedInstance.takeRunDecision = false;
 		InGamecontroller.SharedInstance.toggleRunButton = true;
 		isEnableSwipeHandler = InGamecontroller.SharedInstance.isPlayerBatting && !GameManager.SharedInstance.isButtonMode;
 		isShotButtonVisible = InGamecontroller.SharedInstance.isPlayerBatting && GameManager.SharedInstance.isButtonMode;
@@ -291,7 +303,9 @@ public class BatsmanScript : MonoBehaviour
 			return;
 		}
 		isBatsmanAtCreaseEndLine = true;
-		if (currentState == BATSMAN_STATES.RUN)
+		// A run counts only while the ball is live; once it is dead (a boundary, an umpire's call)
+		// the batsmen stop at the end they reach.
+		if (currentState == BATSMAN_STATES.RUN && InGamecontroller.SharedInstance.currentState == INGAME_STATES.READY_TO_PLAY)
 		{
 			RunningRuns++;
 			InGamecontroller.SharedInstance.CurrentMatchRuns++;
