@@ -51,12 +51,13 @@ public class BowlerScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Puts the bowler back at the top of his run-up.
+	/// Puts the bowler back at the top of his run-up; he no longer goes after the last ball.
 	/// </summary>
 	public void StartBowler()
 	{
 		StopAllCoroutines();
 		isRunningUp = false;
+		Fielder.MoveBowlerTowardBall = false;
 		transform.position = runUpStartPosition;
 		animaton.Play("Bowler_Idle");
 	}
@@ -73,6 +74,11 @@ public class BowlerScript : MonoBehaviour
 	IEnumerator RunUp()
 	{
 		isRunningUp = true;
+		// As he runs in, the fielders are back at their places and the keeper in his stance, and
+		// what the last ball left pending (its return to the bowler, a run delay) is dropped.
+		InGamecontroller.SharedInstance.spawnFielders();
+		WicketKeeper.SharedInstance.StartWicketKeeper();
+		BallScript.SharedInstance.StopAllCoroutines();
 		BallScript.SharedInstance.resetBallVariables();
 		BallScript.SharedInstance.PitchCollider.GetComponent<Collider>().enabled = true;
 		CameraManager.SharedInstance.setCurrentCameraTypeTo(CAMERA_TYPES.STEADY);

@@ -40,11 +40,6 @@ public class WicketKeeper : MonoBehaviour
 
 	void Update()
 	{
-		// He takes his stance again as the bowler runs in.
-		if (_currentState != idle && InGamecontroller.SharedInstance.currentState == INGAME_STATES.START_BOWLING)
-		{
-			StartWicketKeeper();
-		}
 		_currentState();
 	}
 

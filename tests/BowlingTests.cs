@@ -157,13 +157,21 @@ public class BowlingTests : MatchTest
 	}
 
 	[Fact]
-	public void TheKeeperTakesAMissedBallForADotAndAHitGoesToTheBoundaryOrIsRun()
+	public void TheKeeperTakesAMissedBallForADotAndAHitIsRunOrGoesToTheBoundary()
 	{
 		StartBowling();
 		Bowl();
 		Run("touch Wk_Body", "wait 2");
 		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
 		Assert.Equal(0, Match.CurrentMatchRuns);
+
+		// The batsmen run while a fielder goes for the ball and throws it to the keeper.
+		Run(Next, "wait 0.5");
+		Bowl();
+		Run("touch Bat", "touch Fielder_DeadZone", "wait 8");
+		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
+		Assert.True(BallScript.SharedInstance.isBallAtWicketKeeper);
+		Assert.Equal(1, Match.CurrentMatchRuns);
 
 		// Over the rope on the full is six; after the ball has grounded, four.
 		Run(Next, "wait 0.5");
@@ -173,22 +181,15 @@ public class BowlingTests : MatchTest
 		Assert.Contains(Engine.LastDrawn, drawn => drawn.text == "FHC_TEX_EFFECT_6_RUNS");
 		Run("wait 2");
 		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
-		Assert.Equal(6, Match.CurrentMatchRuns);
+		Assert.Equal(7, Match.CurrentMatchRuns);
 
 		Run(Next, "wait 0.5");
 		Bowl();
 		Run("touch Bat", "touch Ground", "touch StadiumBoundary", "wait 0.5");
 		Assert.Equal(UMPIRE_DECISION.FOUR, Umpire.SharedInstance.currentDecision);
 		Run("wait 2");
-		Assert.Equal(10, Match.CurrentMatchRuns);
-
-		// The batsmen run while a fielder goes for the ball and throws it to the keeper.
-		Run(Next, "wait 0.5");
-		Bowl();
-		Run("touch Bat", "touch Fielder_DeadZone", "wait 8");
-		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
-		Assert.True(BallScript.SharedInstance.isBallAtWicketKeeper);
 		Assert.Equal(11, Match.CurrentMatchRuns);
+		Run(Next);
 		Assert.Contains("11-0", Labels);
 	}
 
