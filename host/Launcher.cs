@@ -13,6 +13,9 @@ public static class Launcher
 	/// <summary>Frames run after an input, so the screen it leads to is drawn.</summary>
 	const int SettleFrames = 3;
 
+	/// <summary>The tags of the match scene's solid colliders; every other tagged collider is a trigger.</summary>
+	static readonly string[] SolidTags = { "Ground", "Stumps", "Fielder_Body", "BatsMan" };
+
 	public static void Start(string prefsPath)
 	{
 		Engine.Reset();
@@ -79,7 +82,7 @@ public static class Launcher
 		case "touch":
 			if (BallScript.SharedInstance != null)
 			{
-				Engine.Touch(BallScript.SharedInstance.gameObject, words[1]);
+				Engine.Touch(BallScript.SharedInstance.gameObject, words[1], Array.IndexOf(SolidTags, words[1]) < 0);
 			}
 			Frames(1 + SettleFrames);
 			break;

@@ -43,11 +43,12 @@ public class BattingTests : MatchTest
 	}
 
 	/// <summary>
-	/// A swipe up the screen, then the ball meets the bat once the swing has come through.
+	/// The ball pitches, a swipe up the screen, then the ball meets the bat once the swing has
+	/// come through.
 	/// </summary>
 	void Hit()
 	{
-		Run("swipe 480 400 500 200", "wait 0.2", "touch Bat");
+		Run("touch Ground", "swipe 480 400 500 200", "wait 0.2", "touch Bat");
 	}
 
 	[Fact]
@@ -148,7 +149,7 @@ public class BattingTests : MatchTest
 		Bowl();
 		Assert.True(Batsman.isShotButtonVisible);
 		Assert.Contains(Engine.LastDrawn, record => record.text == "BTN_INGAME_LEFT_ARROW_NORMAL");
-		Run("tap 165 305", "wait 0.2", "touch Bat");
+		Run("touch Ground", "tap 165 305", "wait 0.2", "touch Bat");
 		Assert.False(Batsman.isShotButtonVisible);
 		// The front camera faces the batsman: the left of the screen is his right.
 		Assert.True(Batsman.shotDirection.x > 0f);

@@ -168,15 +168,18 @@ public class BowlingTests : MatchTest
 		// The batsmen run while a fielder goes for the ball and throws it to the keeper.
 		Run(Next, "wait 0.5");
 		Bowl();
-		Run("touch Bat", "touch Fielder_DeadZone", "wait 8");
+		Run("touch AccuracyZone", "touch Ground", "touch Bat", "touch Fielder_DeadZone", "wait 8");
 		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
 		Assert.True(BallScript.SharedInstance.isBallAtWicketKeeper);
 		Assert.Equal(1, Match.CurrentMatchRuns);
 
-		// Over the rope on the full is six; after the ball has grounded, four.
+		// The computer swings as the ball reaches him. Over the rope on the full is six; after the
+		// ball has grounded, four.
 		Run(Next, "wait 0.5");
 		Bowl();
-		Run("touch Bat", "touch StadiumBoundary", "wait 0.5");
+		Run("touch AccuracyZone");
+		Assert.NotEqual(BATSMAN_STATES.IDLE_STAND, BatsmanScript.SharedInstance.currentState);
+		Run("touch Ground", "touch Bat", "touch StadiumBoundary", "wait 0.5");
 		Assert.Equal(UMPIRE_DECISION.SIX, Umpire.SharedInstance.currentDecision);
 		Assert.Contains(Engine.LastDrawn, drawn => drawn.text == "FHC_TEX_EFFECT_6_RUNS");
 		Run("wait 2");
@@ -185,7 +188,7 @@ public class BowlingTests : MatchTest
 
 		Run(Next, "wait 0.5");
 		Bowl();
-		Run("touch Bat", "touch Ground", "touch StadiumBoundary", "wait 0.5");
+		Run("touch AccuracyZone", "touch Ground", "touch Bat", "touch Ground", "touch StadiumBoundary", "wait 0.5");
 		Assert.Equal(UMPIRE_DECISION.FOUR, Umpire.SharedInstance.currentDecision);
 		Run("wait 2");
 		Assert.Equal(11, Match.CurrentMatchRuns);

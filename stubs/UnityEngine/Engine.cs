@@ -120,9 +120,10 @@ namespace UnityEngine
 			AudioListener.pause = false;
 		}
 
-		// The contact report typed as `touch TAG`: the target meets a collider carrying that tag. The collider's
+		// The contact report typed as `touch TAG`: the target meets a collider carrying that tag, a solid one
+		// (OnCollisionEnter) or a trigger it passes through (OnTriggerEnter, then OnTriggerExit). The collider's
 		// object is kept outside the scene, so Find and FindGameObjectsWithTag never see it.
-		public static void Touch(GameObject target, string tag)
+		public static void Touch(GameObject target, string tag, bool isTrigger)
 		{
 			if (Object.Dead(target) || !target.activeInHierarchy)
 				return;
@@ -134,7 +135,11 @@ namespace UnityEngine
 				AddComponent(other, typeof(Collider));
 			}
 			Collider collider = other.GetComponent<Collider>();
-			Deliver(target, "OnCollisionEnter", new Collision(collider));
+			if (!isTrigger)
+			{
+				Deliver(target, "OnCollisionEnter", new Collision(collider));
+				return;
+			}
 			Deliver(target, "OnTriggerEnter", collider);
 			Deliver(target, "OnTriggerExit", collider);
 		}
