@@ -12,12 +12,6 @@ public class BattingTests : MatchTest
 	// A seed for StartBatting with which the first lofted hit draws the slow-motion replay.
 	const int SlowMotion = 2;
 
-	public BattingTests()
-	{
-		// A fresh start has the bowler standing; an earlier test may have left him chasing a ball.
-		Fielder.MoveBowlerTowardBall = false;
-	}
-
 	static BatsmanScript Batsman
 	{
 		get { return BatsmanScript.SharedInstance; }
