@@ -188,7 +188,11 @@ public class BatsmanScript : MonoBehaviour
 		int index = GameManager.SharedInstance.BatsManIndex;
 		GameManager.SharedInstance.BatsManIndex = GameManager.SharedInstance.RunnerIndex;
 		GameManager.SharedInstance.RunnerIndex = index;
-		batsManType = BatsmanObject.batsManType;
+		// At the innings break both are cleared until the new openers come in.
+		if (BatsmanObject != null)
+		{
+			batsManType = BatsmanObject.batsManType;
+		}
 	}
 
 	/// <summary>

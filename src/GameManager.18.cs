@@ -45,7 +45,7 @@ public partial class GameManager : MonoBehaviour
 		PlayerPrefs.SetInt(append + "goodBallCntSET", 0);
 
 		PlayerPrefs.SetInt(append + "NoOfBallsThrownSET", 0);
-		PlayerPrefs.SetInt(append + "InningChange", 0);
+		PlayerPrefs.SetInt(append + "inningChange", 0);
 		PlayerPrefs.SetInt(append + "OverExtrasSET", 0);
 		PlayerPrefs.SetFloat(append + "RunRateSET", 0f);
 		PlayerPrefs.SetInt(append + "runsRequireToWin", 0);

@@ -360,6 +360,7 @@ public partial class InGamecontroller : MonoBehaviour {
 		else if(PlayerPrefs.GetString("DataPrefix") == "S")
 		{
 			Debug.Log("Check for Game Status in Story Mode");
+			CheckFor_StoryObjectives();
 
 			// In story mode, a btnClickCount of 3 or more forces the decision before the usual end
 			// conditions are checked.
@@ -394,6 +395,7 @@ public partial class InGamecontroller : MonoBehaviour {
 			// or the target end the match.
 			if(GameManager.SharedInstance.isBattingChallenge)
 			{
+				CheckFor_BattingChallengeObjectives();
 				if (NoOfOversDone == TotalOversToPlay || CurrentMatchRuns >= TargetRuns)
 				{
 					if(WicketCount >= 10)
@@ -410,6 +412,7 @@ public partial class InGamecontroller : MonoBehaviour {
 			else
 			{
 				Debug.Log("In Here to check");
+				CheckFor_BowlingChallengeObjectives();
 				if (NoOfOversDone == TotalOversToPlay || CurrentMatchRuns >= TargetRuns)
 				{
 					Debug.Log("In Here to check 1111");
@@ -566,11 +569,11 @@ public partial class InGamecontroller : MonoBehaviour {
 				}
 			}
 		
-			// A bowling win holds the opponent below the target when their overs run out or ten
-			// wickets fall.
+			// A bowling win holds the opponent below a tie when their overs run out or ten wickets
+			// fall.
 			if(!isPlayerBatting)
 			{
-				if(CurrentMatchRuns < TargetRuns)
+				if(CurrentMatchRuns < TargetRuns - 1)
 				{
 					if(NoOfOversDone == TotalOversToPlay || WicketCount >= 10)
 					{
@@ -592,7 +595,7 @@ public partial class InGamecontroller : MonoBehaviour {
 			}
 			
 			// This is the same tie rule as in CheckForWeekly. It is applied after the win checks,
-			// so a tie clears a win already set, although coins awarded above are kept.
+			// which pay no coins for a tie.
 			if(CurrentMatchRuns == TargetRuns - 1) // MATCH TIE STATUS
 			{
 				isMatchDraw = true;

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -69,22 +68,6 @@ public class MatchStartTests : MatchTest
 		Assert.True(Shows("NON STRIKER"));
 	}
 
-	/// <summary>
-	/// From the ground view of a bowling-only quick match to the first delivery, which waits for
-	/// the pitch marker.
-	/// </summary>
-	void BowlFirstBall()
-	{
-		StartQuickMatch(Bowling, 3);
-		Run("tap 850 612", "tap 850 612", "wait 1.5", "tap 850 612", "tap 850 612");
-		Assert.DoesNotContain("OVERS  0.0", Labels);
-		// Past the tutorial page the HUD shows the score, the overs and the target.
-		Run("tap 850 612");
-		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
-		Assert.Contains("OVERS  0.0", Labels);
-		Assert.Contains("Target : " + Match.TargetRuns, Labels);
-	}
-
 	[Fact]
 	public void PauseResumesShowsTheScoreboardsAndQuitsToTheMainMenu()
 	{
@@ -147,21 +130,6 @@ public class MatchStartTests : MatchTest
 		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
 		Run("tap 685 150");
 		Assert.DoesNotContain("Objective 1", Labels);
-	}
-
-	/// <summary>
-	/// One delivery of the player's: the marker where it is, the needle stopped short of a no-ball,
-	/// a yorker, and then what the ball meets.
-	/// </summary>
-	void Bowl(string meets)
-	{
-		Run("tap 500 100", "tap 500 450");
-		float wait = 0f;
-		while (Mathf.PingPong(Time.time + wait + 0.02f, 1f) > 0.5f)
-		{
-			wait += 0.02f;
-		}
-		Run("wait " + wait.ToString(CultureInfo.InvariantCulture), "tap 60 200", "tap 870 420", "wait 1.5", "touch " + meets, "wait 3");
 	}
 
 	[Fact]

@@ -1,4 +1,6 @@
+using System.Globalization;
 using UnityEngine;
+using Xunit;
 
 /// <summary>
 /// Starts a quick match as a player does: agree, Quick Play, two different teams, the overs and
@@ -25,6 +27,37 @@ public abstract class MatchTest : GameTest
 		Run("tap " + (264 + 83 * (overIndex % 2)) + " " + (401 + 48 * (overIndex / 2)), ModeTaps[mode], "tap 850 612");
 		Random.InitState(seed);
 		Run("tap 468 411");
+	}
+
+	/// <summary>
+	/// From the ground view of a bowling-only quick match to the first delivery, which waits for
+	/// the pitch marker.
+	/// </summary>
+	protected void BowlFirstBall()
+	{
+		StartQuickMatch(Bowling, 3);
+		Run("tap 850 612", "tap 850 612", "wait 1.5", "tap 850 612", "tap 850 612");
+		Assert.DoesNotContain("OVERS  0.0", Labels);
+		// Past the tutorial page the HUD shows the score, the overs and the target.
+		Run("tap 850 612");
+		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
+		Assert.Contains("OVERS  0.0", Labels);
+		Assert.Contains("Target : " + Match.TargetRuns, Labels);
+	}
+
+	/// <summary>
+	/// One delivery of the player's: the marker where it is, the needle stopped short of a no-ball,
+	/// a yorker, and then what the ball meets.
+	/// </summary>
+	protected void Bowl(string meets)
+	{
+		Run("tap 500 100", "tap 500 450");
+		float wait = 0f;
+		while (Mathf.PingPong(Time.time + wait + 0.02f, 1f) > 0.5f)
+		{
+			wait += 0.02f;
+		}
+		Run("wait " + wait.ToString(CultureInfo.InvariantCulture), "tap 60 200", "tap 870 420", "wait 1.5", "touch " + meets, "wait 3");
 	}
 
 	protected static InGamecontroller Match
