@@ -200,11 +200,7 @@ public class BatsmanScript : MonoBehaviour
 		int index = GameManager.SharedInstance.BatsManIndex;
 		GameManager.SharedInstance.BatsManIndex = GameManager.SharedInstance.RunnerIndex;
 		GameManager.SharedInstance.RunnerIndex = index;
-		// At the innings break both are cleared until the new openers come in.
-		if (BatsmanObject != null)
-		{
-			batsManType = BatsmanObject.batsManType;
-		}
+		batsManType = BatsmanObject.batsManType;
 	}
 
 	/// <summary>

@@ -9,12 +9,6 @@ public class ResultTests : MatchTest
 {
 	const string Next = "tap 850 612";
 
-	public ResultTests()
-	{
-		// An earlier test's match may have ended with the bowler still chasing its last ball.
-		Fielder.MoveBowlerTowardBall = false;
-	}
-
 	/// <summary>
 	/// Whole overs of dot balls taken by the keeper. In a quick match the bowler preselected for
 	/// each new over is taken.
@@ -76,8 +70,8 @@ public class ResultTests : MatchTest
 		BowlMaidens(3, true);
 		Assert.Equal(GAME_STATE.INNINGS_END, GameStates.currentState);
 		Assert.Contains("END OF INNINGS", Labels);
-		// The openers who faced every ball, and the first bowlers, who gave nothing away.
-		Assert.Equal(new string[] { "S Ahmd(c)", "0", "18" }, Labels.GetRange(Labels.IndexOf("S Ahmd(c)"), 3));
+		// The openers, who faced the overs in turn, and the first bowler, who gave nothing away.
+		Assert.Equal(new string[] { "S Ahmd(c)", "0", "12", "A Shezud", "0", "6" }, Labels.GetRange(Labels.IndexOf("S Ahmd(c)"), 6));
 		Assert.Equal(new string[] { "S Dhuvan", "0", "0" }, Labels.GetRange(Labels.IndexOf("S Dhuvan"), 3));
 		Assert.Contains("INDIA Need 1 Runs to Win", Labels);
 
