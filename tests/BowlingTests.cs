@@ -118,7 +118,7 @@ public class BowlingTests : MatchTest
 		// After a ball the keeper took, so he is ready again for the next.
 		StartBowling();
 		Bowl();
-		Run("touch Wk_Body", "wait 2", Next, "wait 0.5", "swipe 500 100 440 100");
+		Run("touch Ground", "touch Wk_Body", "wait 2", Next, "wait 0.5", "swipe 500 100 440 100");
 		Bowl();
 		Run("touch Wide", "wait 1.5");
 		Assert.Equal(UMPIRE_DECISION.WIDE, Umpire.SharedInstance.currentDecision);
@@ -135,7 +135,7 @@ public class BowlingTests : MatchTest
 		StartBowling();
 		Bowl(true);
 		Assert.True(BallIndicatorScript.SharedInstance.isNoBall);
-		Run("touch Wk_Body", "wait 2");
+		Run("touch Ground", "touch Wk_Body", "wait 2");
 		Assert.Equal(UMPIRE_DECISION.NO_BALL, Umpire.SharedInstance.currentDecision);
 		Run("wait 4");
 		Assert.True(Match.isFreeHit);
@@ -161,7 +161,7 @@ public class BowlingTests : MatchTest
 	{
 		StartBowling();
 		Bowl();
-		Run("touch Wk_Body", "wait 2");
+		Run("touch Ground", "touch Wk_Body", "wait 2");
 		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
 		Assert.Equal(0, Match.CurrentMatchRuns);
 
@@ -204,7 +204,7 @@ public class BowlingTests : MatchTest
 		for (int ball = 0; ball < 6; ball++)
 		{
 			Bowl();
-			Run("touch Wk_Body", "wait 2", Next, "wait 0.5");
+			Run("touch Ground", "touch Wk_Body", "wait 2", Next, "wait 0.5");
 		}
 		Assert.Equal(GAME_STATE.BOWLER_SELECT_SCREEN, GameStates.currentState);
 		Assert.Equal(1, Match.NoOfOversDone);

@@ -139,7 +139,7 @@ public class MatchStartTests : MatchTest
 		Player_Details firstBowler = BowlerScript.SharedInstance.BowlerObject;
 		for (int ball = 0; ball < 5; ball++)
 		{
-			Bowl("Wk_Body");
+			Bowl("Ground", "Wk_Body");
 			Run("tap 850 612", "wait 0.5");
 		}
 		Bowl("Stumps");

@@ -47,9 +47,9 @@ public abstract class MatchTest : GameTest
 
 	/// <summary>
 	/// One delivery of the player's: the marker where it is, the needle stopped short of a no-ball,
-	/// a yorker, and then what the ball meets.
+	/// a yorker, and then what the ball meets, in turn.
 	/// </summary>
-	protected void Bowl(string meets)
+	protected void Bowl(params string[] meets)
 	{
 		Run("tap 500 100", "tap 500 450");
 		float wait = 0f;
@@ -57,7 +57,12 @@ public abstract class MatchTest : GameTest
 		{
 			wait += 0.02f;
 		}
-		Run("wait " + wait.ToString(CultureInfo.InvariantCulture), "tap 60 200", "tap 870 420", "wait 1.5", "touch " + meets, "wait 3");
+		Run("wait " + wait.ToString(CultureInfo.InvariantCulture), "tap 60 200", "tap 870 420", "wait 1.5");
+		foreach (string tag in meets)
+		{
+			Run("touch " + tag);
+		}
+		Run("wait 3");
 	}
 
 	protected static InGamecontroller Match

@@ -17,7 +17,7 @@ public class ResultTests : MatchTest
 	{
 		for (int ball = 1; ball <= overs * 6; ball++)
 		{
-			Bowl("Wk_Body");
+			Bowl("Ground", "Wk_Body");
 			Run(Next, "wait 0.5");
 			if (pickBowler && ball % 6 == 0 && ball < overs * 6)
 			{
@@ -27,7 +27,7 @@ public class ResultTests : MatchTest
 	}
 
 	/// <summary>
-	/// The computer bowls, the swiped shot meets the ball and it reaches the rope, along the
+	/// The computer bowls, the ball pitches, the swiped shot meets it and it reaches the rope, along the
 	/// ground for four or in the air for six. Next after the umpire's signal brings the next ball.
 	/// </summary>
 	void Hit(params int[] boundaries)
@@ -38,7 +38,7 @@ public class ResultTests : MatchTest
 			{
 				Run(Next, "wait 0.5");
 			}
-			Run("tap 500 400", "wait 1.3", "swipe 480 400 500 200", "wait 0.2", "touch Bat");
+			Run("tap 500 400", "wait 1.3", "touch Ground", "swipe 480 400 500 200", "wait 0.2", "touch Bat");
 			if (boundaries[ball] == 4)
 			{
 				Run("touch Ground");
@@ -123,7 +123,7 @@ public class ResultTests : MatchTest
 		// An over of fours, then maidens: the opponent ends one short of the target.
 		for (int ball = 0; ball < 6; ball++)
 		{
-			Bowl("Bat");
+			Bowl("AccuracyZone", "Ground", "Bat");
 			Run("touch Ground", "touch StadiumBoundary", "wait 4", Next, "wait 0.5");
 		}
 		Run(Next);
