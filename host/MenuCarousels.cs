@@ -17,12 +17,13 @@ public static class MenuCarousels
 		playerTeams[0].parent.gameObject.AddComponent<SwipeScrollableObjects4>().obj = playerTeams;
 		Transform[] opponentTeams = Cards(Child(root, "OpponentTeamSelect"), Teams);
 		opponentTeams[0].parent.gameObject.AddComponent<SwipeScrollableObjects5>().obj = opponentTeams;
-		manager.PlayerTeamName = Child(root, "PlayerTeamName");
-		manager.PlayerTeamName.AddComponent<TextMesh>();
-		manager.OpponentTeamName = Child(root, "OpponentTeamName");
-		manager.OpponentTeamName.AddComponent<TextMesh>();
+		// The team names show on the selection popups, which the team screen shows and hides.
 		manager.PlayerSelectionPopUp = Hidden(root, "PlayerSelectionPopUp");
 		manager.OpponentSelectionPopUp = Hidden(root, "OpponentSelectionPopUp");
+		manager.PlayerTeamName = Child(manager.PlayerSelectionPopUp, "PlayerTeamName");
+		manager.PlayerTeamName.AddComponent<TextMesh>();
+		manager.OpponentTeamName = Child(manager.OpponentSelectionPopUp, "OpponentTeamName");
+		manager.OpponentTeamName.AddComponent<TextMesh>();
 
 		// The story cards are named "0".."15"; EnableStar, on the board's row, hides the stars of
 		// "1".."15" when the row first shows.
