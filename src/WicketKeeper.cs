@@ -105,11 +105,12 @@ public class WicketKeeper : MonoBehaviour
 	}
 
 	/// <summary>
-	/// With the ball in his gloves after the batsmen set off, a batsman short of his ground is run out.
+	/// With the ball in his gloves after the batsmen set off, a batsman short of his ground is run out,
+	/// unless the ball went over the boundary and is dead.
 	/// </summary>
 	void collectBall()
 	{
-		if (BallScript.SharedInstance.isBallAtWicketKeeper && runFlag && !BatsmanScript.SharedInstance.insideCrease && !BatsmanScript.SharedInstance.isBatsManOut)
+		if (BallScript.SharedInstance.isBallAtWicketKeeper && runFlag && !BatsmanScript.SharedInstance.insideCrease && !BatsmanScript.SharedInstance.isBatsManOut && !BallScript.SharedInstance.isHitToBoundaryLine)
 		{
 			setCurrentStateTo(WICKET_KEEPER_STATES.STUMPING);
 			Stumps.SharedInstance.play(STUMPS_ANIMATION.FAST_BALL_1);

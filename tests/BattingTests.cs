@@ -96,6 +96,23 @@ public class BattingTests : MatchTest
 		Assert.Equal(0, Batsman.RunningRuns);
 	}
 
+	[Theory]
+	[InlineData(false, "Run out")]
+	[InlineData(true, null)]
+	public void KeeperRunsOutABatsmanShortOfHisGroundUnlessTheBallWentOverTheRope(bool overTheRope, string outStatus)
+	{
+		StartBatting();
+		Bowl();
+		Hit();
+		Run(RunToggle, "wait 0.4");
+		if (overTheRope)
+		{
+			Run("touch StadiumBoundary");
+		}
+		Run("touch WK_catchPos", "wait 0.5");
+		Assert.Equal(outStatus, Batsman.BatsmanObject.outStatus);
+	}
+
 	[Fact]
 	public void MissedBallBowlsTheBatsmanWhoLeavesForTheNextOne()
 	{
