@@ -1,4 +1,3 @@
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -27,20 +26,6 @@ public class BowlingTests : MatchTest
 	{
 		Run(Next, Next, "wait 1.5", Next, Next, Next, Pitch);
 		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
-	}
-
-	/// <summary>
-	/// Waits until the speed needle, which sweeps 0 to 1 and back every 2 s, stands at least (or at
-	/// most) at the value when the tap stopping it lands.
-	/// </summary>
-	void WaitForNeedle(bool late)
-	{
-		float wait = 0f;
-		while (late ? Mathf.PingPong(Time.time + wait + 0.02f, 1f) < 0.9f : Mathf.PingPong(Time.time + wait + 0.02f, 1f) > 0.5f)
-		{
-			wait += 0.02f;
-		}
-		Run("wait " + wait.ToString(CultureInfo.InvariantCulture));
 	}
 
 	/// <summary>

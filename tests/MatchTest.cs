@@ -46,18 +46,28 @@ public abstract class MatchTest : GameTest
 	}
 
 	/// <summary>
+	/// Waits until the speed needle, which sweeps 0 to 1 and back every 2 s, stands at least (or at
+	/// most) at the value when the tap stopping it lands.
+	/// </summary>
+	protected void WaitForNeedle(bool late)
+	{
+		float wait = 0f;
+		while (late ? Mathf.PingPong(Time.time + wait + 0.02f, 1f) < 0.9f : Mathf.PingPong(Time.time + wait + 0.02f, 1f) > 0.5f)
+		{
+			wait += 0.02f;
+		}
+		Run("wait " + wait.ToString(CultureInfo.InvariantCulture));
+	}
+
+	/// <summary>
 	/// One delivery of the player's: the marker where it is, the needle stopped short of a no-ball,
 	/// a yorker, and then what the ball meets, in turn.
 	/// </summary>
 	protected void Bowl(params string[] meets)
 	{
 		Run("tap 500 100", "tap 500 450");
-		float wait = 0f;
-		while (Mathf.PingPong(Time.time + wait + 0.02f, 1f) > 0.5f)
-		{
-			wait += 0.02f;
-		}
-		Run("wait " + wait.ToString(CultureInfo.InvariantCulture), "tap 60 200", "tap 870 420", "wait 1.5");
+		WaitForNeedle(false);
+		Run("tap 60 200", "tap 870 420", "wait 1.5");
 		foreach (string tag in meets)
 		{
 			Run("touch " + tag);
