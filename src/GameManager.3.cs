@@ -268,6 +268,7 @@ public partial class GameManager : MonoBehaviour {
 		// Only an exact 1 counts as on. Any other stored value turns sound or commentary off.
 		soundCount=(PlayerPrefs.GetInt("soundON") == 1) ? 1 : 0;
 		commentraryCount = (PlayerPrefs.GetInt("commentaryON") == 1) ? 1 : 0;
+		isAutoBowling = PlayerPrefs.GetInt("isAutoBallMode") == 1;
 		// MySound.SharedInstance must exist before this method runs, or these calls fail.
 		MySound.SharedInstance.setSoundMode((soundCount == 1) ? true : false);
 		MySound.SharedInstance.setCommentaryMode((commentraryCount == 1) ? true : false);
