@@ -98,7 +98,7 @@ public class SwipeScrollableObjects4 : MonoBehaviour {
 			           IMAGE_TYPE.Bk_Btn_QP_TeamSelect_Previous_Normal) ){
 				// Previous raises currentValue and stops at 7, which is the last index only when
 				// there are eight objects. It also clears Next's limit flag.
-				if(!isPlayerSelectLeftLimitOver && swipeCtrl.currentValue <= 7){					
+				if(!isPlayerSelectLeftLimitOver && swipeCtrl.currentValue < 7){					
 					isPlayerSelectRightLimitOver = false;
 					Debug.Log("Left Button Clicked " +currentSelectedOption);
 
@@ -120,7 +120,7 @@ public class SwipeScrollableObjects4 : MonoBehaviour {
 			           IMAGE_TYPE.Bk_Btn_QP_TeamSelect_Next_Normal) ){
 				// Next lowers currentValue and stops at 0. Its limit flag starts true because the
 				// row opens at 0, so Next only re-sets 0 until Previous is pressed.
-				if(!isPlayerSelectRightLimitOver && swipeCtrl.currentValue >= 0){					
+				if(!isPlayerSelectRightLimitOver && swipeCtrl.currentValue > 0){					
 					isPlayerSelectLeftLimitOver = false;
 					Debug.Log("Left Button Clicked " +currentSelectedOption);
 

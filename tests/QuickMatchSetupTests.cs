@@ -58,6 +58,23 @@ public class QuickMatchSetupTests : MenuTest
 	}
 
 	[Fact]
+	public void AfterASwipeTheArrowsStayOnTheFirstAndLastTeams()
+	{
+		OpenTeams();
+		Run(PlayerPrevious, "swipe 700 250 200 250", PlayerNext);
+		Assert.Equal("INDIA", TeamShown("PlayerTeamName"));
+		for (int swipe = 0; swipe < 8; swipe++)
+		{
+			Run("swipe 200 250 700 250");
+		}
+		Run(PlayerPrevious);
+		Assert.Equal("BANGLADESH", TeamShown("PlayerTeamName"));
+		Run(Next);
+		Assert.Equal(GAME_STATE.OTHER_SELECTION, GameStates.currentState);
+		Assert.Equal(7, PlayerPrefs.GetInt("QplayerTeamIndex"));
+	}
+
+	[Fact]
 	public void OptionsAreWrittenAndTheRewardShownBeforeTheMatchLoads()
 	{
 		OpenTeams();
