@@ -197,24 +197,21 @@ public class Umpire : MonoBehaviour
 			{
 				Effects.SharedInstance.DisplayEffect(EFFECTS.EFFECT_FREE_HITS);
 			}
-			// A shoulder no-ball gets no free hit and is scored right here. Any other no-ball only
-			// queues a free hit for after the signal.
+			// A shoulder no-ball gets no free hit. Any other no-ball queues a free hit for after
+			// the signal. Every no-ball is scored as one extra run and is no ball of the over.
 			if (!ShoulderNoBall)
 			{
 				showFreeHitDecision = true;
 			}
-			else
+			// Needs NoOfBallsThrown of at least 1, otherwise the index is -1 and throws.
+			InGamecontroller.SharedInstance.BallsTypeList[InGamecontroller.SharedInstance.NoOfBallsThrown - 1] = BALL_TYPE.NO_BALL;
+			BowlerScript.SharedInstance.BowlerObject.BowlerExtras++;
+			InGamecontroller.SharedInstance.TotalGameExtras++;
+			InGamecontroller.SharedInstance.CurrentMatchRuns++;
+			InGamecontroller.SharedInstance.MatchPartnerShip++;
+			if (PlayerPrefs.GetString("DataPrefix") == "C" && InGamecontroller.SharedInstance.isPlayerBatting)
 			{
-				// Needs NoOfBallsThrown of at least 1, otherwise the index is -1 and throws.
-				InGamecontroller.SharedInstance.BallsTypeList[InGamecontroller.SharedInstance.NoOfBallsThrown - 1] = BALL_TYPE.NO_BALL;
-				BowlerScript.SharedInstance.BowlerObject.BowlerExtras++;
-				InGamecontroller.SharedInstance.TotalGameExtras++;
-				InGamecontroller.SharedInstance.CurrentMatchRuns++;
-				InGamecontroller.SharedInstance.MatchPartnerShip++;
-				if (PlayerPrefs.GetString("DataPrefix") == "C" && InGamecontroller.SharedInstance.isPlayerBatting)
-				{
-					InGamecontroller.SharedInstance.BattingChallenges_PartnerShipRuns++;
-				}
+				InGamecontroller.SharedInstance.BattingChallenges_PartnerShipRuns++;
 			}
 			BatsmanScript.SharedInstance.BatsmanObject.outStatus = "Not out";
 			// Extras do not count as balls faced. The guard keeps the count from dropping below

@@ -125,8 +125,15 @@ public class BowlingTests : MatchTest
 		Run("wait 4");
 		Assert.True(Match.isFreeHit);
 		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
+		Assert.Equal(1, BowlerScript.SharedInstance.BowlerObject.BowlerExtras);
 
+		// One extra run, and no ball of the over.
 		Run(Next, "wait 0.5");
+		Assert.Contains("1-0", Labels);
+		Assert.Contains("OVERS  0.0", Labels);
+		Run("tap 40 40", "tap 480 333");
+		Assert.Equal("1", Labels[Labels.IndexOf("EXTRAS") + 1]);
+		Run("back", "tap 480 262");
 		Bowl();
 		Run("touch Stumps", "wait 2");
 		Assert.Equal(UMPIRE_DECISION.NODDING, Umpire.SharedInstance.currentDecision);
