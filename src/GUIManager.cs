@@ -8,9 +8,10 @@ public class GUIManager : MonoBehaviour
 {
 	void Update()
 	{
-		if (Input.GetKeyDown(KeyCode.Escape))
+		// A press holds for its own frame only, so a screen that ignores it leaves none for the next.
+		gui.isBackKeyPressed = Input.GetKeyDown(KeyCode.Escape);
+		if (gui.isBackKeyPressed)
 		{
-			gui.isBackKeyPressed = true;
 			gui.backKeycount++;
 		}
 	}

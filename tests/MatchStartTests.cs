@@ -72,7 +72,8 @@ public class MatchStartTests : MatchTest
 	public void PauseResumesShowsTheScoreboardsAndQuitsToTheMainMenu()
 	{
 		BowlFirstBall();
-		Run("tap 40 40");
+		// Play does not pause on the back key, nor does the press stay for the pause menu.
+		Run("back", "tap 40 40");
 		Assert.Equal(GAME_STATE.BK_PAUSE_MENU, GameStates.currentState);
 		Assert.Contains("GAME PAUSED", Labels);
 		Assert.Equal(0f, Time.timeScale);

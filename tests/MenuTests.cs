@@ -43,7 +43,8 @@ public class MenuTests : GameTest
 	public void MainMenuButtonsReachTheirScreensAndLinksOpen()
 	{
 		Launch();
-		Run(Agree);
+		// The back key does nothing on the main menu, and leaves nothing for the next screen.
+		Run(Agree, "back");
 		GAME_STATE[] screens = { GAME_STATE.BK_STORY_SELECTION, GAME_STATE.BK_CHALLENGES, GAME_STATE.SELECT_TEAM, GAME_STATE.STORE, GAME_STATE.ABOUT_US, GAME_STATE.SETTINGS, GAME_STATE.HELP };
 		string[] buttons = { "tap 424 366", "tap 632 366", "tap 842 270", "tap 842 455", "tap 100 615", "tap 296 615", "tap 495 615" };
 		for (int i = 0; i < screens.Length; i++)
@@ -78,8 +79,10 @@ public class MenuTests : GameTest
 		Assert.True(Shows("Bk_Tex_Settings_Sound_off_btn_active"));
 		Assert.True(Shows("Bk_Tex_Settings_PlayControl_tap_btn_active"));
 		Assert.True(Shows("Bk_Tex_Settings_Camera_back_btn_active"));
+		Assert.True(Shows("Bk_Tex_Settings_Bowling_auto_btn_active"));
 		Run("tap 132 306", "tap 100 612");
 		Assert.True(IsMenuMusicPlaying());
+		Assert.Equal(1, PlayerPrefs.GetInt("isAutoBallMode"));
 	}
 
 	[Fact]
