@@ -16,10 +16,7 @@ public class Banners : MonoBehaviour
 		}
 	}
 
-	public BANNERS currentBanner = BANNERS.NONE;
-
 	public void DisplayBanner(BANNERS banner)
 	{
-		currentBanner = banner;
 	}
 }

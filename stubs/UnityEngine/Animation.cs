@@ -1,13 +1,10 @@
 // Part of the stand-in for the Unity engine (not Unity itself): legacy Animation without any pose. Each
 // state's time advances with scaled time times its speed over its clip's length; a state stops at its
-// end unless it loops. States for names never added are made on asking, one second long.
-using System;
+// end. States for names never added are made on asking, one second long.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-
 	public class AnimationClip : Object
 	{
 		public float length { get { return 1f; } }
@@ -21,7 +18,6 @@ namespace UnityEngine
 		public string name { get; internal set; }
 		public float length { get; internal set; }
 		public float speed { get; set; } = 1f;
-		public WrapMode wrapMode { get; set; }
 
 		public float normalizedTime
 		{
@@ -34,9 +30,7 @@ namespace UnityEngine
 		internal void Advance(float dt)
 		{
 			time += dt * speed;
-			if (wrapMode == WrapMode.Loop && length > 0f)
-				time -= (float)Math.Floor(time / length) * length;
-			else if (time >= length || time < 0f)
+			if (time >= length || time < 0f)
 			{
 				time = time < 0f ? 0f : length;
 				playing = false;

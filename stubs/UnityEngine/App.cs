@@ -1,6 +1,6 @@
 // Part of the stand-in for the Unity engine (not Unity itself): the application and the device.
 // Application (deferred scene loads through Engine's registered builders, Quit, OpenURL, reachability),
-// SceneManager, Screen, SleepTimeout, SystemInfo (read from this machine), RenderSettings, and
+// Screen, SleepTimeout, SystemInfo (read from this machine), RenderSettings, and
 // AndroidJavaClass/AndroidJavaObject, which answer default values since there is no Android here.
 using System;
 using System.Net.NetworkInformation;
@@ -14,7 +14,6 @@ namespace UnityEngine
 	{
 		// Takes effect at the start of the next frame.
 		public static void LoadLevel(string name) { Engine.pendingScene = name; }
-		public static string loadedLevelName { get { return Engine.CurrentScene; } }
 		public static bool isLoadingLevel { get { return Engine.pendingScene != null; } }
 		public static bool isEditor { get { return false; } }
 
@@ -84,13 +83,5 @@ namespace UnityEngine
 	public class AndroidJavaClass : AndroidJavaObject
 	{
 		public AndroidJavaClass(string className) : base(className) { }
-	}
-}
-
-namespace UnityEngine.SceneManagement
-{
-	public static class SceneManager
-	{
-		public static void LoadScene(string sceneName) { Application.LoadLevel(sceneName); }
 	}
 }

@@ -146,23 +146,16 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		bool playing, paused;
+		bool playing;
 
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
 		public float volume { get; set; } = 1f;
-		public bool mute { get; set; }
-		public bool isPlaying { get { return playing && !paused; } }
+		public bool isPlaying { get { return playing; } }
 
-		public void Play()
-		{
-			playing = !(clip is null);
-			paused = false;
-		}
+		public void Play() { playing = !(clip is null); }
 
-		public void Stop() { playing = paused = false; }
-		public void Pause() { paused = true; }
-		public void UnPause() { paused = false; }
+		public void Stop() { playing = false; }
 	}
 
 	public class AudioListener : Behaviour

@@ -642,7 +642,6 @@ namespace UnityEngine
 		public static TextWriter Output { get { return output; } set { output = value ?? TextWriter.Null; } }
 
 		public static void Log(object message) { output.WriteLine(Text(message)); }
-		public static void LogWarning(object message) { output.WriteLine("Warning: " + Text(message)); }
 		public static void LogError(object message) { output.WriteLine("Error: " + Text(message)); }
 		static string Text(object message) { return message == null ? "Null" : message.ToString(); }
 	}

@@ -18,7 +18,6 @@ namespace UnityEngine
 	}
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
 	public class GUIStyleState
@@ -31,7 +30,6 @@ namespace UnityEngine
 	{
 		public int fontSize;
 		public TextAnchor alignment;
-		public FontStyle fontStyle;
 		public bool wordWrap;
 		public GUIStyleState normal = new GUIStyleState();
 
@@ -43,7 +41,6 @@ namespace UnityEngine
 				return;
 			fontSize = other.fontSize;
 			alignment = other.alignment;
-			fontStyle = other.fontStyle;
 			wordWrap = other.wordWrap;
 			normal.textColor = other.normal.textColor;
 			normal.background = other.normal.background;

@@ -12,7 +12,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
 		public float deltaTime { get; set; }
@@ -106,7 +105,6 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return button == 0 && held; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && downNow; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && upNow; }
-		public static bool GetKey(KeyCode key) { return key == KeyCode.Escape && escapeNow; }
 		public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Escape && escapeNow; }
 
 		public static int touchCount { get { return touching ? 1 : 0; } }

@@ -201,8 +201,6 @@ namespace UnityEngine
 		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 	}
 
-	public enum Space { World = 0, Self = 1 }
-
 	public class Transform : Component
 	{
 		internal Transform parentT;
@@ -259,7 +257,6 @@ namespace UnityEngine
 		public Vector3 right { get { return rot * Vector3.right; } }
 
 		public Transform parent { get { return parentT; } set { SetParent(value); } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
 		public void SetParent(Transform newParent)

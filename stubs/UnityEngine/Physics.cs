@@ -10,20 +10,17 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity { get; set; }
-		public float mass { get; set; } = 1f;
-		public bool useGravity { get; set; } = true;
 		public bool isKinematic { get; set; }
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
-			float m = mass > 0f ? mass : 1f;
 			switch (mode)
 			{
-				case ForceMode.Force: velocity += force / m * Time.fixedDeltaTime; break;
+				case ForceMode.Force: velocity += force * Time.fixedDeltaTime; break;
 				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-				case ForceMode.Impulse: velocity += force / m; break;
+				case ForceMode.Impulse: velocity += force; break;
 				case ForceMode.VelocityChange: velocity += force; break;
 			}
 		}
@@ -32,8 +29,7 @@ namespace UnityEngine
 		{
 			if (isKinematic)
 				return;
-			if (useGravity)
-				velocity += new Vector3(0f, -9.81f, 0f) * dt;
+			velocity += new Vector3(0f, -9.81f, 0f) * dt;
 			transform.position += velocity * dt;
 		}
 	}
