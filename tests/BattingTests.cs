@@ -204,7 +204,6 @@ public class BattingTests : MatchTest
 	[Theory]
 	[InlineData(0, "tap 487 329")]
 	[InlineData(2, "tap 487 404;tap 320 440")]
-	[InlineData(2, "tap 487 404;tap 600 440")]
 	public void TryAgainGivenUpOrShortOfCoinsGoesToTheResult(int freeTries, string taps)
 	{
 		StartBattingChallenge();

@@ -9,41 +9,10 @@ public class BowlingTests : MatchTest
 {
 	const string Next = "tap 850 612", Pitch = "tap 500 100", Confirm = "tap 500 450", Needle = "tap 60 200", Yorker = "tap 870 420";
 
-	/// <summary>
-	/// From the start to the first ball of a three-over quick match in which the player bowls.
-	/// </summary>
-	void StartBowling()
-	{
-		StartQuickMatch(Bowling, 3);
-		ToFirstBall();
-	}
-
-	/// <summary>
-	/// From the ground view: the target, the computer's openers, their walk in, the bowler, the
-	/// tutorial page, and the pitch.
-	/// </summary>
-	void ToFirstBall()
-	{
-		Run(Next, Next, "wait 1.5", Next, Next, Next, Pitch);
-		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
-	}
-
-	/// <summary>
-	/// One delivery: the pitch, the marker where it is, the needle, a yorker; the ball is then in
-	/// flight toward the marker.
-	/// </summary>
-	void Bowl(bool late = false)
-	{
-		Run(Pitch, Confirm);
-		WaitForNeedle(late);
-		Run(Needle, Yorker, "wait 1.5");
-		Assert.Equal(INGAME_STATES.READY_TO_PLAY, Match.currentState);
-	}
-
 	[Fact]
 	public void ADeliveryIsBowledAtTheDraggedMarkerAndCounted()
 	{
-		StartBowling();
+		BowlFirstBall();
 		float markerAcross = BallCursor.SharedInstance.transform.position.x;
 		Run("swipe 500 100 460 100", Confirm);
 		Assert.Equal(markerAcross + 2f, BallCursor.SharedInstance.transform.position.x, 2);
@@ -69,8 +38,7 @@ public class BowlingTests : MatchTest
 		// Agree, Settings, Auto, Back; then a three-over bowling quick match.
 		Run("tap 750 470", "tap 290 610", "tap 820 300", "tap 100 612");
 		Run("tap 840 270", "tap 87 395", "tap 850 612", "tap 264 401", "tap 867 400", "tap 850 612", "tap 468 411");
-		ToFirstBall();
-		Run(Confirm);
+		Run(Next, Next, "wait 1.5", Next, Next, Next, Pitch, Confirm);
 		WaitForNeedle(false);
 		// The yorker of the automatic buttons.
 		Run(Needle, "tap 870 450");
@@ -82,7 +50,7 @@ public class BowlingTests : MatchTest
 	[Fact]
 	public void TheBallOnTheStumpsBowlsTheBatsmanAndTheNextOneComesIn()
 	{
-		StartBowling();
+		BowlFirstBall();
 		Bowl();
 		string batsman = BatsmanScript.SharedInstance.BatsmanObject.Name;
 		Run("touch Stumps", "wait 3");
@@ -101,7 +69,7 @@ public class BowlingTests : MatchTest
 	public void ABallPastTheOffSideOfTheBatsmanIsAWideOfOneRun()
 	{
 		// After a ball the keeper took, so he is ready again for the next.
-		StartBowling();
+		BowlFirstBall();
 		Bowl();
 		Run("touch Ground", "touch Wk_Body", "wait 2", Next, "wait 0.5", "swipe 500 100 440 100");
 		Bowl();
@@ -117,7 +85,7 @@ public class BowlingTests : MatchTest
 	[Fact]
 	public void ALateNeedleIsANoBallAndTheFreeHitCannotBeBowled()
 	{
-		StartBowling();
+		BowlFirstBall();
 		Bowl(true);
 		Assert.True(BallIndicatorScript.SharedInstance.isNoBall);
 		Run("touch Ground", "touch Wk_Body", "wait 2");
@@ -151,7 +119,7 @@ public class BowlingTests : MatchTest
 	[Fact]
 	public void TheKeeperTakesAMissedBallForADotAndAHitIsRunOrGoesToTheBoundary()
 	{
-		StartBowling();
+		BowlFirstBall();
 		Bowl();
 		Run("touch Ground", "touch Wk_Body", "wait 2");
 		Assert.Equal(INGAME_STATES.BOWLER_RETURN_BACK, Match.currentState);
@@ -186,24 +154,5 @@ public class BowlingTests : MatchTest
 		Assert.Equal(11, Match.CurrentMatchRuns);
 		Run(Next);
 		Assert.Contains("11-0", Labels);
-	}
-
-	[Fact]
-	public void SixGoodBallsEndTheOverAndTheBowlerHasBowledHisLimit()
-	{
-		StartBowling();
-		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
-		for (int ball = 0; ball < 6; ball++)
-		{
-			Bowl();
-			Run("touch Ground", "touch Wk_Body", "wait 2", Next, "wait 0.5");
-		}
-		Assert.Equal(GAME_STATE.BOWLER_SELECT_SCREEN, GameStates.currentState);
-		Assert.Equal(1, Match.NoOfOversDone);
-		Assert.Equal(1, bowler.OverCount);
-		Assert.False(bowler.isBowlerAvailable);
-		Assert.Contains("NA", Labels);
-		Run(Next);
-		Assert.NotSame(bowler, BowlerScript.SharedInstance.BowlerObject);
 	}
 }

@@ -140,11 +140,11 @@ public class MatchStartTests : MatchTest
 		Player_Details firstBowler = BowlerScript.SharedInstance.BowlerObject;
 		for (int ball = 0; ball < 5; ball++)
 		{
-			Bowl("Ground", "Wk_Body");
-			Run("tap 850 612", "wait 0.5");
+			Bowl();
+			Run("touch Ground", "touch Wk_Body", "wait 3", "tap 850 612", "wait 0.5");
 		}
-		Bowl("Stumps");
-		Run("tap 850 612", "tap 850 612");
+		Bowl();
+		Run("touch Stumps", "wait 3", "tap 850 612", "tap 850 612");
 		Assert.Equal(GAME_STATE.PRE_INNING_OVER_CHANGE, GameStates.currentState);
 		// The first bowler has bowled his one over: "NA", and a tap on him changes nothing.
 		Assert.Contains("NA", Labels);
@@ -153,8 +153,8 @@ public class MatchStartTests : MatchTest
 		Assert.NotSame(firstBowler, BowlerScript.SharedInstance.BowlerObject);
 
 		// A wicket within the over brings in the batsman and play goes straight on.
-		Bowl("Stumps");
-		Run("tap 850 612", "tap 850 612");
+		Bowl();
+		Run("touch Stumps", "wait 3", "tap 850 612", "tap 850 612");
 		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
 		Assert.Equal(2, Match.WicketCount);
 	}

@@ -60,19 +60,15 @@ public abstract class MatchTest : GameTest
 	}
 
 	/// <summary>
-	/// One delivery of the player's: the marker where it is, the needle stopped short of a no-ball,
-	/// a yorker, and then what the ball meets, in turn.
+	/// One delivery of the player's: the marker where it is, the needle stopped short of a no-ball
+	/// (or, late, past the no-ball line), a yorker; the ball is then in flight toward the marker.
 	/// </summary>
-	protected void Bowl(params string[] meets)
+	protected void Bowl(bool late = false)
 	{
 		Run("tap 500 100", "tap 500 450");
-		WaitForNeedle(false);
+		WaitForNeedle(late);
 		Run("tap 60 200", "tap 870 420", "wait 1.5");
-		foreach (string tag in meets)
-		{
-			Run("touch " + tag);
-		}
-		Run("wait 3");
+		Assert.Equal(INGAME_STATES.READY_TO_PLAY, Match.currentState);
 	}
 
 	protected static InGamecontroller Match

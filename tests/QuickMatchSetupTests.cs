@@ -106,10 +106,9 @@ public class QuickMatchSetupTests : MenuTest
 		OpenTeams();
 		Run(OpponentPrevious, Next, Next);
 		TapIntoMatch(468, 411);
-		// Back to the menu as the match's quit and result screens go.
-		Engine.Errors.Clear();
-		GameStates.SetCurrent_State_TO(GAME_STATE.BK_MAIN_MENU);
-		Application.LoadLevel("MainMenu");
+		// On to the first ball, then back to the menu by the pause menu's quit question.
+		Run(Next, Next, Next, Next, Next, Next, "tap 40 40", "back", "tap 453 416", "tap 480 403", "tap 452 344");
+		Assert.Equal("MainMenu", Engine.CurrentScene);
 		Run("tap 842 270", PlayerPrevious);
 		Assert.Equal(GAME_STATE.SELECT_TEAM, GameStates.currentState);
 		Assert.Equal("PAKISTAN", TeamShown("PlayerTeamName"));

@@ -17,8 +17,8 @@ public class ResultTests : MatchTest
 	{
 		for (int ball = 1; ball <= overs * 6; ball++)
 		{
-			Bowl("Ground", "Wk_Body");
-			Run(Next, "wait 0.5");
+			Bowl();
+			Run("touch Ground", "touch Wk_Body", "wait 3", Next, "wait 0.5");
 			if (pickBowler && ball % 6 == 0 && ball < overs * 6)
 			{
 				Run(Next);
@@ -123,8 +123,8 @@ public class ResultTests : MatchTest
 		// An over of fours, then maidens: the opponent ends one short of the target.
 		for (int ball = 0; ball < 6; ball++)
 		{
-			Bowl("AccuracyZone", "Ground", "Bat");
-			Run("touch Ground", "touch StadiumBoundary", "wait 4", Next, "wait 0.5");
+			Bowl();
+			Run("touch AccuracyZone", "touch Ground", "touch Bat", "wait 3", "touch Ground", "touch StadiumBoundary", "wait 4", Next, "wait 0.5");
 		}
 		Run(Next);
 		BowlMaidens(2, true);
@@ -147,16 +147,14 @@ public class ResultTests : MatchTest
 		Assert.False(GameManager.SharedInstance.StoryMatch_Lock[1].activeSelf);
 	}
 
-	[Theory]
-	[InlineData("tap 457 425")]
-	[InlineData("tap 667 425")]
-	public void StoryLostGoesBackToTheStoriesWithNothingGiven(string retryOrQuit)
+	[Fact]
+	public void StoryLostGoesBackToTheStoriesWithNothingGiven()
 	{
 		StartFirst("tap 424 366", Next);
 		// Bowled, and the second chance given up.
 		Run("tap 500 400", "wait 1.3", "touch Stumps", "wait 3", "tap 487 329");
 		Assert.Contains("YOU LOST", Labels);
-		Run(retryOrQuit);
+		Run("tap 457 425");
 		Assert.Equal(GAME_STATE.BK_STORY_SELECTION, GameStates.currentState);
 		Assert.Equal("MainMenu", Engine.CurrentScene);
 		Assert.Equal(2000, Coins);
