@@ -511,25 +511,7 @@ public class BallScript : MonoBehaviour
 				// power is active, there is no stumping, and it is not a free hit or no ball.
 				if (InGamecontroller.SharedInstance.use_Power_BallMadUmpire || (InGamecontroller.SharedInstance.use_Power_BatMadUmpire == false && WicketKeeper.SharedInstance._currentState != WicketKeeper.SharedInstance.stumping &&
 				    !InGamecontroller.SharedInstance.isFreeHit && !BallIndicatorScript.SharedInstance.isNoBall)) {
-					BatsmanScript.SharedInstance.isBatsManOut = true;
-					BatsmanScript.SharedInstance.BatsmanObject.outStatus = "Bowled out";
-					BatsmanScript.SharedInstance.BatsmanObject.isOut = true;
-					InGamecontroller.SharedInstance.StopAllCommentary ();
-					MySound.playSound (SOUND_CLIP.COMMENTARY_UMPIRE_OUT, transform, false);
-                    if(PlayerPrefs.GetInt(GameManager.SharedInstance.DataPrefix + "isPlayerBatting") == 0
-                                        || PlayerPrefs.GetString("DataPrefix") == "Q")
-						InGamecontroller.SharedInstance.WicketCount++;
-					BowlerScript.SharedInstance.BowlerObject.Wickets++;
-					InGamecontroller.SharedInstance.THE_DESOLATOR_overWicketCount++;
-					InGamecontroller.SharedInstance.THE_WRECKING_BALL_overWicketCount++;
-
-					InGamecontroller.SharedInstance.updateTournamentWicketCount ();
-					InGamecontroller.SharedInstance.updateTotalWicketCount ();
-
-					// This marks the latest over slot as a wicket, so the list must hold at least
-					// one entry.
-					InGamecontroller.SharedInstance.WicketSequenceList [InGamecontroller.SharedInstance.WicketSequenceList.Count - 1] = 1;
-					Umpire.SharedInstance.setUmpireDecisionAfter (UMPIRE_DECISION.OUT, 1.2f);
+					setBatsmanOut ("Bowled out");
 					if (GameManager.SharedInstance.isFunMode)
 						PlayerPrefs.SetInt (InGamecontroller.SharedInstance.DataPrefix + "isBatsManOutSET", BatsmanScript.SharedInstance.isBatsManOut ? 1 : 0);
 					WicketKeeper.SharedInstance.setCurrentStateTo (WICKET_KEEPER_STATES.APPEAL);
@@ -593,6 +575,33 @@ public class BallScript : MonoBehaviour
 			}
 			break;
 		}
+	}
+
+	/// <summary>
+	/// The batsman on strike is out, bowled or caught: the out flags, the wicket to the bowler and,
+	/// under the guard below, to the batting side, and the umpire's OUT.
+	/// </summary>
+	public void setBatsmanOut (string outStatus)
+	{
+		BatsmanScript.SharedInstance.isBatsManOut = true;
+		BatsmanScript.SharedInstance.BatsmanObject.outStatus = outStatus;
+		BatsmanScript.SharedInstance.BatsmanObject.isOut = true;
+		InGamecontroller.SharedInstance.StopAllCommentary ();
+		MySound.playSound (SOUND_CLIP.COMMENTARY_UMPIRE_OUT, transform, false);
+		if(PlayerPrefs.GetInt(GameManager.SharedInstance.DataPrefix + "isPlayerBatting") == 0
+		                    || PlayerPrefs.GetString("DataPrefix") == "Q")
+			InGamecontroller.SharedInstance.WicketCount++;
+		BowlerScript.SharedInstance.BowlerObject.Wickets++;
+		InGamecontroller.SharedInstance.THE_DESOLATOR_overWicketCount++;
+		InGamecontroller.SharedInstance.THE_WRECKING_BALL_overWicketCount++;
+
+		InGamecontroller.SharedInstance.updateTournamentWicketCount ();
+		InGamecontroller.SharedInstance.updateTotalWicketCount ();
+
+		// This marks the latest over slot as a wicket, so the list must hold at least
+		// one entry.
+		InGamecontroller.SharedInstance.WicketSequenceList [InGamecontroller.SharedInstance.WicketSequenceList.Count - 1] = 1;
+		Umpire.SharedInstance.setUmpireDecisionAfter (UMPIRE_DECISION.OUT, 1.2f);
 	}
 
 	public void OnBatHit ()

@@ -66,8 +66,8 @@ public class BattingTests : MatchTest
 		Player_Details hitter = Batsman.BatsmanObject, partner = Batsman.RunnerObject;
 		Bowl();
 		Hit();
-		// A run, then the second given up: the batsmen turn back to the far end.
-		Run(RunToggle, "wait 2", RunToggle, "wait 0.3");
+		// Along the ground, a run, then the second given up: the batsmen turn back to the far end.
+		Run("touch Ground", RunToggle, "wait 2", RunToggle, "wait 0.3");
 		Assert.Equal(BATSMAN_STATES.IDLE_STAND, Batsman.currentState);
 		Assert.True(Batsman.insideCrease);
 		Assert.Equal(1, Match.CurrentMatchRuns);
@@ -128,6 +128,23 @@ public class BattingTests : MatchTest
 		Assert.Equal(GameManager.SharedInstance.PlayerTeam[2], Batsman.BatsmanObject);
 		Assert.False(Batsman.isBatsManOut);
 		Assert.Contains(Batsman.BatsmanObject.Name, Labels);
+	}
+
+	[Fact]
+	public void ShotInTheAirThatAFielderReachesIsCaughtAndTheNextBatsmanComesIn()
+	{
+		StartBatting();
+		Bowl();
+		Run(Loft);
+		Hit();
+		Run("wait 8");
+		Assert.Equal(INGAME_STATES.BATSMAN_EXIT_GROUND, Match.currentState);
+		Assert.Contains("Caught", Labels);
+		Assert.Equal(1, Match.WicketCount);
+		Assert.Equal(1, BowlerScript.SharedInstance.BowlerObject.Wickets);
+		Run(Next, Next);
+		Assert.Equal(GameManager.SharedInstance.PlayerTeam[2], Batsman.BatsmanObject);
+		Assert.Contains("0-1", Labels);
 	}
 
 	[Fact]
