@@ -105,9 +105,9 @@ public partial class GameManager : MonoBehaviour
 		else if (touch.phase == TouchPhase.Moved && touchZone.Contains(touch.position))
 		{
 			selected = -1;
-			// Drag scrolling only applies inside touchZone; the step scales with Time.time as well
-			// as the finger delta.
-			scrollPosition.y += touch.deltaPosition.y * Time.time * 0.016f;
+			// Drag scrolling only applies inside touchZone; the step scales with the frame time as
+			// well as the finger delta.
+			scrollPosition.y += touch.deltaPosition.y * Time.deltaTime / 0.016f;
 		}
 		else if (touch.phase == TouchPhase.Ended)
 		{
@@ -183,9 +183,7 @@ public partial class GameManager : MonoBehaviour
 			int num = 13;
 			for (int j = 0; j < 13; j++)
 			{
-				// The visibility test for bowling rows is offset 13 pixels down from where they
-				// are drawn.
-				Rect position2 = new Rect(0f, num + j * 82, 514f, 53f);
+				Rect position2 = new Rect(0f, j * 82, 514f, 53f);
 				if (position2.yMax >= scrollPosition.y && position2.yMin <= scrollPosition.y + rect2.height)
 				{
 					gui.DrawTexture(-10f, j * 82, 678f, 83f, IMAGE_TYPE.TEX_ICONS_PLATE_DESIGN);

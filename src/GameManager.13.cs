@@ -50,10 +50,10 @@ public partial class GameManager : MonoBehaviour
 						}
 					}
 
-					// Takes the eighth available bowler, so at least eight must be available or
-					// the indexer throws. BowlerIndex first holds a row position and is then
-					// overwritten with that player's PlayerId.
-					BowlerIndex = BowlerDetails.IndexOf(((Player_Details)Player_Available[7]));
+					// Takes the eighth available bowler, or the last one when fewer are available.
+					// BowlerIndex first holds a row position and is then overwritten with that
+					// player's PlayerId.
+					BowlerIndex = BowlerDetails.IndexOf(((Player_Details)Player_Available[Mathf.Min(7, Player_Available.Count - 1)]));
 					// Each row is 27 units tall, so row 3 puts the "Selected" plate at y + 81.
 					Bowler_Selected_plate_y = y + (BowlerIndex*27);
 					BowlerIndex = ((Player_Details)BowlerDetails[BowlerIndex]).PlayerId;
@@ -166,9 +166,8 @@ public partial class GameManager : MonoBehaviour
 						}
 					}
 					
-					// Same fixed pick as the other automatic mode: at least eight available
-					// bowlers are needed for index 7.
-					BowlerIndex = BowlerDetails.IndexOf(((Player_Details)Player_Available[7]));
+					// Same pick as the other automatic mode.
+					BowlerIndex = BowlerDetails.IndexOf(((Player_Details)Player_Available[Mathf.Min(7, Player_Available.Count - 1)]));
 					Bowler_Selected_plate_y = y + (BowlerIndex*27);
 					BowlerIndex = ((Player_Details)BowlerDetails[BowlerIndex]).PlayerId;
 					

@@ -543,7 +543,7 @@ public partial class GameManager : MonoBehaviour
                 PlayerPrefs.SetInt("FunModeCurrentMatchRunsSET", 0);
                 PlayerPrefs.SetInt("no_FunBallsPlayedSET", 0);
             }
-            PlayerPrefs.SetInt("isShowGameSaveDataPopup", 0);
+            PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 0);
             PlayerPrefs.SetInt("isPlayingTournamentSET", 0);
             PlayerPrefs.SetInt("isFunModeSET", 0);
             LoadSelectedPlayMode();
@@ -554,7 +554,7 @@ public partial class GameManager : MonoBehaviour
         {
             // Answering no to a new match resumes the saved one.
             GetData();
-            PlayerPrefs.SetInt("isShowGameSaveDataPopup", 0);
+            PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 0);
         }
     }
 
@@ -613,9 +613,6 @@ public partial class GameManager : MonoBehaviour
     {
         SetGameLevel();
         saveGroupTable();
-        // This Save covers only what has been written so far. The keys set below are kept only by
-        // a later flush.
-        PlayerPrefs.Save();
         if (GameManager.SharedInstance.isPlayingTournament)
         {
             PlayerPrefs.SetInt("TisShowGameSaveDataPopup", 1);
@@ -644,6 +641,8 @@ public partial class GameManager : MonoBehaviour
         PlayerPrefs.SetInt(tempPref + "isBowlingOnlySET", PlayerPrefs.GetInt(DataPrefix + "isBowlingOnly"));
         PlayerPrefs.SetInt(tempPref + "isBattingBowlingSET", PlayerPrefs.GetInt(DataPrefix + "isBattingBowling"));
         PlayerPrefs.SetInt(tempPref + "isPlayerBattingSET", PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting"));
+        // Saved last, so the flush keeps every key written above.
+        PlayerPrefs.Save();
     }
 
     public void ResetNormalMatchPrefs()

@@ -110,11 +110,11 @@ public partial class GameManager : MonoBehaviour {
 		Run_Rate.Add("ENGLAND", "37.40f#47.60f#50.46f#11.67f#41.24f#16.42f#40.07f#18.57f#34.31f#32.50f#48.75f");
 		Run_Rate.Add("AUSTRALIA", "37.40f#47.60f#50.46f#11.67f#41.24f#16.42f#40.07f#18.57f#34.31f#32.50f#48.75f");
 		Run_Rate.Add("BANGLADESH", "37.40f#47.60f#50.46f#11.67f#41.24f#16.42f#40.07f#18.57f#34.31f#32.50f#48.75f");
-		Bowler_Type.Add("INDIA", "Right-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand");
+		Bowler_Type.Add("INDIA", "Right-Hand#Right-Hand#Right-Hand#Left-Hand#No#Right-Hand#Left-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand");
 		// "No" fills the slot of a player who does not bowl. The same slots hold "No" in
 		// Bowler_Bowling_Type.
 		Bowler_Type.Add("PAKISTAN", "No#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Left-Hand#Left-Hand#Right-Hand#Left-Hand#Right-Hand#No");
-		Bowler_Type.Add("SOUTH AFRICA", "\"Right-Hand#No#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand");
+		Bowler_Type.Add("SOUTH AFRICA", "Right-Hand#No#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand");
 		Bowler_Type.Add("SRI LANKA", "Right-Hand#No#Right-Hand#Left-Hand#No#Right-Hand#Right-Hand#No#Right-Hand#Left-Hand#Left-Hand");
 		Bowler_Type.Add("NEW ZEALAND", "Right-Hand#Left-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand#Left-Hand#No#Left-Hand");
 		Bowler_Type.Add("ENGLAND", "Right-Hand#Right-Hand#Right-Hand#No#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand#Right-Hand");

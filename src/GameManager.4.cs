@@ -82,7 +82,7 @@ public partial class GameManager : MonoBehaviour
 		else if (touch.phase == TouchPhase.Moved && touchZone.Contains (touch.position)) {
 			// Scroll by touch
 			selected_EULA = -1;
-			scrollPosition_EULA.y += touch.deltaPosition.y * Time.time * 0.016f;
+			scrollPosition_EULA.y += touch.deltaPosition.y * Time.deltaTime / 0.016f;
 		}
 		else if (touch.phase == TouchPhase.Ended) {
 			// "Click"

@@ -326,10 +326,9 @@ public partial class                    GameManager: MonoBehaviour
 
         if (gui.Button(312.0f, 385.0f, 134.0f, 70.0f, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_NOTSELECTED, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_SELECTED))
         {
-            // Both the YES and NO buttons end up in the same story decision call.
+            // YES opens the store to buy coins; NO ends the story with the decision call.
             isCoinsLess = false;
-            if (InGamecontroller.SharedInstance != null)
-                InGamecontroller.SharedInstance.CheckStoryGameDecision();
+            GameStates.SetCurrent_State_TO(GAME_STATE.STORE);
         }
         gui.Label(330.0f, 395.0f, 100.0f, 50.0f, "YES", 30, Color.white, TextAnchor.MiddleCenter);
 
@@ -358,6 +357,8 @@ public partial class                    GameManager: MonoBehaviour
         gui.DrawTexture(0.0f, 588.0f, 960.0f, 52.0f, IMAGE_TYPE.Bk_Tex_Story_Bottom_Strip);
         if (gui.Button(0.0f, 586.0f, 212.0f, 52.0f, IMAGE_TYPE.Bk_Btn_Back_Normal, IMAGE_TYPE.Bk_Btn_Back_Normal))
         {
+            // The fee taken on the way here is given back, as no match was played.
+            PlayerPrefs.SetInt("TotalCoinsEarned", PlayerPrefs.GetInt("TotalCoinsEarned") + StoryMode_PlayCoins_Fee[StoryCount]);
             GameStates.SetCurrent_State_TO(GAME_STATE.BK_STORY_SELECTION);
         }
 

@@ -194,7 +194,7 @@ public partial class GameManager : MonoBehaviour
 	/// reward, e.g. 500 reward for a 250 fee at index 0.
 	/// </summary>
 	public int[] BattingChallenge_RewardToGive = new int[]{500,750,1000,1250,1500,2000,2250,2500,3000,3500};
-	public int[] BattingChallenge_DeductCoins = new int[]{250,350,500,650,750,1000,1150,1250,1500,2750};
+	public int[] BattingChallenge_DeductCoins = new int[]{250,350,500,650,750,1000,1150,1250,1500,1750};
 	
 	public GameObject[] BattingChallenges_Lock;
 	
@@ -415,7 +415,7 @@ public partial class GameManager : MonoBehaviour
 	/// differ from the amount paid.
 	/// </summary>
 	public string[] StoryMode_Reward = new string[] { "500", "500", "750", "1000", "1250", "1500", "1750", "2000", "2250", "2500", "2750", "3000", "3250", "3500" ,"3750","4000"};
-	public string[] StoryMode_Target = new string[] { "30R/30B", "2W/54B", "3W/30B", "38R/96B", "58R/144B", "5W/30B", "3W/24B", "25R/24B", "21R/6B", "13R/6B", "25R/18B", "3W/24B", "53R/36B", "26R/12B", "30R/48B", "33R/48B"  };
+	public string[] StoryMode_Target = new string[] { "30R/30B", "2W/54B", "3W/30B", "38R/96B", "58R/144B", "5W/30B", "3W/24B", "25R/24B", "21R/6B", "13R/6B", "3W/24B", "53R/36B", "26R/12B", "25R/18B", "30R/48B", "33R/48B"  };
 	
 	/// <summary>
 	/// Display text for StoryMode_PlayCoins_Fee; the empty first entry pairs with a zero fee, so

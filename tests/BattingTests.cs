@@ -220,7 +220,7 @@ public class BattingTests : MatchTest
 
 	[Theory]
 	[InlineData(0, "tap 487 329")]
-	[InlineData(2, "tap 487 404;tap 320 440")]
+	[InlineData(2, "tap 487 404;tap 600 440")]
 	public void TryAgainGivenUpOrShortOfCoinsGoesToTheResult(int freeTries, string taps)
 	{
 		StartBattingChallenge();
@@ -236,5 +236,22 @@ public class BattingTests : MatchTest
 		Assert.Contains("YOU LOST", Labels);
 		// The next match's popup starts without the insufficient-coins notice.
 		Assert.False(GameManager.SharedInstance.isCoinsLess);
+	}
+
+	[Fact]
+	public void YesOnShortOfCoinsForATryOpensTheStoreWhoseBackReturnsToTheTry()
+	{
+		StartBattingChallenge();
+		PlayerPrefs.SetInt("TotalCoinsEarned", 100);
+		for (int tries = 0; tries < 3; tries++)
+		{
+			BowledInChallenge();
+			Run("tap 487 404");
+		}
+		Run("tap 320 440");
+		Assert.Equal(GAME_STATE.STORE, GameStates.currentState);
+		Run("back");
+		Assert.Equal(GAME_STATE.BK_STORY_RETAIN_PLAYER_POPUP, GameStates.currentState);
+		Assert.Contains("TRY AGAIN", Labels);
 	}
 }

@@ -13,6 +13,11 @@ public class MenuTests : GameTest
 		return Engine.LastDrawn.Exists(record => record.kind == "texture" && record.text == texture);
 	}
 
+	static float AgreementTop()
+	{
+		return Engine.LastDrawn.Find(record => record.text.StartsWith("This End User Agreement")).rect.y;
+	}
+
 	static bool IsMenuMusicPlaying()
 	{
 		return Camera.main.transform.Find("MAIN_MENU").GetComponent<AudioSource>().isPlaying;
@@ -24,6 +29,13 @@ public class MenuTests : GameTest
 		Launch();
 		Assert.Equal(GAME_STATE.END_USER_AGREEMENT, GameStates.currentState);
 		Assert.Contains("End User Agreement", Labels);
+		// A drag scrolls the text as far a minute later as at the start.
+		float top = AgreementTop();
+		Run("swipe 480 400 480 300");
+		float step = top - AgreementTop();
+		Run("wait 60", "swipe 480 400 480 300");
+		Assert.True(step > 0);
+		Assert.Equal(top - 2 * step, AgreementTop());
 		Run("tap 213 471");
 		Assert.True(Engine.QuitRequested);
 

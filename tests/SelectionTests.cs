@@ -35,6 +35,16 @@ public class SelectionTests : MenuTest
 	}
 
 	[Fact]
+	public void StoryFeeTakenOnTheWayInIsGivenBackOnBack()
+	{
+		OpenMainMenu();
+		PlayerPrefs.SetInt("StoryCount_1", 1);
+		Run("tap 424 366", LeftEdge, Next, Back, LeftEdge, Next);
+		Assert.Contains("MATCH # 2", Labels);
+		Assert.Equal(1750, PlayerPrefs.GetInt("TotalCoinsEarned"));
+	}
+
+	[Fact]
 	public void StoryWithAFeeAboveTheBalanceOpensInsufficientCoins()
 	{
 		OpenMainMenu();
