@@ -560,6 +560,7 @@ public class BallScript : MonoBehaviour
 						// 250 degrees around y.
 						obj.transform.rotation = Quaternion.Euler (0, UnityEngine.Random.Range (110, 250), 0);
 						GetComponent<Rigidbody> ().AddForce ((shotPowerValueAI) * obj.transform.forward, ForceMode.Acceleration);
+						Destroy (obj);
 					} else {
 						GetComponent<Rigidbody> ().AddForce ((shotPowerValueAI) * BatsmanScript.SharedInstance.shotDirection, ForceMode.Acceleration);
 					}
@@ -816,11 +817,12 @@ public class BallScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A six is called only while the ball has not grounded. Otherwise this keeps polling.
+	/// A six is called while the ball has not grounded, or once it has crossed the rope, where it
+	/// was in the air: a landing past the rope before the first poll does not hold up the call.
 	/// </summary>
 	void waitForBallToGround_Six ()
 	{
-		if (!isBallGrounded) {
+		if (!isBallGrounded || isHitToBoundaryLine) {
 			
 			if (BallIndicatorScript.SharedInstance.isNoBall) {
 				Umpire.SharedInstance.showSixDecision = true;

@@ -248,7 +248,7 @@ public partial class InGamecontroller : MonoBehaviour
 
         if (!GameManager.SharedInstance.isFunMode) //ACHIEVEMENTS
         {
-            if (PlayerPrefs.GetString("DataPrefix") != "S" || PlayerPrefs.GetString("DataPrefix") != "C")
+            if (PlayerPrefs.GetString("DataPrefix") != "S" && PlayerPrefs.GetString("DataPrefix") != "C")
             {
                 checkForAchievement();
             }

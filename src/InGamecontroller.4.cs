@@ -234,7 +234,7 @@ public partial class InGamecontroller : MonoBehaviour
 					gui.Label(352f, 608f, 500f, 50f, "Required " + (TargetRuns - CurrentMatchRuns) + " from " + ballsRemaining + ((ballsRemaining > 1) ? " balls" : " ball"), 20, Color.black);
 				}
 			}
-			else if (PlayerPrefs.GetString("DataPrefix") != "S" && (inningChange || isBattingOnly || isBowlingOnly) && isPlayerBatting)
+			else if (PlayerPrefs.GetString("DataPrefix") != "S" && (inningChange || isBattingOnly || isBowlingOnly))
 			{
 				gui.Label(352f, 608f, 500f, 50f, "Target : " + TargetRuns, 20, Color.black);
 			}

@@ -61,7 +61,7 @@ public partial class InGamecontroller : MonoBehaviour
                 // stroke button flags for the new ball.
                 if (!isTapHandled && !GameManager.SharedInstance.isFunMode)
                 {
-                    if (gui.Contains(180, 278, 782, 560) || gui.Contains(179, 152, 650, 126) || gui.Contains(179, 0, 782, 154))
+                    if ((Application.isEditor ? Input.GetMouseButtonDown(0) : Input.GetMouseButtonUp(0)) && (gui.Contains(180, 278, 782, 560) || gui.Contains(179, 152, 650, 126) || gui.Contains(179, 0, 782, 154)))
                     {
                         if (GameManager.SharedInstance.moveOut == -1 && !(Camera.main.GetComponent<Animation>().isPlaying))
                         {

@@ -46,6 +46,14 @@ public class BattingTests : MatchTest
 	}
 
 	[Fact]
+	public void TheComputerBowlsOnlyOnATapOnThePitch()
+	{
+		StartBatting();
+		Run("wait 2");
+		Assert.Equal(INGAME_STATES.SHOW_PITCH, Match.currentState);
+	}
+
+	[Fact]
 	public void SwipedShotOffTheBatRunsAlongTheGroundForFour()
 	{
 		StartBatting();
@@ -86,7 +94,8 @@ public class BattingTests : MatchTest
 		StartBatting();
 		Bowl();
 		Hit();
-		Run(RunToggle, "wait 0.4", "touch StadiumBoundary", "wait 2");
+		// The ball lands past the rope before the umpire's call.
+		Run(RunToggle, "wait 0.4", "touch StadiumBoundary", "touch Ground", "wait 2");
 		Assert.Equal(6, Match.CurrentMatchRuns);
 		Assert.Equal(6, Batsman.BatsmanObject.BatsmanRuns);
 		Assert.Equal(1, Batsman.BatsmanObject.Sixes);

@@ -71,7 +71,7 @@ public class BowlingTests : MatchTest
 		// After a ball the keeper took, so he is ready again for the next.
 		BowlFirstBall();
 		Bowl();
-		Run("touch Ground", "touch Wk_Body", "wait 2", Next, "wait 0.5", "swipe 500 100 440 100");
+		Run("touch Ground", "touch Wk_Body", "wait 2", Next, "wait 0.5", Pitch, "swipe 500 100 440 100");
 		Bowl();
 		Run("touch Wide", "wait 1.5");
 		Assert.Equal(UMPIRE_DECISION.WIDE, Umpire.SharedInstance.currentDecision);

@@ -38,11 +38,14 @@ public abstract class MatchTest : GameTest
 		StartQuickMatch(Bowling, 3);
 		Run("tap 850 612", "tap 850 612", "wait 1.5", "tap 850 612", "tap 850 612");
 		Assert.DoesNotContain("OVERS  0.0", Labels);
-		// Past the tutorial page the HUD shows the score, the overs and the target.
+		// Past the tutorial page the HUD shows the score, the overs and the target, and a tap on
+		// the pitch starts the delivery.
 		Run("tap 850 612");
-		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
+		Assert.Equal(INGAME_STATES.SHOW_PITCH, Match.currentState);
 		Assert.Contains("OVERS  0.0", Labels);
 		Assert.Contains("Target : " + Match.TargetRuns, Labels);
+		Run("tap 500 100");
+		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
 	}
 
 	/// <summary>

@@ -18,7 +18,7 @@ public class ResultTests : MatchTest
 		for (int ball = 1; ball <= overs * 6; ball++)
 		{
 			Bowl();
-			Run("touch Ground", "touch Wk_Body", "wait 3", Next, "wait 0.5");
+			Run("touch Ground", "touch Wk_Body", "wait 3", Next, "wait 0.5", "tap 500 100");
 			if (pickBowler && ball % 6 == 0 && ball < overs * 6)
 			{
 				Run(Next);
@@ -126,7 +126,7 @@ public class ResultTests : MatchTest
 			Bowl();
 			Run("touch AccuracyZone", "touch Ground", "touch Bat", "wait 3", "touch Ground", "touch StadiumBoundary", "wait 4", Next, "wait 0.5");
 		}
-		Run(Next);
+		Run("tap 500 100", Next);
 		BowlMaidens(2, true);
 		Assert.Contains("Match Tied", Labels);
 		Assert.Equal(2000, Coins);
@@ -140,6 +140,8 @@ public class ResultTests : MatchTest
 		Hit(4, 4, 6, 6, 6, 6);
 		Assert.Equal(GAME_STATE.GAME_DECISION, GameStates.currentState);
 		Assert.Contains("CONGRATULATIONS, YOU JUST WON THE GAME", Labels);
+		// Three sixes in a row earn no achievement outside a quick match.
+		Assert.Equal(0, PlayerPrefs.GetInt("POWER HITTER"));
 		Run("tap 457 440");
 		Assert.Equal(2500, Coins);
 		Assert.Equal(1, PlayerPrefs.GetInt("StoryCount_1"));
@@ -179,6 +181,7 @@ public class ResultTests : MatchTest
 	public void BowlingChallengeEndingOnItsOversIsWon()
 	{
 		StartFirst("tap 632 366", "tap 673 309");
+		Assert.Contains("Target : " + Match.TargetRuns, Labels);
 		BowlMaidens(3, false);
 		Assert.Contains("CONGRATULATIONS, YOU JUST WON THE GAME", Labels);
 		Run("tap 457 440");
