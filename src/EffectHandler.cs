@@ -38,6 +38,7 @@ public class EffectHandler : MonoBehaviour
 	public int colNumber = 0; //Zero Indexed
 	public int totalCells = 9; //Total Cells
 	public int fps = 3; // the speed of sprite animation plays at
+	private float blurStartTime; // when the blur sprite started, so it plays from its first cell
 
 
 
@@ -114,6 +115,8 @@ public class EffectHandler : MonoBehaviour
 		}
 
 		//Corutines
+		// An earlier effect's waits are dropped, so its teardown does not end this one early.
+		StopAllCoroutines();
 		//BlurEffect coroutine
 		StartCoroutine(blurEffectWait(0.05f));
 
@@ -149,6 +152,7 @@ public class EffectHandler : MonoBehaviour
 	IEnumerator blurEffectWait(float sec)
 	{
 		startBlurEffect = true;
+		blurStartTime = Time.time;
 		yield return new WaitForSeconds(sec);
 
 		//Blur effect started
@@ -216,9 +220,9 @@ public class EffectHandler : MonoBehaviour
 	//SetSpriteAnimation function for making the effect effective for showing....
 	void SetSpriteAnimation(int colCount, int rowCount, int rowNumber, int colNumber, int totalCells, int fps, Transform effectTransform)
 	{
-		// The cell comes from global time, not from when the effect started. Time.time 2.5 at fps
-		// 3 gives 7, and 7 % 9 stays 7.
-		int cells = (int)(Time.time * fps);
+		// The cell comes from the time since the blur started. 2.5 s at fps 3 gives 7, and 7 % 9
+		// stays 7.
+		int cells = (int)((Time.time - blurStartTime) * fps);
 		cells %= totalCells;
 
 		// Once past cell 5 the blur stops advancing and stays on the last cell it drew.

@@ -96,9 +96,10 @@ public class Effects : MonoBehaviour
 		{
 		case EFFECTS.NONE:
 			{
-				// Resets the 3D effect, stops the crowd sounds and stops every pending coroutine
-				// of this component, including delayed effects.
+				// Ends the drawing, resets the 3D effect, stops the crowd sounds and stops every
+				// pending coroutine of this component, including delayed effects.
 				showEffect = false;
+				_currentEffect = null;
 
 				EffectHandler.SharedInstance.resetEffectVariables();
 

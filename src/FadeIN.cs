@@ -9,9 +9,9 @@ public class FadeIN : MonoBehaviour
 	void Start()
 	{
 		color = this.GetComponent<Renderer>().material.color;
-		// An alpha of 25 is the lerp target. The update stops as soon as the material alpha
+		// An alpha of 1 is the lerp target. The update stops as soon as the material alpha
 		// reaches 0.56.
-		color.a = 25f;
+		color.a = 1f;
 	}
 
 	// Update is called once per frame

@@ -268,8 +268,8 @@ public partial class InGamecontroller : MonoBehaviour {
     public int BowlingChallenge_HitCount;
     public int BowlingChallenge_WicketCount;
 
-    public Color fumModeColor = new Color(0, 210, 255);
-    public Color fumModeBestColor = new Color(10, 36, 50);
+    public Color fumModeColor = new Color(0, 210 / 255f, 255 / 255f);
+    public Color fumModeBestColor = new Color(10 / 255f, 36 / 255f, 50 / 255f);
     public int Previous_Runs;
     public int Runs_GemCount;
     public bool isSelectPowerUp;

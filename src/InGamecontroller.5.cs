@@ -595,11 +595,11 @@ public partial class InGamecontroller : MonoBehaviour
 					{
 						isSelectPowerUp=false;
 						enableStorePower((STORE)Store.SharedInstance.StoreBattingUnLockList[i]);
-						// Removing the used entry shifts later entries left. Resetting i walks the
-						// list again from the start in this same frame.
+						// Removing the used entry shifts later entries left. Stepping i back draws
+						// the entry that moved into its place next.
 						Store.SharedInstance.StoreBattingUnLockList.RemoveAt(i);
 						
-						i=0;
+						i--;
 					}
 					
 				}
@@ -618,7 +618,7 @@ public partial class InGamecontroller : MonoBehaviour
 						enableStorePower((STORE)Store.SharedInstance.StoreBowlingUnLockList[i]);
 						Store.SharedInstance.StoreBowlingUnLockList.RemoveAt(i);
 						
-						i=0;
+						i--;
 					}
 					
 				}

@@ -96,19 +96,19 @@ public class SwipeScrollableObjects4 : MonoBehaviour {
 			if( gui.Button( 37, 155, 100, 100, string.Empty ,GUIStyle.none) || gui.Button
 			   ( 60, 175, 44, 60, IMAGE_TYPE.Bk_Btn_QP_TeamSelect_Previous_Normal,
 			           IMAGE_TYPE.Bk_Btn_QP_TeamSelect_Previous_Normal) ){
-				// Previous raises currentValue and stops at 7, which is the last index only when
-				// there are eight objects. It also clears Next's limit flag.
-				if(!isPlayerSelectLeftLimitOver && swipeCtrl.currentValue < 7){					
+				// Previous raises currentValue and stops at maxValue, the last index. It also
+				// clears Next's limit flag.
+				if(!isPlayerSelectLeftLimitOver && swipeCtrl.currentValue < swipeCtrl.maxValue){					
 					isPlayerSelectRightLimitOver = false;
 					Debug.Log("Left Button Clicked " +currentSelectedOption);
 
 					swipeCtrl.currentValue++;
 					currentSelectedOption 	= swipeCtrl.currentValue;
-					if(swipeCtrl.currentValue == 7){
+					if(swipeCtrl.currentValue == swipeCtrl.maxValue){
 						isPlayerSelectLeftLimitOver = true;
 					}
 				}else{
-					swipeCtrl.currentValue = 7;
+					swipeCtrl.currentValue = swipeCtrl.maxValue;
 				}
 			}
 		}

@@ -91,19 +91,19 @@ public class SwipeScrollableObjects5 : MonoBehaviour {
 			if( gui.Button( 37, 345, 100, 100, string.Empty ,GUIStyle.none) || gui.Button
 			   ( 60, 365, 44, 60, IMAGE_TYPE.Bk_Btn_QP_TeamSelect_Previous_Normal,
 			           IMAGE_TYPE.Bk_Btn_QP_TeamSelect_Previous_Normal) ){
-				// Previous raises currentValue and stops at 7, which is the last index only when
-				// there are eight objects. It also clears Next's limit flag.
-				if(!isPlayerSelectLeftLimitOver && swipeCtrl.currentValue <= 7){					
+				// Previous raises currentValue and stops at maxValue, the last index. It also
+				// clears Next's limit flag.
+				if(!isPlayerSelectLeftLimitOver && swipeCtrl.currentValue < swipeCtrl.maxValue){					
 					isPlayerSelectRightLimitOver = false;
 					Debug.Log("Left Button Clicked " +currentSelectedOption);
 
 					swipeCtrl.currentValue++;
 					currentSelectedOption 	= swipeCtrl.currentValue;
-					if(swipeCtrl.currentValue == 7){
+					if(swipeCtrl.currentValue == swipeCtrl.maxValue){
 						isPlayerSelectLeftLimitOver = true;
 					}
 				}else{
-					swipeCtrl.currentValue = 7;
+					swipeCtrl.currentValue = swipeCtrl.maxValue;
 				}
 			}
 		}
@@ -114,7 +114,7 @@ public class SwipeScrollableObjects5 : MonoBehaviour {
 			           IMAGE_TYPE.Bk_Btn_QP_TeamSelect_Next_Normal) ){
 				// Next lowers currentValue and stops at 0. Its limit flag starts true because the
 				// row opens at 0, so Next only re-sets 0 until Previous is pressed.
-				if(!isPlayerSelectRightLimitOver && swipeCtrl.currentValue >= 0){					
+				if(!isPlayerSelectRightLimitOver && swipeCtrl.currentValue > 0){					
 					isPlayerSelectLeftLimitOver = false;
 					Debug.Log("Left Button Clicked " +currentSelectedOption);
 

@@ -23,7 +23,7 @@ public class Tutorial : MonoBehaviour {
 	public TUTORIAL currentTutorial;								// 튜토리얼을 바꾸다
 	public bool showTutorial;							// 튜토리얼을 표시합니다
 
-	Color color = new Color(255,68,26);
+	Color color = new Color(255/255f,68/255f,26/255f);
 	
 	
 	// Use this for initialization
