@@ -476,10 +476,6 @@ public partial class GameManager : MonoBehaviour
                 isPauseOpened = true;
             }
         }
-        if (!isPauseOpened && InGamecontroller.SharedInstance != null)
-        {
-            InGamecontroller.SharedInstance.UpdateState();
-        }
        
 
         bool isInfoOpened = false;
@@ -504,7 +500,7 @@ public partial class GameManager : MonoBehaviour
                 }
             }
         }
-        if (!isInfoOpened && InGamecontroller.SharedInstance != null)
+        if (!isPauseOpened && !isInfoOpened && InGamecontroller.SharedInstance != null)
         {
             InGamecontroller.SharedInstance.UpdateState();
         }

@@ -32,7 +32,7 @@ public class BattingTests : MatchTest
 	/// </summary>
 	void Bowl()
 	{
-		Run("tap 500 400", "wait 1.3");
+		Run("wait 0.1", "tap 500 400", "wait 1.3");
 		Assert.Equal(INGAME_STATES.READY_TO_PLAY, Match.currentState);
 	}
 
@@ -81,7 +81,7 @@ public class BattingTests : MatchTest
 		Assert.Equal(1, Match.CurrentMatchRuns);
 		Assert.Equal(1, hitter.BatsmanRuns);
 		// The keeper takes the throw; the next ball is faced by the partner.
-		Run("touch WK_catchPos", "wait 1.5", Next, "tap 500 400");
+		Run("touch WK_catchPos", "wait 1.5", Next, "wait 0.1", "tap 500 400", "wait 0.1");
 		Assert.Same(partner, Batsman.BatsmanObject);
 		Assert.Same(hitter, Batsman.RunnerObject);
 		Assert.Equal(0, Batsman.RunningRuns);

@@ -38,7 +38,7 @@ public class BowlingTests : MatchTest
 		// Agree, Settings, Auto, Back; then a three-over bowling quick match.
 		Run("tap 750 470", "tap 290 610", "tap 820 300", "tap 100 612");
 		Run("tap 840 270", "tap 87 395", "tap 850 612", "tap 264 401", "tap 867 400", "tap 850 612", "tap 468 411");
-		Run(Next, Next, "wait 1.5", Next, Next, Next, Pitch, Confirm);
+		Run(Next, Next, "wait 1.5", Next, Next, Next, "wait 0.1", Pitch, Confirm);
 		WaitForNeedle(false);
 		// The yorker of the automatic buttons.
 		Run(Needle, "tap 870 450");

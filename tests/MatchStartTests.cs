@@ -148,7 +148,7 @@ public class MatchStartTests : MatchTest
 		Assert.Equal(GAME_STATE.PRE_INNING_OVER_CHANGE, GameStates.currentState);
 		// The first bowler has bowled his one over: "NA", and a tap on him changes nothing.
 		Assert.Contains("NA", Labels);
-		Run("tap 300 157", "tap 850 612");
+		Run("tap 300 157", "tap 850 612", "wait 0.1");
 		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
 		Assert.NotSame(firstBowler, BowlerScript.SharedInstance.BowlerObject);
 

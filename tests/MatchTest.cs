@@ -38,13 +38,13 @@ public abstract class MatchTest : GameTest
 		StartQuickMatch(Bowling, 3);
 		Run("tap 850 612", "tap 850 612", "wait 1.5", "tap 850 612", "tap 850 612");
 		Assert.DoesNotContain("OVERS  0.0", Labels);
-		// Past the tutorial page the HUD shows the score, the overs and the target, and a tap on
-		// the pitch starts the delivery.
+		// Past the tutorial page the HUD shows the score, the overs and the target, once a frame,
+		// and a tap on the pitch starts the delivery.
 		Run("tap 850 612");
 		Assert.Equal(INGAME_STATES.SHOW_PITCH, Match.currentState);
-		Assert.Contains("OVERS  0.0", Labels);
+		Assert.Single(Labels, "OVERS  0.0");
 		Assert.Contains("Target : " + Match.TargetRuns, Labels);
-		Run("tap 500 100");
+		Run("wait 0.1", "tap 500 100");
 		Assert.Equal(INGAME_STATES.SET_BALL_CURSOR, Match.currentState);
 	}
 

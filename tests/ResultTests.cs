@@ -18,10 +18,10 @@ public class ResultTests : MatchTest
 		for (int ball = 1; ball <= overs * 6; ball++)
 		{
 			Bowl();
-			Run("touch Ground", "touch Wk_Body", "wait 3", Next, "wait 0.5", "tap 500 100");
+			Run("touch Ground", "touch Wk_Body", "wait 3", Next, "wait 0.5", "tap 500 100", "wait 0.1");
 			if (pickBowler && ball % 6 == 0 && ball < overs * 6)
 			{
-				Run(Next);
+				Run(Next, "wait 0.1");
 			}
 		}
 	}
@@ -54,7 +54,7 @@ public class ResultTests : MatchTest
 	void StartFirst(string mode, string list)
 	{
 		Launch();
-		Run("tap 750 470", mode, list, Next, Next, Next, Next, "tap 685 150");
+		Run("tap 750 470", mode, list, Next, Next, Next, Next, "tap 685 150", "wait 0.1");
 	}
 
 	static int Coins
@@ -66,7 +66,7 @@ public class ResultTests : MatchTest
 	public void InningsEndShowsTheBestAndTheChaseThenTheSidesSwap()
 	{
 		StartQuickMatch(BattingBowling, 3, LostTossOpponentBats);
-		Run(Next, Next, "wait 5.5", Next, Next, Next);
+		Run(Next, Next, "wait 5.5", Next, Next, Next, "wait 0.1");
 		BowlMaidens(3, true);
 		Assert.Equal(GAME_STATE.INNINGS_END, GameStates.currentState);
 		Assert.Contains("END OF INNINGS", Labels);
@@ -83,7 +83,7 @@ public class ResultTests : MatchTest
 		Assert.Equal(0, Match.NoOfOversDone);
 
 		// The first ball of the chase goes for four: the match is won with all ten wickets.
-		Run(Next, Next, Next, Next);
+		Run(Next, Next, Next, Next, "wait 0.1");
 		Hit(4);
 		Assert.Equal(GAME_STATE.GAME_DECISION, GameStates.currentState);
 		Assert.Contains("INDIA Won By 10 Wickets", Labels);
@@ -126,7 +126,7 @@ public class ResultTests : MatchTest
 			Bowl();
 			Run("touch AccuracyZone", "touch Ground", "touch Bat", "wait 3", "touch Ground", "touch StadiumBoundary", "wait 4", Next, "wait 0.5");
 		}
-		Run("tap 500 100", Next);
+		Run("tap 500 100", Next, "wait 0.1");
 		BowlMaidens(2, true);
 		Assert.Contains("Match Tied", Labels);
 		Assert.Equal(2000, Coins);
