@@ -157,14 +157,14 @@ public partial class GameManager : MonoBehaviour
             // 'GROUP A'
             gui.Label(592, 182, 172, 30, "GROUP A", 26, newGameFontColor, TextAnchor.MiddleCenter);
 
-            int[] tempIndex_GroupA = new int[4] { 0, 1, 2, 3 };
-            tempIndex_GroupA[0] = TournamentplayerTeamIndex; // First row is always the player team
+            int[] rowTeamIndex_GroupA = new int[4] { 0, 1, 2, 3 };
+            rowTeamIndex_GroupA[0] = TournamentplayerTeamIndex; // First row is always the player team
 
             // Moves whichever default entry already holds the player's index down into row 0's old
             // value 0, so the four rows stay a permutation of 0..3. Example: player 2 gives
             // {0,1,2,3} -> {2,1,2,3} -> {2,1,0,3}. A player index outside 0..3 makes IndexOf
             // return -1 and this throws.
-            tempIndex_GroupA["0123".IndexOf("" + TournamentplayerTeamIndex)] = 0;
+            rowTeamIndex_GroupA["0123".IndexOf("" + TournamentplayerTeamIndex)] = 0;
 
             // Each pass of this loop draws the same header and rows again; xPosTeam and yPosTeam
             // are set here but the drawing below reads only y.
@@ -209,16 +209,16 @@ public partial class GameManager : MonoBehaviour
                     gui.DrawTexture(781, y + k * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
 
                     // Names come from Group_A in its own order while the figures follow
-                    // tempIndex_GroupA, so row k shows the name at k beside the figures of the
+                    // rowTeamIndex_GroupA, so row k shows the name at k beside the figures of the
                     // reordered team.
                     gui.Label(115, y + k * 45 + 155, 156, 20, "" + Group_A[k], 18, Color.white, TextAnchor.MiddleLeft);
 
                     // Group A team indices 0..3 are used directly as GroupTable rows; columns 0..3
                     // are shown under WIN, LOSE, TIE and POINTS.
-                    gui.Label(460, y + k * 45 + 155, 156, 20, "" + GroupTable[tempIndex_GroupA[k], 0], 18, Color.white, TextAnchor.MiddleLeft);
-                    gui.Label(592, y + k * 45 + 155, 156, 20, "" + GroupTable[tempIndex_GroupA[k], 1], 18, Color.white, TextAnchor.MiddleLeft);
-                    gui.Label(716, y + k * 45 + 155, 156, 20, "" + GroupTable[tempIndex_GroupA[k], 2], 18, Color.white, TextAnchor.MiddleLeft);
-                    gui.Label(828, y + k * 45 + 155, 156, 20, "" + GroupTable[tempIndex_GroupA[k], 3], 18, Color.white, TextAnchor.MiddleLeft);
+                    gui.Label(460, y + k * 45 + 155, 156, 20, "" + GroupTable[rowTeamIndex_GroupA[k], 0], 18, Color.white, TextAnchor.MiddleLeft);
+                    gui.Label(592, y + k * 45 + 155, 156, 20, "" + GroupTable[rowTeamIndex_GroupA[k], 1], 18, Color.white, TextAnchor.MiddleLeft);
+                    gui.Label(716, y + k * 45 + 155, 156, 20, "" + GroupTable[rowTeamIndex_GroupA[k], 2], 18, Color.white, TextAnchor.MiddleLeft);
+                    gui.Label(828, y + k * 45 + 155, 156, 20, "" + GroupTable[rowTeamIndex_GroupA[k], 3], 18, Color.white, TextAnchor.MiddleLeft);
                 }
             }
         }
@@ -227,15 +227,15 @@ public partial class GameManager : MonoBehaviour
             // 'GROUP B'
             gui.Label(592, 182, 172, 30, "GROUP B", 26, newGameFontColor, TextAnchor.MiddleCenter);
 
-            int[] tempIndex_GroupB = new int[4] { 0, 5, 6, 7 };
-            tempIndex_GroupB[0] = TournamentplayerTeamIndex; // First row is always the player team
+            int[] rowTeamIndex_GroupB = new int[4] { 0, 5, 6, 7 };
+            rowTeamIndex_GroupB[0] = TournamentplayerTeamIndex; // First row is always the player team
 
             // Same swap for group B, but the displaced slot gets 4, the first team of the group.
             // Example: player 6 gives {0,5,6,7} -> {6,5,6,7} -> {6,5,4,7}. A player index outside
             // 4..7 makes IndexOf return -1 and this throws.
-            tempIndex_GroupB["4567".IndexOf("" + TournamentplayerTeamIndex)] = 4;
+            rowTeamIndex_GroupB["4567".IndexOf("" + TournamentplayerTeamIndex)] = 4;
 
-            int tempIndex = 0;
+            int tableRow = 0;
             for (int i = 0; i < 4; i++)
             {
                 if (i == 0)
@@ -266,29 +266,29 @@ public partial class GameManager : MonoBehaviour
                 gui.Label(641, 254, 156, 20, "TIE", 18, Color.white, TextAnchor.MiddleCenter);
                 gui.Label(753, 254, 156, 20, "POINTS", 18, Color.white, TextAnchor.MiddleCenter);
 
-                for (int n2 = 0; n2 < 4; n2++)
+                for (int k = 0; k < 4; k++)
                 {
                     // Draw Horizontal Line
-                    gui.DrawTexture(93, y + n2 * 45 + 140, 772, 3, IMAGE_TYPE.FHC_TEX_SCOREBOARD_HORIZONTAL_LINE);
+                    gui.DrawTexture(93, y + k * 45 + 140, 772, 3, IMAGE_TYPE.FHC_TEX_SCOREBOARD_HORIZONTAL_LINE);
 
                     // Draw Vertical Lines
-                    gui.DrawTexture(406, y + n2 * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-                    gui.DrawTexture(531, y + n2 * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-                    gui.DrawTexture(656, y + n2 * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-                    gui.DrawTexture(781, y + n2 * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+                    gui.DrawTexture(406, y + k * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+                    gui.DrawTexture(531, y + k * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+                    gui.DrawTexture(656, y + k * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+                    gui.DrawTexture(781, y + k * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
 
                     // Names come from Group_B in its own order while the figures follow
-                    // tempIndex_GroupB, as in group A.
-                    gui.Label(115, y + n2 * 45 + 155, 156, 20, "" + Group_B[n2], 18, Color.white, TextAnchor.MiddleLeft);
+                    // rowTeamIndex_GroupB, as in group A.
+                    gui.Label(115, y + k * 45 + 155, 156, 20, "" + Group_B[k], 18, Color.white, TextAnchor.MiddleLeft);
 
                     // GroupTable has only four rows, so a group B team index 4..7 is mapped to row
                     // 0..3 by its position in "4567". Example: team 6 reads row 2.
-                    tempIndex = "4567".IndexOf("" + tempIndex_GroupB[n2]);
+                    tableRow = "4567".IndexOf("" + rowTeamIndex_GroupB[k]);
 
-                    gui.Label(460, y + n2 * 45 + 155, 156, 20, "" + GroupTable[tempIndex, 0], 18, Color.white, TextAnchor.MiddleLeft);
-                    gui.Label(592, y + n2 * 45 + 155, 156, 20, "" + GroupTable[tempIndex, 1], 18, Color.white, TextAnchor.MiddleLeft);
-                    gui.Label(716, y + n2 * 45 + 155, 156, 20, "" + GroupTable[tempIndex, 2], 18, Color.white, TextAnchor.MiddleLeft);
-                    gui.Label(828, y + n2 * 45 + 155, 156, 20, "" + GroupTable[tempIndex, 3], 18, Color.white, TextAnchor.MiddleLeft);
+                    gui.Label(460, y + k * 45 + 155, 156, 20, "" + GroupTable[tableRow, 0], 18, Color.white, TextAnchor.MiddleLeft);
+                    gui.Label(592, y + k * 45 + 155, 156, 20, "" + GroupTable[tableRow, 1], 18, Color.white, TextAnchor.MiddleLeft);
+                    gui.Label(716, y + k * 45 + 155, 156, 20, "" + GroupTable[tableRow, 2], 18, Color.white, TextAnchor.MiddleLeft);
+                    gui.Label(828, y + k * 45 + 155, 156, 20, "" + GroupTable[tableRow, 3], 18, Color.white, TextAnchor.MiddleLeft);
                 }
             }
         }
