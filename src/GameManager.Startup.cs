@@ -120,8 +120,8 @@ public partial class GameManager : MonoBehaviour {
 
 		IEnumerator PostRequest_Momagic()
 				{					
-					AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-					AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
+					AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+					AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 					AndroidJavaObject contentResolver = currentActivity.Call<AndroidJavaObject>("getContentResolver");
 					AndroidJavaClass secure = new AndroidJavaClass("android.provider.Settings$Secure");
 					string android_id = secure.CallStatic<string>("getString", contentResolver, "android_id");
@@ -160,7 +160,7 @@ public partial class GameManager : MonoBehaviour {
 							
 		void MoMagic_HandleCallback()
 		{	
-			JSONNode AnalyticsNode = JSON.Parse (MoMagicResponseString); 
+			JSONNode MoMagicNode = JSON.Parse (MoMagicResponseString); 
 		}
 
 	void OnApplicationPause(bool paused){
