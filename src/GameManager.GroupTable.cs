@@ -24,13 +24,13 @@ public partial class GameManager : MonoBehaviour
 
         // Team Slider Textfield
         gui.DrawTexture(334, 340, 282, 61, IMAGE_TYPE.FHC_TEX_SETTINGS_OPTION_1_BG);
-        gui.Label(338, 350, 276, 40, "" + TempFullTeamName[TournamentplayerTeamIndex], 32, Color.white, TextAnchor.MiddleCenter);
+        gui.Label(338, 350, 276, 40, "" + FullTeamName[TournamentplayerTeamIndex], 32, Color.white, TextAnchor.MiddleCenter);
 
         //Left Arrow
         if (gui.Button(233, 322, 95, 95, "", GUIStyle.none) || gui.Button(292, 350, 32, 40, IMAGE_TYPE.FHC_BTN_SETTINGS_OPTION_1_LEFT_NORMAL, IMAGE_TYPE.FHC_BTN_SETTINGS_OPTION_1_LEFT_ACTIVE))
         {
             // Wraps from the first team to the last, so eight teams (0..7) are assumed here and in
-            // TempFullTeamName.
+            // FullTeamName.
             if (TournamentplayerTeamIndex == 0)
             {
                 TournamentplayerTeamIndex = 7;

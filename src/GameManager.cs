@@ -872,7 +872,7 @@ public partial class GameManager : MonoBehaviour
 	//how many times you hit the shot
 	public int RewardCoins=0;
 	 
-	string[] TempFullTeamName=new string[]{"INDIA","PAKISTAN","SOUTH AFRICA","SRI LANKA","NEW ZEALAND","ENGLAND","AUSTRALIA","BANGLADESH"};
+	string[] FullTeamName=new string[]{"INDIA","PAKISTAN","SOUTH AFRICA","SRI LANKA","NEW ZEALAND","ENGLAND","AUSTRALIA","BANGLADESH"};
 	
 	public ArrayList Group_A = new ArrayList();
 	public ArrayList Group_B = new ArrayList();
