@@ -127,7 +127,7 @@ public partial class GameManager : MonoBehaviour
 		
 		 // Stops the device from dimming or locking during play, since matches can run without
 		 // touches for long stretches.
-		 UnityEngine.Screen.sleepTimeout=(int)UnityEngine.SleepTimeout.NeverSleep;
+		 UnityEngine.Screen.sleepTimeout=UnityEngine.SleepTimeout.NeverSleep;
 	 // Multi-touch is disabled again after the singleton branch so the setting holds whichever
 	 // path ran.
 	 UnityEngine.Input.multiTouchEnabled=false;
