@@ -55,7 +55,7 @@ public partial class GameManager : MonoBehaviour
 				// t reaches 1 half a second after release, and Lerp clamps it there. At release t
 				// is 0, so the full stored velocity applies. Example: velocity 800 px/s, 0.125 s
 				// later t = 0.25 and the frame velocity is 600.
-				float t = ((Time.time - timeTouchPhaseEnded_EULA) / 0.5f);
+				float t = ((Time.time - timeTouchPhaseEnded_EULA) / inertiaDuration_EULA);
 				float frameVelocity = Mathf.Lerp (scrollVelocity_EULA, 0, t);
 				// Velocity is in pixels per second, so multiplying by deltaTime keeps the distance
 				// per second the same at any frame rate. At 60 fps and 600 px/s this adds 10 px.
