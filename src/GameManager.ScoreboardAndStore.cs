@@ -205,30 +205,30 @@ public partial class GameManager : MonoBehaviour
              }
         }
 
-        // idx is the batting side's team index and idx2 is the bowling side's. Each is used as an
+        // battingTeamIndex and bowlingTeamIndex are the two sides' team indices. Each is used as an
         // offset into consecutive IMAGE_TYPE values for that team's artwork.
-        int idx = InGamecontroller.SharedInstance.isPlayerBatting? playerTeamIndex :opponentTeamIndex;
-        int idx2 =  InGamecontroller.SharedInstance.isPlayerBatting ?opponentTeamIndex:playerTeamIndex ;
+        int battingTeamIndex = InGamecontroller.SharedInstance.isPlayerBatting? playerTeamIndex :opponentTeamIndex;
+        int bowlingTeamIndex =  InGamecontroller.SharedInstance.isPlayerBatting ?opponentTeamIndex:playerTeamIndex ;
         gui.DrawTexture(0,0,960,640,IMAGE_TYPE.Bk_Tex_Common_Bg);
         gui.DrawTexture(0,0,960,640,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_bg);
         if(battingScoreBoard){
             // IMAGE_TYPE entries are chosen by adding the team index to a base value. Team 3, for
             // example, gives (IMAGE_TYPE)1182. The enum must keep one entry per team in the same
             // order from each base.
-            gui.DrawTexture(18,78,752,34, (IMAGE_TYPE) (1179 + idx));
-            gui.DrawTexture(138,82, 53 , 27, (IMAGE_TYPE) (1023 + idx));
+            gui.DrawTexture(18,78,752,34, (IMAGE_TYPE) (1179 + battingTeamIndex));
+            gui.DrawTexture(138,82, 53 , 27, (IMAGE_TYPE) (1023 + battingTeamIndex));
             gui.DrawTexture(18,112,752,31,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 
             gui.DrawTexture(6,0,321,640,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
             gui.DrawTexture(668,0,294,629,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
-            gui.Label(210,75,400,40,string.Empty + TempTeamName[idx],28,Color.white, TextAnchor.MiddleLeft);
+            gui.Label(210,75,400,40,string.Empty + TempTeamName[battingTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
             for(int i=0;i<11;i++)
             {
-                gui.DrawTexture(214,y + i * 27,165,28, (IMAGE_TYPE) (1191 + idx));
+                gui.DrawTexture(214,y + i * 27,165,28, (IMAGE_TYPE) (1191 + battingTeamIndex));
                 gui.Label(235, y-3 + i*27, 246, 43,string.Empty + TempBattingTeam[i].Name ,20,Color.white);
                 
                 gui.DrawTexture(380, y + i * 27, 309, 28,IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_out_tab);
-                // This uses the same expression as idx, so the score tab colour always matches the
+                // This makes the same choice as battingTeamIndex, so the score tab colour always matches the
                 // batting team.
                 gui.DrawTexture(624,y + i * 27,126, 28, (IMAGE_TYPE) (1203 + ( InGamecontroller.SharedInstance.isPlayerBatting? playerTeamIndex : opponentTeamIndex) ));
                 gui.Label(407, y-3 + i*27, 221, 43,string.Empty + TempBattingTeam[i].outStatus,20,Color.white);
@@ -239,14 +239,14 @@ public partial class GameManager : MonoBehaviour
         }
         else
         {
-            gui.DrawTexture(18,78,752,34, (IMAGE_TYPE) (1179 + idx2));
-            gui.DrawTexture(138,82, 53 , 27, (IMAGE_TYPE) (1023 + idx2));
+            gui.DrawTexture(18,78,752,34, (IMAGE_TYPE) (1179 + bowlingTeamIndex));
+            gui.DrawTexture(138,82, 53 , 27, (IMAGE_TYPE) (1023 + bowlingTeamIndex));
             gui.DrawTexture(18,112,752,31,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 
             gui.DrawTexture(6,0,321,640,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
             gui.DrawTexture(668,0,294,629,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
             // The batting view names the team from TempTeamName, while this view uses TEAMS.
-            gui.Label(210,75,400,40, string.Empty + TEAMS[idx2],18,Color.white,TextAnchor.MiddleLeft);
+            gui.Label(210,75,400,40, string.Empty + TEAMS[bowlingTeamIndex],18,Color.white,TextAnchor.MiddleLeft);
             gui.Label(448, 102, 100, 50,"Overs" ,18,Color.black,TextAnchor.MiddleCenter);
             gui.Label(513, 102, 100, 50,"MDNS" ,18,Color.black,TextAnchor.MiddleCenter);
             gui.Label(578, 102, 100, 50,"Runs" ,18,Color.black,TextAnchor.MiddleCenter);
@@ -254,7 +254,7 @@ public partial class GameManager : MonoBehaviour
            
             for(int i=0;i<11;i++)
             {
-                gui.DrawTexture(214,y + i * 27,165,28, (IMAGE_TYPE) (1191 + idx2));
+                gui.DrawTexture(214,y + i * 27,165,28, (IMAGE_TYPE) (1191 + bowlingTeamIndex));
                 gui.DrawTexture(380, y + i * 27,371,28,IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_out_tab);
                 gui.Label(235, y-3 + i*27, 246, 43,string.Empty + TempBowlingTeam[i].Name ,20,Color.white);
                 // Overs are shown as OverCount plus balls times 0.1. For example, 3 overs and 4
@@ -490,9 +490,9 @@ public partial class GameManager : MonoBehaviour
     /// <summary>
     /// Casts the int straight to STORE. The value must be a defined STORE member.
     /// </summary>
-    void PurchasePowerUp(int i)
+    void PurchasePowerUp(int storeIndex)
     {
-        currentSelectedStore = (STORE)i;
+        currentSelectedStore = (STORE)storeIndex;
         // The coin pack index is set to -1 so this path counts as a power-up unlock and not an
         // in-app coin purchase. That makes the branch below always unlock.
         InApp_CoinsPack_Index = -1;
