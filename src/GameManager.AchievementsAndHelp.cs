@@ -70,10 +70,10 @@ public partial class GameManager : MonoBehaviour
 		// The list is drawn in window 0 by DoWindow, with its own coordinate space starting at
 		// windowRect's corner.
 		GUI.Window(0, windowRect, DoWindow, string.Empty, GUIStyle.none);
-		int num = Input.touchCount;
+		int touchCount = Input.touchCount;
 		// Any touch count other than exactly one (none or multi-touch) cancels the row selection
 		// and only advances the glide.
-		if (num != 1)
+		if (touchCount != 1)
 		{
 			selected = -1;
 			if (scrollVelocity != 0f)
@@ -81,8 +81,8 @@ public partial class GameManager : MonoBehaviour
 				// Inertial scroll after release: t runs from 0 over the half second after the
 				// touch ended, so velocity eases toward zero as time passes.
 				float t = (Time.time - timeTouchPhaseEnded) / 0.5f;
-				float num2 = Mathf.Lerp(scrollVelocity, 0f, t);
-				scrollPosition.y += num2 * Time.deltaTime;
+				float glideVelocity = Mathf.Lerp(scrollVelocity, 0f, t);
+				scrollPosition.y += glideVelocity * Time.deltaTime;
 				// Velocity is cleared once t reaches 0.5, i.e. a quarter second after release,
 				// before the lerp would reach zero at t = 1.
 				if (t >= 0.5f)
@@ -137,16 +137,16 @@ public partial class GameManager : MonoBehaviour
 	{
 		if (Achievement_Batting_Tab)
 		{
-			Rect rect = new Rect(6f, 20f, 684f, 383f);
+			Rect listRect = new Rect(6f, 20f, 684f, 383f);
 			// The scrollable height comes from numRows, not from the 13 rows drawn, at 82 pixels
 			// apart.
 			Rect viewRect = new Rect(0f, 0f, 80f, 290 + numRows * 60);
-			scrollPosition = GUI.BeginScrollView(rect, scrollPosition, viewRect, false, false);
+			scrollPosition = GUI.BeginScrollView(listRect, scrollPosition, viewRect, false, false);
 			for (int i = 0; i < 13; i++)
 			{
-				Rect position = new Rect(0f, i * 82, 514f, 53f);
+				Rect rowRect = new Rect(0f, i * 82, 514f, 53f);
 				// Rows outside the visible band of the scroll view are skipped to save drawing.
-				if (position.yMax >= scrollPosition.y && position.yMin <= scrollPosition.y + rect.height)
+				if (rowRect.yMax >= scrollPosition.y && rowRect.yMin <= scrollPosition.y + listRect.height)
 				{
 					gui.DrawTexture(-10f, i * 82, 678f, 83f, IMAGE_TYPE.TEX_ICONS_PLATE_DESIGN);
 					// On the batting tab only the text before the first '#' in the name is shown,
@@ -175,24 +175,24 @@ public partial class GameManager : MonoBehaviour
 		}
 		if (!Achievement_Batting_Tab)
 		{
-			Rect rect2 = new Rect(6f, 20f, 684f, 383f);
-			Rect viewRect2 = new Rect(0f, 0f, 80f, 290 + numRows * 60);
-			scrollPosition = GUI.BeginScrollView(rect2, scrollPosition, viewRect2, false, false);
-			// num holds the shared array index, starting at 13 and rising by one per row, as a
+			Rect listRect = new Rect(6f, 20f, 684f, 383f);
+			Rect viewRect = new Rect(0f, 0f, 80f, 290 + numRows * 60);
+			scrollPosition = GUI.BeginScrollView(listRect, scrollPosition, viewRect, false, false);
+			// achievementIndex is the shared array index, from 13 up by one per row, as a
 			// counter apart from the on-screen row j.
-			int num = 13;
+			int achievementIndex = 13;
 			for (int j = 0; j < 13; j++)
 			{
-				Rect position2 = new Rect(0f, j * 82, 514f, 53f);
-				if (position2.yMax >= scrollPosition.y && position2.yMin <= scrollPosition.y + rect2.height)
+				Rect rowRect = new Rect(0f, j * 82, 514f, 53f);
+				if (rowRect.yMax >= scrollPosition.y && rowRect.yMin <= scrollPosition.y + listRect.height)
 				{
 					gui.DrawTexture(-10f, j * 82, 678f, 83f, IMAGE_TYPE.TEX_ICONS_PLATE_DESIGN);
-					gui.Label(75f - 2f, j * 82, 534f, 53f, " " + AchievementIcons[num], 32, Color.white);
-					gui.Label(75f, 40 + j * 82, 514f, 53f, " " + AchievementIconsDetail[num], 23, Color.white);
+					gui.Label(75f - 2f, j * 82, 534f, 53f, " " + AchievementIcons[achievementIndex], 32, Color.white);
+					gui.Label(75f, 40 + j * 82, 514f, 53f, " " + AchievementIconsDetail[achievementIndex], 23, Color.white);
 					gui.BeginGroup(0f, 15 + j * 82, 53f, 55f);
-					gui.DrawTexture(-(num * 53), 0f, 1378f, 55f, IMAGE_TYPE.FHC_TEX_ACHIEVEMENT_ICONS);
+					gui.DrawTexture(-(achievementIndex * 53), 0f, 1378f, 55f, IMAGE_TYPE.FHC_TEX_ACHIEVEMENT_ICONS);
 					gui.EndGroup();
-					if (PlayerPrefs.GetInt(AchievementIcons[num]) == 0)
+					if (PlayerPrefs.GetInt(AchievementIcons[achievementIndex]) == 0)
 					{
 						gui.DrawTexture(620f, 20 + j * 82, 33f, 43f, IMAGE_TYPE.FHC_TEX_LOCK);
 					}
@@ -202,7 +202,7 @@ public partial class GameManager : MonoBehaviour
 						gui.DrawTexture(610f, 10 + j * 82, 50f, 48f, IMAGE_TYPE.FHC_TEX_ACHIEVEMENT_UNLOCK);
 					}
 				}
-				num++;
+				achievementIndex++;
 			}
 			GUI.EndScrollView();
 		}
@@ -215,12 +215,12 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	private int TouchToRowIndex(Vector2 touchPos)
 	{
-		float num = (float)Screen.height - touchPos.y;
-		num += scrollPosition.y;
-		num -= windowMargin.y;
-		num -= listMargin.y;
-		int num2 = (int)(num / rowSize.y);
-		return Mathf.Min(num2, numRows);
+		float listY = Screen.height - touchPos.y;
+		listY += scrollPosition.y;
+		listY -= windowMargin.y;
+		listY -= listMargin.y;
+		int rowIndex = (int)(listY / rowSize.y);
+		return Mathf.Min(rowIndex, numRows);
 	}
 
 	private void PopUp_Insufficient_Coins_Quick_Challenges()
