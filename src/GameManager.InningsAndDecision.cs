@@ -16,23 +16,23 @@ public partial class GameManager : MonoBehaviour
 		{
 			playerSortedBattingTeamList = new List<Player_Details>();
 			playerSortedBowlingTeamList = new List<Player_Details>();
-			List<Player_Details> list = new List<Player_Details>();
+			List<Player_Details> team;
 			// An isPlayerBatting value of 0 means the opponent is batting, so the batting list
 			// comes from OpponentTeam.
-			list = ((PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0) ? OpponentTeam : PlayerTeam);
-			foreach (Player_Details item in list)
+			team = ((PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0) ? OpponentTeam : PlayerTeam);
+			foreach (Player_Details batsman in team)
 			{
-				playerSortedBattingTeamList.Add(item);
+				playerSortedBattingTeamList.Add(batsman);
 			}
 			// The bowling side is always the team that is not batting. Only players whose
 			// BowlerBowlingType is not NONE are listed, so non-bowlers never appear in the bowling
 			// figures.
-			list = ((PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 1) ? OpponentTeam : PlayerTeam);
-			foreach (Player_Details item2 in list)
+			team = ((PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 1) ? OpponentTeam : PlayerTeam);
+			foreach (Player_Details bowler in team)
 			{
-				if (item2.BowlerBowlingType != BOWLER_TYPE.NONE)
+				if (bowler.BowlerBowlingType != BOWLER_TYPE.NONE)
 				{
-					playerSortedBowlingTeamList.Add(item2);
+					playerSortedBowlingTeamList.Add(bowler);
 				}
 			}
 			// Sorting once here keeps the top-three rows below stable across frames.

@@ -380,17 +380,17 @@ public partial class GameManager : MonoBehaviour {
 			playerSortedBowlingTeamList = new List<Player_Details> ();
 			
 			// insert all items in list
-            foreach (Player_Details p1 in (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0) ? OpponentTeam : PlayerTeam) 
+            foreach (Player_Details batsman in (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0) ? OpponentTeam : PlayerTeam) 
             {
-				playerSortedBattingTeamList.Add (p1);
+				playerSortedBattingTeamList.Add (batsman);
 			}
-			foreach (Player_Details p2 in (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 1) ? OpponentTeam : PlayerTeam) 
+			foreach (Player_Details bowler in (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 1) ? OpponentTeam : PlayerTeam) 
             {
 				// Players with no bowler type are left out, so the bowling table lists only those
 				// who can bowl.
-				if (p2.BowlerBowlingType != BOWLER_TYPE.NONE) 
+				if (bowler.BowlerBowlingType != BOWLER_TYPE.NONE) 
                 {
-					playerSortedBowlingTeamList.Add (p2);
+					playerSortedBowlingTeamList.Add (bowler);
 				}
 			}
 			
