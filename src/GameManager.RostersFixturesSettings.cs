@@ -14,7 +14,7 @@ public partial class GameManager : MonoBehaviour {
 		List<Player_Details>team_players = new List<Player_Details>(); 
 		// Splitting with StringSplitOptions.None keeps empty entries, so "A##B" yields three
 		// players, the middle one with an empty name.
-		string[] StringArray = {"#"};
+		string[] separators = {"#"};
 		
 		
 		Debug.Log("inside 1");
@@ -34,21 +34,21 @@ public partial class GameManager : MonoBehaviour {
 				// Chapter 0 takes names from Team_Story1 via TEAMS_STORY1, but the type lists
 				// below are still keyed through TEAMS. Both tables must therefore line up at the
 				// same TeamIndex.
-				string val = Team_Story1[TEAMS_STORY1[TeamIndex].ToString()];
+				string entries = Team_Story1[TEAMS_STORY1[TeamIndex].ToString()];
 				// Split the string into individual name.
-				string[] persons = val.Split(StringArray, System.StringSplitOptions.None);
+				string[] persons = entries.Split(separators, System.StringSplitOptions.None);
 				
 				Debug.Log("inside 4");
-				val = BatsMan_Type[TEAMS[TeamIndex].ToString()];
-				string[] BatsManType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = BatsMan_Type[TEAMS[TeamIndex].ToString()];
+				string[] BatsManType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 				Debug.Log("inside 5");
-				val = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
-				string[] BowlerBowlingType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
+				string[] BowlerBowlingType = entries.Split(separators, System.StringSplitOptions.None);
 				
-				val = Bowler_Type[TEAMS[TeamIndex].ToString()];
-				string[] BowlerHandType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Type[TEAMS[TeamIndex].ToString()];
+				string[] BowlerHandType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 			for(int i = 0; i< persons.Length; i++) {
@@ -85,21 +85,21 @@ public partial class GameManager : MonoBehaviour {
 			case 2:
 			case 3:
 			case 4:
-				val = Team[TEAMS[TeamIndex].ToString()];
+				entries = Team[TEAMS[TeamIndex].ToString()];
 				// Split the string into individual name.
-				persons = val.Split(StringArray, System.StringSplitOptions.None);
+				persons = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
-				val = BatsMan_Type[TEAMS[TeamIndex].ToString()];
-				BatsManType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = BatsMan_Type[TEAMS[TeamIndex].ToString()];
+				BatsManType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 				
-				val = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
-				BowlerBowlingType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
+				BowlerBowlingType = entries.Split(separators, System.StringSplitOptions.None);
 				
-				val = Bowler_Type[TEAMS[TeamIndex].ToString()];
-				BowlerHandType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Type[TEAMS[TeamIndex].ToString()];
+				BowlerHandType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 				for(int i = 0; i< persons.Length; i++) {
@@ -130,21 +130,21 @@ public partial class GameManager : MonoBehaviour {
 				
 				// Names come through TEAMS_TEST, while batting and bowling types are still looked
 				// up through TEAMS at the same index.
-				val = Team_Test[TEAMS_TEST[TeamIndex].ToString()];
+				entries = Team_Test[TEAMS_TEST[TeamIndex].ToString()];
 				// Split the string into individual name.
-				persons = val.Split(StringArray, System.StringSplitOptions.None);
+				persons = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
-				val = BatsMan_Type[TEAMS[TeamIndex].ToString()];
-				BatsManType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = BatsMan_Type[TEAMS[TeamIndex].ToString()];
+				BatsManType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 				
-				val = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
-				BowlerBowlingType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
+				BowlerBowlingType = entries.Split(separators, System.StringSplitOptions.None);
 				
-				val = Bowler_Type[TEAMS[TeamIndex].ToString()];
-				BowlerHandType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Type[TEAMS[TeamIndex].ToString()];
+				BowlerHandType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 			for(int i = 0; i< persons.Length; i++) {
@@ -174,21 +174,21 @@ public partial class GameManager : MonoBehaviour {
 				
 				
 				// Names come through TEAMS_IPL, while the type lists are keyed through TEAMS.
-				val = Team_IPL[TEAMS_IPL[TeamIndex].ToString()];
+				entries = Team_IPL[TEAMS_IPL[TeamIndex].ToString()];
 				// Split the string into individual name.
-				persons = val.Split(StringArray, System.StringSplitOptions.None);
+				persons = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
-				val = BatsMan_Type[TEAMS[TeamIndex].ToString()];
-				BatsManType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = BatsMan_Type[TEAMS[TeamIndex].ToString()];
+				BatsManType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 				
-				val = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
-				BowlerBowlingType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
+				BowlerBowlingType = entries.Split(separators, System.StringSplitOptions.None);
 				
-				val = Bowler_Type[TEAMS[TeamIndex].ToString()];
-				BowlerHandType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Type[TEAMS[TeamIndex].ToString()];
+				BowlerHandType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 			for(int i = 0; i< persons.Length; i++) {
@@ -217,21 +217,21 @@ public partial class GameManager : MonoBehaviour {
 			case 7:
 				
 				
-				val = Team[TEAMS[TeamIndex].ToString()];
+				entries = Team[TEAMS[TeamIndex].ToString()];
 				// Split the string into individual name.
-				persons = val.Split(StringArray, System.StringSplitOptions.None);
+				persons = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
-				val = BatsMan_Type[TEAMS[TeamIndex].ToString()];
-				BatsManType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = BatsMan_Type[TEAMS[TeamIndex].ToString()];
+				BatsManType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 				
-				val = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
-				BowlerBowlingType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
+				BowlerBowlingType = entries.Split(separators, System.StringSplitOptions.None);
 				
-				val = Bowler_Type[TEAMS[TeamIndex].ToString()];
-				BowlerHandType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Type[TEAMS[TeamIndex].ToString()];
+				BowlerHandType = entries.Split(separators, System.StringSplitOptions.None);
 				for(int i = 0; i< persons.Length; i++) {
 					Player_Details player_info = new Player_Details();
 					player_info.PlayerId = i;
@@ -259,21 +259,21 @@ public partial class GameManager : MonoBehaviour {
 			case 9:
 			case 10:
 				
-				val = Team_IPL[TEAMS_IPL[TeamIndex].ToString()];
+				entries = Team_IPL[TEAMS_IPL[TeamIndex].ToString()];
 				// Split the string into individual name.
-				persons = val.Split(StringArray, System.StringSplitOptions.None);
+				persons = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
-				val = BatsMan_Type[TEAMS[TeamIndex].ToString()];
-				BatsManType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = BatsMan_Type[TEAMS[TeamIndex].ToString()];
+				BatsManType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 				
-				val = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
-				BowlerBowlingType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
+				BowlerBowlingType = entries.Split(separators, System.StringSplitOptions.None);
 				
-				val = Bowler_Type[TEAMS[TeamIndex].ToString()];
-				BowlerHandType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Type[TEAMS[TeamIndex].ToString()];
+				BowlerHandType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 			for(int i = 0; i< persons.Length; i++) {
@@ -302,21 +302,21 @@ public partial class GameManager : MonoBehaviour {
 			case 11:
 			case 12:
 				
-				val = Team[TEAMS[TeamIndex].ToString()];
+				entries = Team[TEAMS[TeamIndex].ToString()];
 				// Split the string into individual name.
-				persons = val.Split(StringArray, System.StringSplitOptions.None);
+				persons = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
-				val = BatsMan_Type[TEAMS[TeamIndex].ToString()];
-				BatsManType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = BatsMan_Type[TEAMS[TeamIndex].ToString()];
+				BatsManType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 				
-				val = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
-				BowlerBowlingType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
+				BowlerBowlingType = entries.Split(separators, System.StringSplitOptions.None);
 				
-				val = Bowler_Type[TEAMS[TeamIndex].ToString()];
-				BowlerHandType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Type[TEAMS[TeamIndex].ToString()];
+				BowlerHandType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 			for(int i = 0; i< persons.Length; i++) {
@@ -347,21 +347,21 @@ public partial class GameManager : MonoBehaviour {
 			case 15:
 				
 				
-				val = Team_Test[TEAMS_TEST[TeamIndex].ToString()];
+				entries = Team_Test[TEAMS_TEST[TeamIndex].ToString()];
 				// Split the string into individual name.
-				persons = val.Split(StringArray, System.StringSplitOptions.None);
+				persons = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
-				val = BatsMan_Type[TEAMS[TeamIndex].ToString()];
-				BatsManType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = BatsMan_Type[TEAMS[TeamIndex].ToString()];
+				BatsManType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 				
-				val = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
-				BowlerBowlingType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
+				BowlerBowlingType = entries.Split(separators, System.StringSplitOptions.None);
 				
-				val = Bowler_Type[TEAMS[TeamIndex].ToString()];
-				BowlerHandType = val.Split(StringArray, System.StringSplitOptions.None);
+				entries = Bowler_Type[TEAMS[TeamIndex].ToString()];
+				BowlerHandType = entries.Split(separators, System.StringSplitOptions.None);
 				
 				
 			for(int i = 0; i< persons.Length; i++) {
@@ -393,21 +393,21 @@ public partial class GameManager : MonoBehaviour {
 		else
 		{
 						
-			string val = Team[TEAMS[TeamIndex].ToString()];
+			string entries = Team[TEAMS[TeamIndex].ToString()];
 			// Split the string into individual name.
-			string[] persons = val.Split(StringArray, System.StringSplitOptions.None);
+			string[] persons = entries.Split(separators, System.StringSplitOptions.None);
 			
 			
-			val = BatsMan_Type[TEAMS[TeamIndex].ToString()];
-			string[] BatsManType = val.Split(StringArray, System.StringSplitOptions.None);
+			entries = BatsMan_Type[TEAMS[TeamIndex].ToString()];
+			string[] BatsManType = entries.Split(separators, System.StringSplitOptions.None);
 			
 			
 			
-			string val1 = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
-			string[] BowlerBowlingType = val1.Split(StringArray, System.StringSplitOptions.None);
+			string bowlingTypeEntries = Bowler_Bowling_Type[TEAMS[TeamIndex].ToString()];
+			string[] BowlerBowlingType = bowlingTypeEntries.Split(separators, System.StringSplitOptions.None);
 			
-			string val2 = Bowler_Type[TEAMS[TeamIndex].ToString()];
-			string[] BowlerHandType = val2.Split(StringArray, System.StringSplitOptions.None);
+			string handTypeEntries = Bowler_Type[TEAMS[TeamIndex].ToString()];
+			string[] BowlerHandType = handTypeEntries.Split(separators, System.StringSplitOptions.None);
 			
 			
 			for(int i = 0; i< persons.Length; i++) {
@@ -480,7 +480,7 @@ public partial class GameManager : MonoBehaviour {
 	/// Rounds 0 to 2 are group matches, 3 is the semi-final and 4 is the final. Any higher round
 	/// resets the tournament and returns team 0.
 	/// </summary>
-	int GetTournamentOpponentTeam(string Player)
+	int GetTournamentOpponentTeam(string playerTeam)
 	{
 		
 		updatePlayerTournamentRoundIndex  = true;
@@ -489,30 +489,30 @@ public partial class GameManager : MonoBehaviour {
 			// The Matches entry for a team holds three opponents followed by three grounds. Round
 			// r plays opponent r on ground r+3; for example, round 1 uses entry 1 for the opponent
 			// and entry 4 for the ground.
-			string val = Matches[Player];
-			string[] opponentTeam = val.Split(new char[]{'#'});
+			string fixtureEntries = Matches[playerTeam];
+			string[] opponentTeam = fixtureEntries.Split(new char[]{'#'});
 			
 			// IndexOf returns -1 if the ground name is not in GROUND.
 			TourGroundIndex = GROUND.IndexOf(opponentTeam[playerTournamentRoundIndex + 3]);
 			
-			ArrayList TempList =  isPlayerInGroupA? Group_A : Group_B;
-			opponentTeamGroupindex = TempList.IndexOf(opponentTeam[playerTournamentRoundIndex]);
+			ArrayList playerGroup =  isPlayerInGroupA? Group_A : Group_B;
+			opponentTeamGroupindex = playerGroup.IndexOf(opponentTeam[playerTournamentRoundIndex]);
 			
 			// The other two opponents in the rotation are recorded as the group's remaining
 			// pairing for this round. Round 0 pairs 1 with 2, round 1 pairs 2 with 0, and round 2
 			// pairs 0 with 1.
 			switch(playerTournamentRoundIndex){
 			case 0:
-				otherGroupTeam_1 = TempList.IndexOf(opponentTeam[1]);
-				otherGroupTeam_2 = TempList.IndexOf(opponentTeam[2]);
+				otherGroupTeam_1 = playerGroup.IndexOf(opponentTeam[1]);
+				otherGroupTeam_2 = playerGroup.IndexOf(opponentTeam[2]);
 				break;
 			case 1:
-				otherGroupTeam_1 = TempList.IndexOf(opponentTeam[2]);
-				otherGroupTeam_2 = TempList.IndexOf(opponentTeam[0]);
+				otherGroupTeam_1 = playerGroup.IndexOf(opponentTeam[2]);
+				otherGroupTeam_2 = playerGroup.IndexOf(opponentTeam[0]);
 				break;
 			case 2:
-				otherGroupTeam_1 = TempList.IndexOf(opponentTeam[0]);
-				otherGroupTeam_2 = TempList.IndexOf(opponentTeam[1]);
+				otherGroupTeam_1 = playerGroup.IndexOf(opponentTeam[0]);
+				otherGroupTeam_2 = playerGroup.IndexOf(opponentTeam[1]);
 				break;
 			}
 			
@@ -524,7 +524,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		else if(playerTournamentRoundIndex==3){
 			// Knockout opponents always come from the other group.
-			ArrayList TempGroup = isPlayerInGroupA? Group_B : Group_A;
+			ArrayList otherGroup = isPlayerInGroupA? Group_B : Group_A;
 			
 			// -1 means no semi-final opponent has been drawn yet. Once drawn, the index is kept in
 			// prefs so re-entering the round keeps the same opponent.
@@ -536,10 +536,10 @@ public partial class GameManager : MonoBehaviour {
 				
 				if(rand_semi <= 50)
 				{
-					selectFromPart1(TempGroup);
+					selectFromPart1(otherGroup);
 				}
 				else{
-					selectFromPart2(TempGroup);
+					selectFromPart2(otherGroup);
 				}
 				
 				// Semi-final slots 0 and 1 play on ground 0, and slots 2 and 3 on ground 2.
@@ -552,7 +552,7 @@ public partial class GameManager : MonoBehaviour {
 					TourGroundIndex = 2;
 				}
 
-				return TEAMS.IndexOf(TempGroup[PlayerPrefs.GetInt("SemiFinalTeamIndex")]);
+				return TEAMS.IndexOf(otherGroup[PlayerPrefs.GetInt("SemiFinalTeamIndex")]);
 			
 			}
 			else
@@ -568,13 +568,13 @@ public partial class GameManager : MonoBehaviour {
 				}
 			
 			
-				return TEAMS.IndexOf(TempGroup[PlayerPrefs.GetInt("SemiFinalTeamIndex")]);
+				return TEAMS.IndexOf(otherGroup[PlayerPrefs.GetInt("SemiFinalTeamIndex")]);
 			}
 			
 		}
 		else if(playerTournamentRoundIndex==4)
 		{
-			ArrayList TempGroup = isPlayerInGroupA? Group_B : Group_A;
+			ArrayList otherGroup = isPlayerInGroupA? Group_B : Group_A;
 			
 			// The final is always played on ground 1.
 			TourGroundIndex = 1;
@@ -591,11 +591,11 @@ public partial class GameManager : MonoBehaviour {
 					SelectFromFinalPart1();
 				}
 			
-				return TEAMS.IndexOf(TempGroup[PlayerPrefs.GetInt("FinalTeamIndex")]);
+				return TEAMS.IndexOf(otherGroup[PlayerPrefs.GetInt("FinalTeamIndex")]);
 			}
 			else
 			{
-				return TEAMS.IndexOf(TempGroup[PlayerPrefs.GetInt("FinalTeamIndex")]);
+				return TEAMS.IndexOf(otherGroup[PlayerPrefs.GetInt("FinalTeamIndex")]);
 			}
 		}
 		else
