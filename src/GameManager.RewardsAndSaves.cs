@@ -372,24 +372,24 @@ public partial class GameManager : MonoBehaviour
             PlayerTeam[i].isOut = bool.Parse(playerDetailsSeperated[8]);
             PlayerTeam[i].isAvailable = bool.Parse(playerDetailsSeperated[9]);
             PlayerTeam[i].outStatus = playerDetailsSeperated[11];
-            BOWLER_TYPE temptype = BOWLER_TYPE.NONE;
+            BOWLER_TYPE bowlingType = BOWLER_TYPE.NONE;
             // Any type text not listed keeps BOWLER_TYPE.NONE.
             switch (playerDetailsSeperated[15])
             {
                 case "FAST_BOWLER":
-                    temptype = BOWLER_TYPE.FAST_BOWLER;
+                    bowlingType = BOWLER_TYPE.FAST_BOWLER;
                     break;
                 case "MEDIUM_FAST_BOWLER":
-                    temptype = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+                    bowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
                     break;
                 case "SPIN_BOWLER":
-                    temptype = BOWLER_TYPE.SPIN_BOWLER;
+                    bowlingType = BOWLER_TYPE.SPIN_BOWLER;
                     break;
                 case "NONE":
-                    temptype = BOWLER_TYPE.NONE;
+                    bowlingType = BOWLER_TYPE.NONE;
                     break;
             }
-            PlayerTeam[i].BowlerBowlingType = temptype;
+            PlayerTeam[i].BowlerBowlingType = bowlingType;
             PlayerTeam[i].Wickets = int.Parse(playerDetailsSeperated[17]);
             PlayerTeam[i].Maidens = int.Parse(playerDetailsSeperated[18]);
             PlayerTeam[i].BowlerRuns = int.Parse(playerDetailsSeperated[20]);
@@ -412,23 +412,23 @@ public partial class GameManager : MonoBehaviour
             OpponentTeam[i].isAvailable = bool.Parse(playerDetailsSeperated[9]);
             OpponentTeam[i].Name = playerDetailsSeperated[10];
             OpponentTeam[i].outStatus = playerDetailsSeperated[11];
-            BOWLER_TYPE temptype = BOWLER_TYPE.NONE;
+            BOWLER_TYPE bowlingType = BOWLER_TYPE.NONE;
             switch (playerDetailsSeperated[15])
             {
                 case "FAST_BOWLER":
-                    temptype = BOWLER_TYPE.FAST_BOWLER;
+                    bowlingType = BOWLER_TYPE.FAST_BOWLER;
                     break;
                 case "MEDIUM_FAST_BOWLER":
-                    temptype = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+                    bowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
                     break;
                 case "SPIN_BOWLER":
-                    temptype = BOWLER_TYPE.SPIN_BOWLER;
+                    bowlingType = BOWLER_TYPE.SPIN_BOWLER;
                     break;
                 case "NONE":
-                    temptype = BOWLER_TYPE.NONE;
+                    bowlingType = BOWLER_TYPE.NONE;
                     break;
             }
-            OpponentTeam[i].BowlerBowlingType = temptype;
+            OpponentTeam[i].BowlerBowlingType = bowlingType;
             OpponentTeam[i].Wickets = int.Parse(playerDetailsSeperated[17]);
             OpponentTeam[i].Maidens = int.Parse(playerDetailsSeperated[18]);
             OpponentTeam[i].BowlerRuns = int.Parse(playerDetailsSeperated[20]);
@@ -567,16 +567,15 @@ public partial class GameManager : MonoBehaviour
         }
         else
         {
-            string tempPref = string.Empty;
-            tempPref = DataPrefix;
-            isBowlingOnly = PlayerPrefs.GetInt(tempPref + "isBowlingOnlySET") == 0 ? false : true;
-            isBattingOnly = PlayerPrefs.GetInt(tempPref + "isBattingOnlySET") == 0 ? false : true;
-            isBattingBowling = PlayerPrefs.GetInt(tempPref + "isBattingBowlingSET") == 0 ? false : true;
+            string prefix = DataPrefix;
+            isBowlingOnly = PlayerPrefs.GetInt(prefix + "isBowlingOnlySET") == 0 ? false : true;
+            isBattingOnly = PlayerPrefs.GetInt(prefix + "isBattingOnlySET") == 0 ? false : true;
+            isBattingBowling = PlayerPrefs.GetInt(prefix + "isBattingBowlingSET") == 0 ? false : true;
             // Bowling-only saves add no runs, and neither does a batting-and-bowling save made
             // while bowling.
             if (isBattingOnly)
             {
-                Total_Runs = Total_Runs + PlayerPrefs.GetInt(tempPref + "CurrentMatchRunsSET");
+                Total_Runs = Total_Runs + PlayerPrefs.GetInt(prefix + "CurrentMatchRunsSET");
             }
             else if (isBowlingOnly)
             {
@@ -584,12 +583,12 @@ public partial class GameManager : MonoBehaviour
             }
             else if (isBattingBowling)
             {
-                isPlayerBatting = PlayerPrefs.GetInt(tempPref + "isPlayerBattingSET") == 0 ? false : true;
+                isPlayerBatting = PlayerPrefs.GetInt(prefix + "isPlayerBattingSET") == 0 ? false : true;
                 // Mirrors the flag to the non-SET key, the same way GetData does.
                 PlayerPrefs.SetInt(DataPrefix + "isPlayerBatting", isPlayerBatting == true ? 1 : 0);
                 if (isPlayerBatting)
                 {
-                    Total_Runs = Total_Runs + PlayerPrefs.GetInt(tempPref + "CurrentMatchRunsSET");
+                    Total_Runs = Total_Runs + PlayerPrefs.GetInt(prefix + "CurrentMatchRunsSET");
                 }
                 else
                 {
@@ -630,24 +629,23 @@ public partial class GameManager : MonoBehaviour
             PlayerPrefs.SetInt("QisShowGameSaveDataPopup", 1);
             PlayerPrefs.SetInt("GroupNormal", 1);
         }
-        string tempPref = string.Empty;
-        tempPref = DataPrefix;
+        string prefix = DataPrefix;
         // Also sets the prompt flag under the current prefix, which can differ from the
         // mode-specific key above.
-        PlayerPrefs.SetInt(tempPref + "isShowGameSaveDataPopup", 1);
+        PlayerPrefs.SetInt(prefix + "isShowGameSaveDataPopup", 1);
         SaveData();
         // Mode flags are copied into the SET keys after SaveData; GetData reads these on resume.
-        PlayerPrefs.SetInt(tempPref + "isBattingOnlySET", PlayerPrefs.GetInt(DataPrefix + "isBattingOnly"));
-        PlayerPrefs.SetInt(tempPref + "isBowlingOnlySET", PlayerPrefs.GetInt(DataPrefix + "isBowlingOnly"));
-        PlayerPrefs.SetInt(tempPref + "isBattingBowlingSET", PlayerPrefs.GetInt(DataPrefix + "isBattingBowling"));
-        PlayerPrefs.SetInt(tempPref + "isPlayerBattingSET", PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting"));
+        PlayerPrefs.SetInt(prefix + "isBattingOnlySET", PlayerPrefs.GetInt(DataPrefix + "isBattingOnly"));
+        PlayerPrefs.SetInt(prefix + "isBowlingOnlySET", PlayerPrefs.GetInt(DataPrefix + "isBowlingOnly"));
+        PlayerPrefs.SetInt(prefix + "isBattingBowlingSET", PlayerPrefs.GetInt(DataPrefix + "isBattingBowling"));
+        PlayerPrefs.SetInt(prefix + "isPlayerBattingSET", PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting"));
         // Saved last, so the flush keeps every key written above.
         PlayerPrefs.Save();
     }
 
     public void ResetNormalMatchPrefs()
     {
-        string tempPref = DataPrefix;
+        string prefix = DataPrefix;
         // Guests, and anyone outside a match, get all three mode prefixes reset. Otherwise only
         // the current one is.
         if (PlayerPrefs.GetInt("isLoginAsGuest") == 1 || IngameFlag == false)
@@ -658,22 +656,22 @@ public partial class GameManager : MonoBehaviour
                 switch (i)
                 {
                     case 1:
-                        tempPref = "Q";
+                        prefix = "Q";
                         break;
                     case 2:
-                        tempPref = "T";
+                        prefix = "T";
                         break;
                     case 3:
-                        tempPref = "H";
+                        prefix = "H";
                         break;
                 }
-                resetnormalPrefs(tempPref);
+                resetnormalPrefs(prefix);
                 PlayerPrefs.SetInt("ShowTournamentTeamSelectScreen", 0);
             }
         }
         else
         {
-            resetnormalPrefs(tempPref);
+            resetnormalPrefs(prefix);
         }
     }
 
