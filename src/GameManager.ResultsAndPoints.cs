@@ -409,7 +409,7 @@ public partial class GameManager : MonoBehaviour {
 
         // The banner image is found by adding the batting team's index to a fixed base in
         // IMAGE_TYPE. That enum must keep its team entries next to each other and in team order.
-        gui.DrawTexture(220, 191, 536, 36, (IMAGE_TYPE)(1239 + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? opponentTeamIndex : playerTeamIndex)));
+        gui.DrawTexture(220, 191, 536, 36, IMAGE_TYPE.Bk_Tex_GameDecision_team_tab_w_score_INDIA + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? opponentTeamIndex : playerTeamIndex));
         gui.Label(240, 183, 250, 50, "" + TEAMS[PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? opponentTeamIndex : playerTeamIndex], 22, Color.white, TextAnchor.MiddleLeft);
         gui.Label(670, 183, 250, 50, "" + InGamecontroller.SharedInstance.CurrentMatchRuns + "-" + InGamecontroller.SharedInstance.WicketCount, 22, Color.white, TextAnchor.MiddleLeft);
 
@@ -418,7 +418,7 @@ public partial class GameManager : MonoBehaviour {
         for (int i = 0; i < 3 && i < playerSortedBattingTeamList.Count; i++) {
             // The row texture is picked by the same team offset as the banner, from a different
             // base in IMAGE_TYPE.
-            gui.DrawTexture(220, 229 + 30 * i, 266, 29, (IMAGE_TYPE)(1227 + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? opponentTeamIndex : playerTeamIndex)));
+            gui.DrawTexture(220, 229 + 30 * i, 266, 29, IMAGE_TYPE.Bk_Tex_GameDecision_player_tab_w_score_INDIA + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? opponentTeamIndex : playerTeamIndex));
             gui.Label(240, 227 + 30 * i, 200, 35, "" + playerSortedBattingTeamList[i].Name, 18, Color.white);
             gui.Label(425, 227 + 30 * i, 150, 35, "" + playerSortedBattingTeamList[i].BatsmanRuns, 18, Color.white);
             gui.Label(463, 229 + 30 * i, 150, 35, "" + playerSortedBattingTeamList[i].BallsPlayed, 16, Color.white);
@@ -427,7 +427,7 @@ public partial class GameManager : MonoBehaviour {
         for (int i = 0; i < 3 && i < playerSortedBowlingTeamList.Count; i++) {
             // The bowling rows use the other team's index, chosen by the opposite condition to the
             // batting rows.
-            gui.DrawTexture(490, 229 + 30 * i, 266, 29, (IMAGE_TYPE)(1227 + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? playerTeamIndex : opponentTeamIndex)));
+            gui.DrawTexture(490, 229 + 30 * i, 266, 29, IMAGE_TYPE.Bk_Tex_GameDecision_player_tab_w_score_INDIA + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? playerTeamIndex : opponentTeamIndex));
             gui.Label(518, 227 + 30 * i, 200, 35, "" + playerSortedBowlingTeamList[i].Name, 18, Color.white);
             gui.Label(695, 227 + 30 * i, 150, 35, "" + playerSortedBowlingTeamList[i].Wickets, 18, Color.white);
             gui.Label(725, 229 + 30 * i, 150, 35, "" + playerSortedBowlingTeamList[i].BowlerRuns, 16, Color.white);

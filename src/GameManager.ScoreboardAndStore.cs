@@ -215,8 +215,8 @@ public partial class GameManager : MonoBehaviour
             // IMAGE_TYPE entries are chosen by adding the team index to a base value. Team 3, for
             // example, gives (IMAGE_TYPE)1182. The enum must keep one entry per team in the same
             // order from each base.
-            gui.DrawTexture(18,78,752,34, (IMAGE_TYPE) (1179 + battingTeamIndex));
-            gui.DrawTexture(138,82, 53 , 27, (IMAGE_TYPE) (1023 + battingTeamIndex));
+            gui.DrawTexture(18,78,752,34, IMAGE_TYPE.Bk_Tex_BattongScreen_PanelHeading_Top_INDIA + battingTeamIndex);
+            gui.DrawTexture(138,82, 53 , 27, IMAGE_TYPE.Bk_Tex_Flag_India + battingTeamIndex);
             gui.DrawTexture(18,112,752,31,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 
             gui.DrawTexture(6,0,321,640,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
@@ -224,13 +224,13 @@ public partial class GameManager : MonoBehaviour
             gui.Label(210,75,400,40,string.Empty + TempTeamName[battingTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
             for(int i=0;i<11;i++)
             {
-                gui.DrawTexture(214,y + i * 27,165,28, (IMAGE_TYPE) (1191 + battingTeamIndex));
+                gui.DrawTexture(214,y + i * 27,165,28, IMAGE_TYPE.Bk_Tex_BattongScreen_PlayerName_INDIA + battingTeamIndex);
                 gui.Label(235, y-3 + i*27, 246, 43,string.Empty + TempBattingTeam[i].Name ,20,Color.white);
                 
                 gui.DrawTexture(380, y + i * 27, 309, 28,IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_out_tab);
                 // This makes the same choice as battingTeamIndex, so the score tab colour always matches the
                 // batting team.
-                gui.DrawTexture(624,y + i * 27,126, 28, (IMAGE_TYPE) (1203 + ( InGamecontroller.SharedInstance.isPlayerBatting? playerTeamIndex : opponentTeamIndex) ));
+                gui.DrawTexture(624,y + i * 27,126, 28, IMAGE_TYPE.Bk_Tex_BattongScreen_PlayerScore_INDIA + ( InGamecontroller.SharedInstance.isPlayerBatting? playerTeamIndex : opponentTeamIndex));
                 gui.Label(407, y-3 + i*27, 221, 43,string.Empty + TempBattingTeam[i].outStatus,20,Color.white);
                 gui.Label(646, y-3 + 1 + i*27, 221, 43,string.Empty + TempBattingTeam[i].BatsmanRuns,19,Color.white);
                 gui.Label(701, y-3 + 3 +i*27, 221, 43,"("+ TempBattingTeam[i].BallsPlayed + ")",17,Color.white);
@@ -239,8 +239,8 @@ public partial class GameManager : MonoBehaviour
         }
         else
         {
-            gui.DrawTexture(18,78,752,34, (IMAGE_TYPE) (1179 + bowlingTeamIndex));
-            gui.DrawTexture(138,82, 53 , 27, (IMAGE_TYPE) (1023 + bowlingTeamIndex));
+            gui.DrawTexture(18,78,752,34, IMAGE_TYPE.Bk_Tex_BattongScreen_PanelHeading_Top_INDIA + bowlingTeamIndex);
+            gui.DrawTexture(138,82, 53 , 27, IMAGE_TYPE.Bk_Tex_Flag_India + bowlingTeamIndex);
             gui.DrawTexture(18,112,752,31,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 
             gui.DrawTexture(6,0,321,640,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
@@ -254,7 +254,7 @@ public partial class GameManager : MonoBehaviour
            
             for(int i=0;i<11;i++)
             {
-                gui.DrawTexture(214,y + i * 27,165,28, (IMAGE_TYPE) (1191 + bowlingTeamIndex));
+                gui.DrawTexture(214,y + i * 27,165,28, IMAGE_TYPE.Bk_Tex_BattongScreen_PlayerName_INDIA + bowlingTeamIndex);
                 gui.DrawTexture(380, y + i * 27,371,28,IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_out_tab);
                 gui.Label(235, y-3 + i*27, 246, 43,string.Empty + TempBowlingTeam[i].Name ,20,Color.white);
                 // Overs are shown as OverCount plus balls times 0.1. For example, 3 overs and 4
