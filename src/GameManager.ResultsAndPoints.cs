@@ -30,7 +30,6 @@ public partial class GameManager : MonoBehaviour {
                     gui.Label (294, 287, 432, 36, "2. Objective Completed.", 24, Color.white, TextAnchor.MiddleCenter);
                     gui.Label (365, 325, 395, 70, "" + ChallengeMode_Batting_SecondaryObjective[Batting_Challenges_Count], 24, Color.white, TextAnchor.MiddleCenter);
 
-                    //...New additions....//
                     if(gui.Button(375, 415, 165, 51, IMAGE_TYPE.Bk_Btn_WinScreen_Claim_Normal, IMAGE_TYPE.Bk_Btn_WinScreen_Claim_Normal, false, null, ""))
                     {
                         GetTotalRuns();
@@ -66,7 +65,6 @@ public partial class GameManager : MonoBehaviour {
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_1 = false;
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_2 = false;
 
-                            //....New Additons Batting....//
                             InGamecontroller.SharedInstance.BattingChallenges_FourCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_SixCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_HattrikFourCount = 0;
@@ -110,7 +108,6 @@ public partial class GameManager : MonoBehaviour {
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_1 = false;
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_2 = false;
                             
-                            //....New Additons Batting....//
                             InGamecontroller.SharedInstance.BattingChallenges_FourCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_SixCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_HattrikFourCount = 0;
@@ -165,7 +162,6 @@ public partial class GameManager : MonoBehaviour {
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_1 = false;
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_2 = false;
                             
-                            //....New Additons Batting....//
                             InGamecontroller.SharedInstance.BattingChallenges_FourCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_SixCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_HattrikFourCount = 0;
@@ -192,7 +188,6 @@ public partial class GameManager : MonoBehaviour {
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_1 = false;
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_2 = false;
                             
-                            //....New Additons Batting....//
                             InGamecontroller.SharedInstance.BattingChallenges_FourCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_SixCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_HattrikFourCount = 0;
@@ -225,7 +220,6 @@ public partial class GameManager : MonoBehaviour {
                     gui.Label (294, 195, 432, 36, "1. Objective Completed.", 24, Color.white, TextAnchor.MiddleCenter);
                     gui.Label (398, 228, 345, 70, "" + ChallengeMode_Bowling_ChallengeObjective[Bowling_Challenges_Count], 24, Color.white, TextAnchor.MiddleCenter);
 
-                    //...New additions....//
                     if(gui.Button(375, 415, 165, 51, IMAGE_TYPE.Bk_Btn_WinScreen_Claim_Normal, IMAGE_TYPE.Bk_Btn_WinScreen_Claim_Normal, false, null, ""))
                     {
                         GetTotalRuns();
@@ -250,7 +244,6 @@ public partial class GameManager : MonoBehaviour {
                         
                         if(InGamecontroller.SharedInstance != null)
                         {
-                            //......New Additons Bowling + Fielding....//
                             InGamecontroller.SharedInstance.Challenge_Bowling_Main_Objective = false;
                             InGamecontroller.SharedInstance.Challenge_Bowling_Objective_1 = false;
                             InGamecontroller.SharedInstance.BowlingChallenge_WicketCount = 0;
