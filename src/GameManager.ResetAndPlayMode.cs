@@ -8,51 +8,51 @@ public partial class GameManager : MonoBehaviour
 	/// Clears every saved-match key under the given prefix, so only that mode's saved match is
 	/// wiped. Counters and their SET flags are zeroed rather than deleted.
 	/// </summary>
-	private void resetnormalPrefs(string append)
+	private void resetnormalPrefs(string prefix)
 	{
-		PlayerPrefs.SetInt(append + "isShowGameSaveDataPopup", 0);
-		PlayerPrefs.SetInt(append + "FistSaveData", 0);
-		PlayerPrefs.SetInt(append + "isPlayerBattingSET", 0);
-		PlayerPrefs.SetInt(append + "TotalOversToPlay", 0);
-		PlayerPrefs.SetInt(append + "TotalOversToPlaySET", 0);
-		PlayerPrefs.SetInt(append + "CurrentMatchRuns", 0);
-		PlayerPrefs.SetInt(append + "CurrentMatchRunsSET", 0);
-		PlayerPrefs.SetInt(append + "TargetRuns", 0);
-		PlayerPrefs.SetInt(append + "TargetRunsSET", 0);
-		PlayerPrefs.SetInt(append + "WicketCount", 0);
-		PlayerPrefs.SetInt(append + "WicketCountSET", 0);
-		PlayerPrefs.SetInt(append + "TotalWicketCountSET", 0);
-		PlayerPrefs.SetInt(append + "TotalGameExtras", 0);
-		PlayerPrefs.SetInt(append + "NoOfOversDone", 0);
-		PlayerPrefs.SetInt(append + "goodBallCnt", 0);
-		PlayerPrefs.SetInt(append + "NoOfBallsThrown", 0);
-		PlayerPrefs.SetInt(append + "inningChange", 0);
-		PlayerPrefs.SetInt(append + "MatchEnd", 0);
-		PlayerPrefs.SetInt(append + "OverExtras", 0);
-		PlayerPrefs.SetFloat(append + "RunRate", 0f);
-		PlayerPrefs.SetInt(append + "runsRequireToWin", 0);
-		PlayerPrefs.SetInt(append + "ballsRemaining", 0);
+		PlayerPrefs.SetInt(prefix + "isShowGameSaveDataPopup", 0);
+		PlayerPrefs.SetInt(prefix + "FistSaveData", 0);
+		PlayerPrefs.SetInt(prefix + "isPlayerBattingSET", 0);
+		PlayerPrefs.SetInt(prefix + "TotalOversToPlay", 0);
+		PlayerPrefs.SetInt(prefix + "TotalOversToPlaySET", 0);
+		PlayerPrefs.SetInt(prefix + "CurrentMatchRuns", 0);
+		PlayerPrefs.SetInt(prefix + "CurrentMatchRunsSET", 0);
+		PlayerPrefs.SetInt(prefix + "TargetRuns", 0);
+		PlayerPrefs.SetInt(prefix + "TargetRunsSET", 0);
+		PlayerPrefs.SetInt(prefix + "WicketCount", 0);
+		PlayerPrefs.SetInt(prefix + "WicketCountSET", 0);
+		PlayerPrefs.SetInt(prefix + "TotalWicketCountSET", 0);
+		PlayerPrefs.SetInt(prefix + "TotalGameExtras", 0);
+		PlayerPrefs.SetInt(prefix + "NoOfOversDone", 0);
+		PlayerPrefs.SetInt(prefix + "goodBallCnt", 0);
+		PlayerPrefs.SetInt(prefix + "NoOfBallsThrown", 0);
+		PlayerPrefs.SetInt(prefix + "inningChange", 0);
+		PlayerPrefs.SetInt(prefix + "MatchEnd", 0);
+		PlayerPrefs.SetInt(prefix + "OverExtras", 0);
+		PlayerPrefs.SetFloat(prefix + "RunRate", 0f);
+		PlayerPrefs.SetInt(prefix + "runsRequireToWin", 0);
+		PlayerPrefs.SetInt(prefix + "ballsRemaining", 0);
 		// The count is read again on each pass and zeroed only after this loop. Zeroing it first
 		// would leave the stored ball entries in place.
-		for (int i = 0; i < PlayerPrefs.GetInt(append + "BallsTypeList.Count"); i++)
+		for (int i = 0; i < PlayerPrefs.GetInt(prefix + "BallsTypeList.Count"); i++)
 		{
-			PlayerPrefs.DeleteKey(append + "BallsTypeList.ToString()" + i);
+			PlayerPrefs.DeleteKey(prefix + "BallsTypeList.ToString()" + i);
 		}
-		PlayerPrefs.SetInt(append + "BallsTypeList.Count", 0);
+		PlayerPrefs.SetInt(prefix + "BallsTypeList.Count", 0);
 
-		PlayerPrefs.SetInt(append + "TotalGameExtrasSET", 0);
-		PlayerPrefs.SetInt(append + "NoOfOversDoneSET", 0);
-		PlayerPrefs.SetInt(append + "goodBallCntSET", 0);
+		PlayerPrefs.SetInt(prefix + "TotalGameExtrasSET", 0);
+		PlayerPrefs.SetInt(prefix + "NoOfOversDoneSET", 0);
+		PlayerPrefs.SetInt(prefix + "goodBallCntSET", 0);
 
-		PlayerPrefs.SetInt(append + "NoOfBallsThrownSET", 0);
-		PlayerPrefs.SetInt(append + "inningChange", 0);
-		PlayerPrefs.SetInt(append + "OverExtrasSET", 0);
-		PlayerPrefs.SetFloat(append + "RunRateSET", 0f);
-		PlayerPrefs.SetInt(append + "runsRequireToWin", 0);
+		PlayerPrefs.SetInt(prefix + "NoOfBallsThrownSET", 0);
+		PlayerPrefs.SetInt(prefix + "inningChange", 0);
+		PlayerPrefs.SetInt(prefix + "OverExtrasSET", 0);
+		PlayerPrefs.SetFloat(prefix + "RunRateSET", 0f);
+		PlayerPrefs.SetInt(prefix + "runsRequireToWin", 0);
 
-		PlayerPrefs.SetInt(append + "isBattingOnlySET", 0);
-		PlayerPrefs.SetInt(append + "isBowlingOnlySET", 0);
-		PlayerPrefs.SetInt(append + "isBattingBowlingSET", 0);
+		PlayerPrefs.SetInt(prefix + "isBattingOnlySET", 0);
+		PlayerPrefs.SetInt(prefix + "isBowlingOnlySET", 0);
+		PlayerPrefs.SetInt(prefix + "isBattingBowlingSET", 0);
 	}
 
 	public void CalculateBatPowerMultiplier()
