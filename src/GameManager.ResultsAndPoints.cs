@@ -30,7 +30,6 @@ public partial class GameManager : MonoBehaviour {
                     gui.Label (294, 287, 432, 36, "2. Objective Completed.", 24, Color.white, TextAnchor.MiddleCenter);
                     gui.Label (365, 325, 395, 70, "" + ChallengeMode_Batting_SecondaryObjective[Batting_Challenges_Count], 24, Color.white, TextAnchor.MiddleCenter);
 
-                    //...New additions....//
                     if(gui.Button(375, 415, 165, 51, IMAGE_TYPE.Bk_Btn_WinScreen_Claim_Normal, IMAGE_TYPE.Bk_Btn_WinScreen_Claim_Normal, false, null, ""))
                     {
                         GetTotalRuns();
@@ -66,7 +65,6 @@ public partial class GameManager : MonoBehaviour {
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_1 = false;
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_2 = false;
 
-                            //....New Additons Batting....//
                             InGamecontroller.SharedInstance.BattingChallenges_FourCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_SixCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_HattrikFourCount = 0;
@@ -110,7 +108,6 @@ public partial class GameManager : MonoBehaviour {
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_1 = false;
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_2 = false;
                             
-                            //....New Additons Batting....//
                             InGamecontroller.SharedInstance.BattingChallenges_FourCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_SixCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_HattrikFourCount = 0;
@@ -165,7 +162,6 @@ public partial class GameManager : MonoBehaviour {
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_1 = false;
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_2 = false;
                             
-                            //....New Additons Batting....//
                             InGamecontroller.SharedInstance.BattingChallenges_FourCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_SixCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_HattrikFourCount = 0;
@@ -192,7 +188,6 @@ public partial class GameManager : MonoBehaviour {
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_1 = false;
                             InGamecontroller.SharedInstance.Challenge_Batting_Objective_2 = false;
                             
-                            //....New Additons Batting....//
                             InGamecontroller.SharedInstance.BattingChallenges_FourCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_SixCount = 0;
                             InGamecontroller.SharedInstance.BattingChallenges_HattrikFourCount = 0;
@@ -225,7 +220,6 @@ public partial class GameManager : MonoBehaviour {
                     gui.Label (294, 195, 432, 36, "1. Objective Completed.", 24, Color.white, TextAnchor.MiddleCenter);
                     gui.Label (398, 228, 345, 70, "" + ChallengeMode_Bowling_ChallengeObjective[Bowling_Challenges_Count], 24, Color.white, TextAnchor.MiddleCenter);
 
-                    //...New additions....//
                     if(gui.Button(375, 415, 165, 51, IMAGE_TYPE.Bk_Btn_WinScreen_Claim_Normal, IMAGE_TYPE.Bk_Btn_WinScreen_Claim_Normal, false, null, ""))
                     {
                         GetTotalRuns();
@@ -250,7 +244,6 @@ public partial class GameManager : MonoBehaviour {
                         
                         if(InGamecontroller.SharedInstance != null)
                         {
-                            //......New Additons Bowling + Fielding....//
                             InGamecontroller.SharedInstance.Challenge_Bowling_Main_Objective = false;
                             InGamecontroller.SharedInstance.Challenge_Bowling_Objective_1 = false;
                             InGamecontroller.SharedInstance.BowlingChallenge_WicketCount = 0;
@@ -380,17 +373,17 @@ public partial class GameManager : MonoBehaviour {
 			playerSortedBowlingTeamList = new List<Player_Details> ();
 			
 			// insert all items in list
-            foreach (Player_Details p1 in (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0) ? OpponentTeam : PlayerTeam) 
+            foreach (Player_Details batsman in (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0) ? OpponentTeam : PlayerTeam) 
             {
-				playerSortedBattingTeamList.Add (p1);
+				playerSortedBattingTeamList.Add (batsman);
 			}
-			foreach (Player_Details p2 in (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 1) ? OpponentTeam : PlayerTeam) 
+			foreach (Player_Details bowler in (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 1) ? OpponentTeam : PlayerTeam) 
             {
 				// Players with no bowler type are left out, so the bowling table lists only those
 				// who can bowl.
-				if (p2.BowlerBowlingType != BOWLER_TYPE.NONE) 
+				if (bowler.BowlerBowlingType != BOWLER_TYPE.NONE) 
                 {
-					playerSortedBowlingTeamList.Add (p2);
+					playerSortedBowlingTeamList.Add (bowler);
 				}
 			}
 			
@@ -409,7 +402,7 @@ public partial class GameManager : MonoBehaviour {
 
         // The banner image is found by adding the batting team's index to a fixed base in
         // IMAGE_TYPE. That enum must keep its team entries next to each other and in team order.
-        gui.DrawTexture(220, 191, 536, 36, (IMAGE_TYPE)(1239 + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? opponentTeamIndex : playerTeamIndex)));
+        gui.DrawTexture(220, 191, 536, 36, IMAGE_TYPE.Bk_Tex_GameDecision_team_tab_w_score_INDIA + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? opponentTeamIndex : playerTeamIndex));
         gui.Label(240, 183, 250, 50, "" + TEAMS[PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? opponentTeamIndex : playerTeamIndex], 22, Color.white, TextAnchor.MiddleLeft);
         gui.Label(670, 183, 250, 50, "" + InGamecontroller.SharedInstance.CurrentMatchRuns + "-" + InGamecontroller.SharedInstance.WicketCount, 22, Color.white, TextAnchor.MiddleLeft);
 
@@ -418,7 +411,7 @@ public partial class GameManager : MonoBehaviour {
         for (int i = 0; i < 3 && i < playerSortedBattingTeamList.Count; i++) {
             // The row texture is picked by the same team offset as the banner, from a different
             // base in IMAGE_TYPE.
-            gui.DrawTexture(220, 229 + 30 * i, 266, 29, (IMAGE_TYPE)(1227 + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? opponentTeamIndex : playerTeamIndex)));
+            gui.DrawTexture(220, 229 + 30 * i, 266, 29, IMAGE_TYPE.Bk_Tex_GameDecision_player_tab_w_score_INDIA + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? opponentTeamIndex : playerTeamIndex));
             gui.Label(240, 227 + 30 * i, 200, 35, "" + playerSortedBattingTeamList[i].Name, 18, Color.white);
             gui.Label(425, 227 + 30 * i, 150, 35, "" + playerSortedBattingTeamList[i].BatsmanRuns, 18, Color.white);
             gui.Label(463, 229 + 30 * i, 150, 35, "" + playerSortedBattingTeamList[i].BallsPlayed, 16, Color.white);
@@ -427,7 +420,7 @@ public partial class GameManager : MonoBehaviour {
         for (int i = 0; i < 3 && i < playerSortedBowlingTeamList.Count; i++) {
             // The bowling rows use the other team's index, chosen by the opposite condition to the
             // batting rows.
-            gui.DrawTexture(490, 229 + 30 * i, 266, 29, (IMAGE_TYPE)(1227 + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? playerTeamIndex : opponentTeamIndex)));
+            gui.DrawTexture(490, 229 + 30 * i, 266, 29, IMAGE_TYPE.Bk_Tex_GameDecision_player_tab_w_score_INDIA + (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? playerTeamIndex : opponentTeamIndex));
             gui.Label(518, 227 + 30 * i, 200, 35, "" + playerSortedBowlingTeamList[i].Name, 18, Color.white);
             gui.Label(695, 227 + 30 * i, 150, 35, "" + playerSortedBowlingTeamList[i].Wickets, 18, Color.white);
             gui.Label(725, 229 + 30 * i, 150, 35, "" + playerSortedBowlingTeamList[i].BowlerRuns, 16, Color.white);
