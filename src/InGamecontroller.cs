@@ -369,7 +369,7 @@ public partial class InGamecontroller : MonoBehaviour {
         _instance = null;
         DataPrefix = PlayerPrefs.GetString("DataPrefix");
 
-        string s = string.Empty;
+        string prefix = string.Empty;
 
         loadBatsManClips();
         // Each mode sets its own popup flag, prefixed T, H or Q, so the save popup can tell which
@@ -398,7 +398,7 @@ public partial class InGamecontroller : MonoBehaviour {
         // current DataPrefix.
         if (GameManager.SharedInstance.IngameFlag)
         {
-            s = DataPrefix;
+            prefix = DataPrefix;
 
             if (GameManager.SharedInstance.isFunMode)
             {
@@ -406,8 +406,8 @@ public partial class InGamecontroller : MonoBehaviour {
             }
             // The saved ground index selects the stadium prefab from GROUND. Index 0 gets the
             // sunny skybox and every other index gets the night one.
-            Instantiate(Resources.Load("Prefabs/Stadium/" + GameManager.SharedInstance.GROUND[PlayerPrefs.GetInt(s + "GroundIndexSET")]) as GameObject);
-            if (PlayerPrefs.GetInt(s + "GroundIndexSET") == 0)
+            Instantiate(Resources.Load("Prefabs/Stadium/" + GameManager.SharedInstance.GROUND[PlayerPrefs.GetInt(prefix + "GroundIndexSET")]) as GameObject);
+            if (PlayerPrefs.GetInt(prefix + "GroundIndexSET") == 0)
             {
                 RenderSettings.skybox = Resources.Load("SkyBox/Sunny3 Skybox") as Material;
             }
@@ -418,12 +418,12 @@ public partial class InGamecontroller : MonoBehaviour {
             // When all three SET mode flags are zero, the mode flags are read from those SET keys
             // and come out false. isPlayerBatting is then copied into the unsuffixed key.
             // Otherwise the unsuffixed keys are the source.
-            if (PlayerPrefs.GetInt(s + "isBowlingOnlySET") == 0 && PlayerPrefs.GetInt(s + "isBattingOnlySET") == 0 && PlayerPrefs.GetInt(s + "isBattingBowlingSET") == 0)
+            if (PlayerPrefs.GetInt(prefix + "isBowlingOnlySET") == 0 && PlayerPrefs.GetInt(prefix + "isBattingOnlySET") == 0 && PlayerPrefs.GetInt(prefix + "isBattingBowlingSET") == 0)
             {
-                isBowlingOnly = PlayerPrefs.GetInt(s + "isBowlingOnlySET") == 0 ? false : true; ;
-                isBattingOnly = PlayerPrefs.GetInt(s + "isBattingOnlySET") == 0 ? false : true;
-                isBattingBowling = PlayerPrefs.GetInt(s + "isBattingBowlingSET") == 0 ? false : true;
-                isPlayerBatting = PlayerPrefs.GetInt(s + "isPlayerBattingSET") == 0 ? false : true;
+                isBowlingOnly = PlayerPrefs.GetInt(prefix + "isBowlingOnlySET") == 0 ? false : true; ;
+                isBattingOnly = PlayerPrefs.GetInt(prefix + "isBattingOnlySET") == 0 ? false : true;
+                isBattingBowling = PlayerPrefs.GetInt(prefix + "isBattingBowlingSET") == 0 ? false : true;
+                isPlayerBatting = PlayerPrefs.GetInt(prefix + "isPlayerBattingSET") == 0 ? false : true;
 
                 PlayerPrefs.SetInt(DataPrefix + "isPlayerBatting", isPlayerBatting ? 1 : 0);
 
@@ -436,45 +436,45 @@ public partial class InGamecontroller : MonoBehaviour {
                 isPlayerBatting = PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0 ? false : true;
             }
 
-            TotalOversToPlay = PlayerPrefs.GetInt(s + "TotalOversToPlaySET");
-            TotalWicketCount = PlayerPrefs.GetInt(s + "TotalWicketCountSET");
-            NoOfOversDone = PlayerPrefs.GetInt(s + "NoOfOversDoneSET");
+            TotalOversToPlay = PlayerPrefs.GetInt(prefix + "TotalOversToPlaySET");
+            TotalWicketCount = PlayerPrefs.GetInt(prefix + "TotalWicketCountSET");
+            NoOfOversDone = PlayerPrefs.GetInt(prefix + "NoOfOversDoneSET");
 
-            TotalGameExtras = PlayerPrefs.GetInt(s + "TotalGameExtrasSET");
-            WicketCount = PlayerPrefs.GetInt(s + "WicketCountSET");
-            RunRate = PlayerPrefs.GetFloat(s + "RunRateSET");
-            NoOfBallsThrown = PlayerPrefs.GetInt(s + "NoOfBallsThrownSET");
-            goodBallCnt = PlayerPrefs.GetInt(s + "goodBallCnt");
-            OverExtras = PlayerPrefs.GetInt(s + "OverExtrasSET");
+            TotalGameExtras = PlayerPrefs.GetInt(prefix + "TotalGameExtrasSET");
+            WicketCount = PlayerPrefs.GetInt(prefix + "WicketCountSET");
+            RunRate = PlayerPrefs.GetFloat(prefix + "RunRateSET");
+            NoOfBallsThrown = PlayerPrefs.GetInt(prefix + "NoOfBallsThrownSET");
+            goodBallCnt = PlayerPrefs.GetInt(prefix + "goodBallCnt");
+            OverExtras = PlayerPrefs.GetInt(prefix + "OverExtrasSET");
 
-            inningChange = PlayerPrefs.GetInt(s + "inningChange") == 0 ? false : true;
-            MatchEnd = PlayerPrefs.GetInt(s + "MatchEnd") == 0 ? false : true;
+            inningChange = PlayerPrefs.GetInt(prefix + "inningChange") == 0 ? false : true;
+            MatchEnd = PlayerPrefs.GetInt(prefix + "MatchEnd") == 0 ? false : true;
 
-            runsRequireToWin = PlayerPrefs.GetInt(s + "runsRequireToWin");
-            ballsRemaining = PlayerPrefs.GetInt(s + "ballsRemaining");
+            runsRequireToWin = PlayerPrefs.GetInt(prefix + "runsRequireToWin");
+            ballsRemaining = PlayerPrefs.GetInt(prefix + "ballsRemaining");
             // if it is Tournament then dont take teams from Ingame Pref
             if (!GameManager.SharedInstance.isPlayingTournament)
             {
-                GameManager.SharedInstance.playerTeamIndex = PlayerPrefs.GetInt(s + "playerTeamIndexSET");
-                GameManager.SharedInstance.opponentTeamIndex = PlayerPrefs.GetInt(s + "opponentTeamIndexSET");
+                GameManager.SharedInstance.playerTeamIndex = PlayerPrefs.GetInt(prefix + "playerTeamIndexSET");
+                GameManager.SharedInstance.opponentTeamIndex = PlayerPrefs.GetInt(prefix + "opponentTeamIndexSET");
             }
-            GameManager.SharedInstance.BatsManIndex = PlayerPrefs.GetInt(s + "BatsmanIndexSET");
+            GameManager.SharedInstance.BatsManIndex = PlayerPrefs.GetInt(prefix + "BatsmanIndexSET");
 
-            GameManager.SharedInstance.RunnerIndex = PlayerPrefs.GetInt(s + "RunnerIndexSET");
+            GameManager.SharedInstance.RunnerIndex = PlayerPrefs.GetInt(prefix + "RunnerIndexSET");
 
-            GameManager.SharedInstance.BowlerIndex = PlayerPrefs.GetInt(s + "BowlerIndexSET");
+            GameManager.SharedInstance.BowlerIndex = PlayerPrefs.GetInt(prefix + "BowlerIndexSET");
 
             // The out flag lives on BatsmanScript, so that script's instance must already exist
             // when Start runs.
-            BatsmanScript.SharedInstance.isBatsManOut = PlayerPrefs.GetInt(s + "isBatsManOutSET") == 0 ? false : true;
+            BatsmanScript.SharedInstance.isBatsManOut = PlayerPrefs.GetInt(prefix + "isBatsManOutSET") == 0 ? false : true;
 
             GameManager.SharedInstance.SetGameLevel();
 
             // A saved target above zero means this match already has one, so a resumed game keeps
             // it. Zero means none was drawn yet, so one is drawn and stored under both keys.
-            if (PlayerPrefs.GetInt(s + "TargetRunsSET") > 0)
+            if (PlayerPrefs.GetInt(prefix + "TargetRunsSET") > 0)
             {
-                TargetRuns = PlayerPrefs.GetInt(s + "TargetRunsSET");
+                TargetRuns = PlayerPrefs.GetInt(prefix + "TargetRunsSET");
             }
             else
             {
@@ -504,18 +504,18 @@ public partial class InGamecontroller : MonoBehaviour {
                 float difucultyUpper = difficultyLevel[(PlayerPrefs.GetInt("DifficultyIndex") * 2) + 1] + 1;
 
                 // The rate is multiplied by the stored over count under DataPrefix. In this branch
-                // s equals DataPrefix, so this reads the same save as the other keys.
+                // prefix equals DataPrefix, so this reads the same save as the other keys.
                 TargetRuns = (int)(UnityEngine.Random.Range(difficultyLower, difucultyUpper) * PlayerPrefs.GetInt(DataPrefix + "TotalOversToPlay"));
 
 
                 // Both the plain key and the SET key are written, so later reads of either one
                 // find the same target.
-                PlayerPrefs.SetInt(s + "TargetRuns", TargetRuns);
-                PlayerPrefs.SetInt(s + "TargetRunsSET", TargetRuns);
+                PlayerPrefs.SetInt(prefix + "TargetRuns", TargetRuns);
+                PlayerPrefs.SetInt(prefix + "TargetRunsSET", TargetRuns);
                 #endregion
             }
 
-            CurrentMatchRuns = PlayerPrefs.GetInt(s + "CurrentMatchRunsSET");
+            CurrentMatchRuns = PlayerPrefs.GetInt(prefix + "CurrentMatchRunsSET");
 
 
             // The fielding positions are loaded before the fielder scripts.
@@ -524,7 +524,7 @@ public partial class InGamecontroller : MonoBehaviour {
 
             if (GameManager.SharedInstance.isPlayingTournament)
             {
-                TournamentWicketCount = PlayerPrefs.GetInt(s + "TournamentWicketCountSET");
+                TournamentWicketCount = PlayerPrefs.GetInt(prefix + "TournamentWicketCountSET");
             }
 
             // Loading is marked finished only after the stadium and the fielders are in place.
@@ -594,11 +594,11 @@ public partial class InGamecontroller : MonoBehaviour {
             // The loop count comes from a saved key, so a missing count restores an empty list.
             // The item key uses the literal text "BallsTypeList.ToString()" plus the index, and
             // the saving code has to build exactly the same string.
-            for (int i = 0; i < PlayerPrefs.GetInt(s + "BallsTypeList.Count"); i++)
+            for (int i = 0; i < PlayerPrefs.GetInt(prefix + "BallsTypeList.Count"); i++)
             {
                 // Each stored int is cast back to BALL_TYPE, so the enum order must stay as it was
                 // when the value was saved.
-                BallsTypeList.Add((BALL_TYPE)PlayerPrefs.GetInt(s + "BallsTypeList.ToString()" + i));
+                BallsTypeList.Add((BALL_TYPE)PlayerPrefs.GetInt(prefix + "BallsTypeList.ToString()" + i));
             }
 
             // A resumed match enters LOAD_OLD, or FUN in fun mode. A new match enters BASIC
