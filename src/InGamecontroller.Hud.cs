@@ -250,66 +250,66 @@ public partial class InGamecontroller : MonoBehaviour
 					// every button.
 					if (gui.Button(785f, 125f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_KnuckleBall_Normal, IMAGE_TYPE.Bk_Ingame_Spin_KnuckleBall_Normal, isSelected: false))
 					{
-						int spinDirectionType = 1;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType);
+						int deliveryType = 1;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 185f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_Cutter_Normal, IMAGE_TYPE.Bk_Ingame_Spin_Cutter_Normal, isSelected: false))
 					{
-						int spinDirectionType2 = 2;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType2);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType2);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType2);
+						int deliveryType = 2;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 245f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_SlowBouncer_Normal, IMAGE_TYPE.Bk_Ingame_Spin_SlowBouncer_Normal, isSelected: false))
 					{
-						int spinDirectionType3 = 3;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType3);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType3);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType3);
+						int deliveryType = 3;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 305f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_InSwing_Normal, IMAGE_TYPE.Bk_Ingame_Spin_InSwing_Normal, isSelected: false))
 					{
-						int spinDirectionType4 = 4;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType4);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType4);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType4);
+						int deliveryType = 4;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 365f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_OutSwing_Normal, IMAGE_TYPE.Bk_Ingame_Spin_OutSwing_Normal, isSelected: false))
 					{
-						int spinDirectionType5 = 5;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType5);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType5);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType5);
+						int deliveryType = 5;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 425f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_BlockHole_Yorker_Normal, IMAGE_TYPE.Bk_Ingame_Spin_BlockHole_Yorker_Normal, isSelected: false))
 					{
-						int spinDirectionType6 = 6;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType6);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType6);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType6);
+						int deliveryType = 6;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 485f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_SlowOne_Normal, IMAGE_TYPE.Bk_Ingame_Spin_SlowOne_Normal, isSelected: false))
 					{
-						int spinDirectionType7 = 7;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType7);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType7);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType7);
+						int deliveryType = 7;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 545f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_Bouncer_Normal, IMAGE_TYPE.Bk_Ingame_Spin_Bouncer_Normal, isSelected: false))
 					{
-						int spinDirectionType8 = 8;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType8);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType8);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType8);
+						int deliveryType = 8;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 				}
@@ -320,50 +320,50 @@ public partial class InGamecontroller : MonoBehaviour
 					// column.
 					if (gui.Button(785f, 97f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_KnuckleBall_Normal, IMAGE_TYPE.Bk_Ingame_Spin_KnuckleBall_Normal, isSelected: false))
 					{
-						int controlType = 1;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType);
+						int deliveryType = 1;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 157f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_Cutter_Normal, IMAGE_TYPE.Bk_Ingame_Spin_Cutter_Normal, isSelected: false))
 					{
-						int controlType2 = 2;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType2);
+						int deliveryType = 2;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 217f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_SlowBouncer_Normal, IMAGE_TYPE.Bk_Ingame_Spin_SlowBouncer_Normal, isSelected: false))
 					{
-						int controlType3 = 3;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType3);
+						int deliveryType = 3;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 277f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_InSwing_Normal, IMAGE_TYPE.Bk_Ingame_Spin_InSwing_Normal, isSelected: false))
 					{
-						int controlType4 = 4;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType4);
+						int deliveryType = 4;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 337f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_OutSwing_Normal, IMAGE_TYPE.Bk_Ingame_Spin_OutSwing_Normal, isSelected: false))
 					{
-						int controlType5 = 5;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType5);
+						int deliveryType = 5;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 397f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_BlockHole_Yorker_Normal, IMAGE_TYPE.Bk_Ingame_Spin_BlockHole_Yorker_Normal, isSelected: false))
 					{
-						int controlType6 = 6;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType6);
+						int deliveryType = 6;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 457f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_SlowOne_Normal, IMAGE_TYPE.Bk_Ingame_Spin_SlowOne_Normal, isSelected: false))
 					{
-						int controlType7 = 7;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType7);
+						int deliveryType = 7;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 517f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_Bouncer_Normal, IMAGE_TYPE.Bk_Ingame_Spin_Bouncer_Normal, isSelected: false))
 					{
-						int controlType8 = 8;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType8);
+						int deliveryType = 8;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 				}
@@ -492,66 +492,66 @@ public partial class InGamecontroller : MonoBehaviour
 				{
 					if (gui.Button(785f, 125f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_KnuckleBall_Normal, IMAGE_TYPE.Bk_Ingame_Spin_KnuckleBall_Normal, isSelected: false))
 					{
-						int spinDirectionType9 = 1;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType9);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType9);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType9);
+						int deliveryType = 1;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 185f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_Cutter_Normal, IMAGE_TYPE.Bk_Ingame_Spin_Cutter_Normal, isSelected: false))
 					{
-						int spinDirectionType10 = 2;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType10);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType10);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType10);
+						int deliveryType = 2;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 245f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_SlowBouncer_Normal, IMAGE_TYPE.Bk_Ingame_Spin_SlowBouncer_Normal, isSelected: false))
 					{
-						int spinDirectionType11 = 3;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType11);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType11);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType11);
+						int deliveryType = 3;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 305f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_InSwing_Normal, IMAGE_TYPE.Bk_Ingame_Spin_InSwing_Normal, isSelected: false))
 					{
-						int spinDirectionType12 = 4;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType12);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType12);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType12);
+						int deliveryType = 4;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 365f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_OutSwing_Normal, IMAGE_TYPE.Bk_Ingame_Spin_OutSwing_Normal, isSelected: false))
 					{
-						int spinDirectionType13 = 5;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType13);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType13);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType13);
+						int deliveryType = 5;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 425f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_BlockHole_Yorker_Normal, IMAGE_TYPE.Bk_Ingame_Spin_BlockHole_Yorker_Normal, isSelected: false))
 					{
-						int spinDirectionType14 = 6;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType14);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType14);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType14);
+						int deliveryType = 6;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 485f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_SlowOne_Normal, IMAGE_TYPE.Bk_Ingame_Spin_SlowOne_Normal, isSelected: false))
 					{
-						int spinDirectionType15 = 7;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType15);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType15);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType15);
+						int deliveryType = 7;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 545f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_Bouncer_Normal, IMAGE_TYPE.Bk_Ingame_Spin_Bouncer_Normal, isSelected: false))
 					{
-						int spinDirectionType16 = 8;
-						BallIndicatorScript.SharedInstance.autoSetCursorPos(spinDirectionType16);
-						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(spinDirectionType16);
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(spinDirectionType16);
+						int deliveryType = 8;
+						BallIndicatorScript.SharedInstance.autoSetCursorPos(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetBowlingSpeed(deliveryType);
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 				}
@@ -559,50 +559,50 @@ public partial class InGamecontroller : MonoBehaviour
 				{
 					if (gui.Button(785f, 97f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_KnuckleBall_Normal, IMAGE_TYPE.Bk_Ingame_Spin_KnuckleBall_Normal, isSelected: false))
 					{
-						int controlType9 = 1;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType9);
+						int deliveryType = 1;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 157f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_Cutter_Normal, IMAGE_TYPE.Bk_Ingame_Spin_Cutter_Normal, isSelected: false))
 					{
-						int controlType10 = 2;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType10);
+						int deliveryType = 2;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 217f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_SlowBouncer_Normal, IMAGE_TYPE.Bk_Ingame_Spin_SlowBouncer_Normal, isSelected: false))
 					{
-						int controlType11 = 3;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType11);
+						int deliveryType = 3;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 277f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_InSwing_Normal, IMAGE_TYPE.Bk_Ingame_Spin_InSwing_Normal, isSelected: false))
 					{
-						int controlType12 = 4;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType12);
+						int deliveryType = 4;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 337f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_OutSwing_Normal, IMAGE_TYPE.Bk_Ingame_Spin_OutSwing_Normal, isSelected: false))
 					{
-						int controlType13 = 5;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType13);
+						int deliveryType = 5;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 397f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_BlockHole_Yorker_Normal, IMAGE_TYPE.Bk_Ingame_Spin_BlockHole_Yorker_Normal, isSelected: false))
 					{
-						int controlType14 = 6;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType14);
+						int deliveryType = 6;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 457f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_SlowOne_Normal, IMAGE_TYPE.Bk_Ingame_Spin_SlowOne_Normal, isSelected: false))
 					{
-						int controlType15 = 7;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType15);
+						int deliveryType = 7;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 					if (gui.Button(785f, 517f, 175f, 51f, IMAGE_TYPE.Bk_Ingame_Spin_Bouncer_Normal, IMAGE_TYPE.Bk_Ingame_Spin_Bouncer_Normal, isSelected: false))
 					{
-						int controlType16 = 8;
-						BallIndicatorScript.SharedInstance.autoSetSpinDirection(controlType16);
+						int deliveryType = 8;
+						BallIndicatorScript.SharedInstance.autoSetSpinDirection(deliveryType);
 						setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 					}
 				}
