@@ -62,13 +62,13 @@ public partial class InGamecontroller : MonoBehaviour {
 			
 			// Legal balls faced so far. For example, 2 overs done plus 3 good balls gives 2*6+3 =
 			// 15.
-			int totalBallsBowledInMinutes = ((NoOfOversDone * 6) + goodBallCnt);
+			int totalBallsBowled = ((NoOfOversDone * 6) + goodBallCnt);
 			
 			if(Check_RAISE_TO_BAT)
 			{
 				// This needs 50 or more runs within at most 10 balls. Each threshold pair below
 				// works the same way with its own ball limit.
-				if(totalBallsBowledInMinutes <= 10)
+				if(totalBallsBowled <= 10)
 				{
 					if(CurrentMatchRuns >= 50)
 					{
@@ -80,7 +80,7 @@ public partial class InGamecontroller : MonoBehaviour {
 			
 			if(Check_QUICK_HITTER)
 			{
-				if(totalBallsBowledInMinutes <= 20)
+				if(totalBallsBowled <= 20)
 				{
 					if(CurrentMatchRuns >= 50)
 					{
@@ -92,7 +92,7 @@ public partial class InGamecontroller : MonoBehaviour {
 			
 			if(Check_RUN_MACHINE)
 			{
-				if(totalBallsBowledInMinutes <= 40 )
+				if(totalBallsBowled <= 40 )
 				{
 					if(CurrentMatchRuns >= 100)
 					{
@@ -104,7 +104,7 @@ public partial class InGamecontroller : MonoBehaviour {
 			
 			if(isPlayerBatting && Check_MASTER_BLASTER)
 			{
-				if(totalBallsBowledInMinutes <= 25 )
+				if(totalBallsBowled <= 25 )
 				{
 					if(CurrentMatchRuns >= 100)
 					{

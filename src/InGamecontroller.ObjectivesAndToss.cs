@@ -588,8 +588,8 @@ public partial class InGamecontroller : MonoBehaviour
 			{
 				// Each STORE value has two images in a row: 191+2k is the normal image and 192+2k
 				// the selected one.
-				int j=(int)Store.SharedInstance.StoreBattingUnLockList[i]*2;
-				if(gui.Button(895-i*55+5,96,55,55,(IMAGE_TYPE)191+j ,((!isSelectPowerUp) ? (IMAGE_TYPE)191+j : (IMAGE_TYPE)(192+j) )))
+				int imageOffset=(int)Store.SharedInstance.StoreBattingUnLockList[i]*2;
+				if(gui.Button(895-i*55+5,96,55,55,(IMAGE_TYPE)191+imageOffset ,((!isSelectPowerUp) ? (IMAGE_TYPE)191+imageOffset : (IMAGE_TYPE)(192+imageOffset) )))
 				{
 					if(isSelectPowerUp)
 					{
@@ -609,8 +609,8 @@ public partial class InGamecontroller : MonoBehaviour
 		{
 		for(int i=0;i<Store.SharedInstance.StoreBowlingUnLockList.Count;i++)
 		{
-			int j=(int)Store.SharedInstance.StoreBowlingUnLockList[i]*2;
-				if(gui.Button(895-i*55+5,96,55,55,(IMAGE_TYPE)191+j ,((!isSelectPowerUp) ? (IMAGE_TYPE)191+j : (IMAGE_TYPE)(192+j) )))
+			int imageOffset=(int)Store.SharedInstance.StoreBowlingUnLockList[i]*2;
+				if(gui.Button(895-i*55+5,96,55,55,(IMAGE_TYPE)191+imageOffset ,((!isSelectPowerUp) ? (IMAGE_TYPE)191+imageOffset : (IMAGE_TYPE)(192+imageOffset) )))
 				{
 					if(isSelectPowerUp)
 					{

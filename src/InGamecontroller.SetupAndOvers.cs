@@ -35,17 +35,17 @@ public partial class InGamecontroller : MonoBehaviour
     {
         // FindGameObjectsWithTag gives no guaranteed order, so a fielder's index in Fielders is
         // not tied to any fielding spot.
-        GameObject[] objectArray = GameObject.FindGameObjectsWithTag("Fielder_Body");
+        GameObject[] fielderObjects = GameObject.FindGameObjectsWithTag("Fielder_Body");
         // FieldingIndex starts again at 0 whenever the fielder list is rebuilt.
         FieldingIndex = 0;
-        Fielders = new Fielder[objectArray.Length];
+        Fielders = new Fielder[fielderObjects.Length];
         int index = 0;
-        while (index < objectArray.Length)
+        while (index < fielderObjects.Length)
         {
-            Fielders[index] = objectArray[index].transform.GetComponent<Fielder>();
+            Fielders[index] = fielderObjects[index].transform.GetComponent<Fielder>();
             index++;
         }
-        objectArray = null;
+        fielderObjects = null;
     }
 
     private void Init()
@@ -431,11 +431,11 @@ public partial class InGamecontroller : MonoBehaviour
         {
             // The balls bowled are 6 per finished over plus the legal balls of this over. For
             // example, 2 overs and 3 balls give 15 balls.
-            float OverLimt = ((6 * NoOfOversDone) + goodBallCnt);
+            float ballsBowled = ((6 * NoOfOversDone) + goodBallCnt);
 
             // The rate is runs per legal ball scaled to six balls. For example, 30 runs in 15
             // balls gives 30 / 15 * 6 = 12.
-            RunRate = (CurrentMatchRuns / OverLimt) * 6;
+            RunRate = (CurrentMatchRuns / ballsBowled) * 6;
         }
     }
 
