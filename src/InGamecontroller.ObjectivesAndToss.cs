@@ -594,7 +594,7 @@ public partial class InGamecontroller : MonoBehaviour
 					if(isSelectPowerUp)
 					{
 						isSelectPowerUp=false;
-						enableStorePower((STORE)Store.SharedInstance.StoreBattingUnLockList[i]);
+						enableStorePower(Store.SharedInstance.StoreBattingUnLockList[i]);
 						// Removing the used entry shifts later entries left. Stepping i back draws
 						// the entry that moved into its place next.
 						Store.SharedInstance.StoreBattingUnLockList.RemoveAt(i);
@@ -615,7 +615,7 @@ public partial class InGamecontroller : MonoBehaviour
 					if(isSelectPowerUp)
 					{
 						isSelectPowerUp=false;
-						enableStorePower((STORE)Store.SharedInstance.StoreBowlingUnLockList[i]);
+						enableStorePower(Store.SharedInstance.StoreBowlingUnLockList[i]);
 						Store.SharedInstance.StoreBowlingUnLockList.RemoveAt(i);
 						
 						i--;
