@@ -120,48 +120,48 @@ public partial class InGamecontroller : MonoBehaviour
 					// example, with a team index of 2, the left flag is 1045 and the right flag is
 					// 1061. The batting side always goes on the left and the other side on the
 					// right.
-					gui.DrawTexture(0f, 586f, 191f, 53f, (IMAGE_TYPE)(1043 + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
-					gui.DrawTexture(772f, 586f, 191f, 53f, (IMAGE_TYPE)(1059 + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+					gui.DrawTexture(0f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Left_India + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
+					gui.DrawTexture(772f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Right_India + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 					// The name table must use the same team indexing as the flag bases. An index
 					// past the table's end throws here.
 					gui.Label(188f, 583f, 75f, 50f, isPlayerBatting ? CountryNames[GameManager.SharedInstance.playerTeamIndex] : CountryNames[GameManager.SharedInstance.opponentTeamIndex], 20, Color.white);
 					break;
 				case 5:
 					Debug.Log(">> " + GameManager.SharedInstance.opponentTeamIndex);
-					gui.DrawTexture(0f, 586f, 191f, 53f, (IMAGE_TYPE)(1043 + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : 5)));
-					gui.DrawTexture(772f, 586f, 191f, 53f, (IMAGE_TYPE)(1059 + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+					gui.DrawTexture(0f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Left_India + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : 5));
+					gui.DrawTexture(772f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Right_India + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 					gui.Label(188f, 583f, 75f, 50f, isPlayerBatting ? CountryNames_Test[GameManager.SharedInstance.playerTeamIndex] : CountryNames_Test[GameManager.SharedInstance.opponentTeamIndex], 20, Color.white);
 					break;
 				case 6:
 					// These matches use a different flag base and the CountryNames_IPL table. The
 					// team indices must fit that set instead of the national one.
-					gui.DrawTexture(0f, 586f, 191f, 53f, (IMAGE_TYPE)(1055 + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
-					gui.DrawTexture(772f, 586f, 191f, 53f, (IMAGE_TYPE)(1071 + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+					gui.DrawTexture(0f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flags_Ingame_HUD_Left_IPL_Hyderabad_Sunrisers + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
+					gui.DrawTexture(772f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flags_Ingame_HUD_Right_IPL_Hyderabad_Sunrisers + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 					gui.Label(188f, 583f, 75f, 50f, isPlayerBatting ? CountryNames_IPL[GameManager.SharedInstance.playerTeamIndex] : CountryNames_IPL[GameManager.SharedInstance.opponentTeamIndex], 20, Color.white);
 					break;
 				case 7:
-					gui.DrawTexture(0f, 586f, 191f, 53f, (IMAGE_TYPE)(1043 + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
-					gui.DrawTexture(772f, 586f, 191f, 53f, (IMAGE_TYPE)(1059 + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+					gui.DrawTexture(0f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Left_India + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
+					gui.DrawTexture(772f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Right_India + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 					gui.Label(188f, 583f, 75f, 50f, isPlayerBatting ? CountryNames[GameManager.SharedInstance.playerTeamIndex] : CountryNames[GameManager.SharedInstance.opponentTeamIndex], 20, Color.white);
 					break;
 				case 8:
 				case 9:
 				case 10:
-					gui.DrawTexture(0f, 586f, 191f, 53f, (IMAGE_TYPE)(1055 + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
-					gui.DrawTexture(772f, 586f, 191f, 53f, (IMAGE_TYPE)(1071 + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+					gui.DrawTexture(0f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flags_Ingame_HUD_Left_IPL_Hyderabad_Sunrisers + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
+					gui.DrawTexture(772f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flags_Ingame_HUD_Right_IPL_Hyderabad_Sunrisers + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 					gui.Label(188f, 583f, 75f, 50f, isPlayerBatting ? CountryNames_IPL[GameManager.SharedInstance.playerTeamIndex] : CountryNames_IPL[GameManager.SharedInstance.opponentTeamIndex], 20, Color.white);
 					break;
 				case 11:
 				case 12:
-					gui.DrawTexture(0f, 586f, 191f, 53f, (IMAGE_TYPE)(1043 + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
-					gui.DrawTexture(772f, 586f, 191f, 53f, (IMAGE_TYPE)(1059 + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+					gui.DrawTexture(0f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Left_India + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
+					gui.DrawTexture(772f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Right_India + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 					gui.Label(188f, 583f, 75f, 50f, isPlayerBatting ? CountryNames[GameManager.SharedInstance.playerTeamIndex] : CountryNames[GameManager.SharedInstance.opponentTeamIndex], 20, Color.white);
 					break;
 				case 13:
 				case 14:
 				case 15:
-					gui.DrawTexture(0f, 586f, 191f, 53f, (IMAGE_TYPE)(1043 + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
-					gui.DrawTexture(772f, 586f, 191f, 53f, (IMAGE_TYPE)(1059 + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+					gui.DrawTexture(0f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Left_India + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
+					gui.DrawTexture(772f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Right_India + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 					gui.Label(188f, 583f, 75f, 50f, isPlayerBatting ? CountryNames_Test[GameManager.SharedInstance.playerTeamIndex] : CountryNames_Test[GameManager.SharedInstance.opponentTeamIndex], 20, Color.white);
 					break;
 				}
@@ -170,8 +170,8 @@ public partial class InGamecontroller : MonoBehaviour
 			{
 				// Career mode always uses the base flag set and CountryNames, whatever StoryCount
 				// holds.
-				gui.DrawTexture(0f, 586f, 191f, 53f, (IMAGE_TYPE)(1043 + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
-				gui.DrawTexture(772f, 586f, 191f, 53f, (IMAGE_TYPE)(1059 + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+				gui.DrawTexture(0f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Left_India + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
+				gui.DrawTexture(772f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Right_India + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 				gui.Label(188f, 583f, 75f, 50f, isPlayerBatting ? CountryNames[GameManager.SharedInstance.playerTeamIndex] : CountryNames[GameManager.SharedInstance.opponentTeamIndex], 20, Color.white);
 			}
 			if (PlayerPrefs.GetString("DataPrefix") == "S")
@@ -465,8 +465,8 @@ public partial class InGamecontroller : MonoBehaviour
 			gui.DrawTexture(0f, 584f, 960f, 56f, IMAGE_TYPE.Bk_Tex_IngameHUD_Strip);
 			// Outside story and career modes the flags always come from the base set and
 			// CountryNames, as in career mode.
-			gui.DrawTexture(0f, 586f, 191f, 53f, (IMAGE_TYPE)(1043 + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
-			gui.DrawTexture(772f, 586f, 191f, 53f, (IMAGE_TYPE)(1059 + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+			gui.DrawTexture(0f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Left_India + (isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
+			gui.DrawTexture(772f, 586f, 191f, 53f, IMAGE_TYPE.Bk_Tex_Flag_Ingame_HUD_Right_India + ((!isPlayerBatting) ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 			gui.Label(188f, 583f, 75f, 50f, isPlayerBatting ? CountryNames[GameManager.SharedInstance.playerTeamIndex] : CountryNames[GameManager.SharedInstance.opponentTeamIndex], 20, Color.white);
 			gui.Label(234f, 574f, 82f, 50f, string.Empty + CurrentMatchRuns + "-" + WicketCount, 20, Color.white, TextAnchor.MiddleCenter);
 			// Same overs format as above, drawn one unit higher at a larger font size.

@@ -589,7 +589,7 @@ public partial class InGamecontroller : MonoBehaviour
 				// Each STORE value has two images in a row: 191+2k is the normal image and 192+2k
 				// the selected one.
 				int imageOffset=(int)Store.SharedInstance.StoreBattingUnLockList[i]*2;
-				if(gui.Button(895-i*55+5,96,55,55,(IMAGE_TYPE)191+imageOffset ,((!isSelectPowerUp) ? (IMAGE_TYPE)191+imageOffset : (IMAGE_TYPE)(192+imageOffset) )))
+				if(gui.Button(895-i*55+5,96,55,55,IMAGE_TYPE.FHC_TEX_STORE_BATTING_BTN_SPRING_BAT_NORMAL+imageOffset ,((!isSelectPowerUp) ? IMAGE_TYPE.FHC_TEX_STORE_BATTING_BTN_SPRING_BAT_NORMAL+imageOffset : IMAGE_TYPE.FHC_TEX_STORE_BATTING_BTN_SPRING_BAT_ACTIVE+imageOffset )))
 				{
 					if(isSelectPowerUp)
 					{
@@ -610,7 +610,7 @@ public partial class InGamecontroller : MonoBehaviour
 		for(int i=0;i<Store.SharedInstance.StoreBowlingUnLockList.Count;i++)
 		{
 			int imageOffset=(int)Store.SharedInstance.StoreBowlingUnLockList[i]*2;
-				if(gui.Button(895-i*55+5,96,55,55,(IMAGE_TYPE)191+imageOffset ,((!isSelectPowerUp) ? (IMAGE_TYPE)191+imageOffset : (IMAGE_TYPE)(192+imageOffset) )))
+				if(gui.Button(895-i*55+5,96,55,55,IMAGE_TYPE.FHC_TEX_STORE_BATTING_BTN_SPRING_BAT_NORMAL+imageOffset ,((!isSelectPowerUp) ? IMAGE_TYPE.FHC_TEX_STORE_BATTING_BTN_SPRING_BAT_NORMAL+imageOffset : IMAGE_TYPE.FHC_TEX_STORE_BATTING_BTN_SPRING_BAT_ACTIVE+imageOffset )))
 				{
 					if(isSelectPowerUp)
 					{
@@ -837,7 +837,7 @@ public partial class InGamecontroller : MonoBehaviour
 		{
 			// Row image is chosen by team index, starting from image 1215. Each team needs its own
 			// image at that offset.
-			gui.DrawTexture (236, 174 + 28 * i, 238, 29, (IMAGE_TYPE)(1215 + GameManager.SharedInstance.playerTeamIndex));
+			gui.DrawTexture (236, 174 + 28 * i, 238, 29, IMAGE_TYPE.Bk_Tex_TossResult_player_name_tab_INDIA + GameManager.SharedInstance.playerTeamIndex);
 			
 			gui.Label(255,172 + 28 * i,300,45, GameManager.SharedInstance.PlayerTeam[i].Name, 20, Color.white);
 			
@@ -849,7 +849,7 @@ public partial class InGamecontroller : MonoBehaviour
 		
 		for (int i = 0; i < GameManager.SharedInstance.OpponentTeam.Count; i++) 
 		{
-			gui.DrawTexture (480, 174 + 28 * i, 238, 29, (IMAGE_TYPE)(1215 + GameManager.SharedInstance.opponentTeamIndex));
+			gui.DrawTexture (480, 174 + 28 * i, 238, 29, IMAGE_TYPE.Bk_Tex_TossResult_player_name_tab_INDIA + GameManager.SharedInstance.opponentTeamIndex);
 			
 			gui.Label(505,172 + 28 * i,300,45, GameManager.SharedInstance.OpponentTeam[i].Name, 20, Color.white);
 			
