@@ -129,7 +129,7 @@ public class BallScript : MonoBehaviour
 				FireBallHitPoint = GameObject.Find ("FireBallHitPoint").transform;
 				transform.LookAt (FireBallHitPoint);
 				Vector3 forwardDirection = FireBallHitPoint.position - transform.position;
-				transform.GetComponent<Rigidbody> ().AddForce (((float)bowlingSpeed) * forwardDirection * Time.deltaTime, ForceMode.VelocityChange);
+				transform.GetComponent<Rigidbody> ().AddForce (bowlingSpeed * forwardDirection * Time.deltaTime, ForceMode.VelocityChange);
 			} else {
 				transform.rotation = Quaternion.Euler (0, 0, 0);
 				// Pitch angle is -19.5 / (5 - ballLenghtType); with type 0 that gives -3.9 degrees
@@ -140,7 +140,7 @@ public class BallScript : MonoBehaviour
 				// The launch is a single velocity change, bowlingSpeed times the bowler's bounce
 				// factor. For example, a speed of 100 with a factor of 0.65 gives 65 units per
 				// second along the pitched direction.
-				transform.GetComponent<Rigidbody> ().AddForce (((float)bowlingSpeed) * forwardDirection * BounceSpeed [(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
+				transform.GetComponent<Rigidbody> ().AddForce (bowlingSpeed * forwardDirection * BounceSpeed [(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
 			}
 	
 			// The pitch collider is turned off once the ball is launched, so the ball cannot
@@ -547,13 +547,11 @@ public class BallScript : MonoBehaviour
 				}
 
 				if (InGamecontroller.SharedInstance.use_Power_VampireBatsMan == true) {
-					
-					float objSpeed = GetComponent<Rigidbody> ().velocity.magnitude;
 					setBallVelocitToZero ();
 					// The strength depends on the ground index (75 or 65), and that number is
 					// scaled by the bowling speed the same way a bat shot is.
 					shotPowerPercent = ((PlayerPrefs.GetInt (InGamecontroller.SharedInstance.DataPrefix + "GroundIndex") >= 1) ? 75 : 65);
-					float shotPowerValueAI = (shotPowerPercent * ((float)bowlingSpeed));
+					float shotPowerValueAI = (shotPowerPercent * bowlingSpeed);
 					if (BatsmanScript.SharedInstance._currentState == BatsmanScript.SharedInstance.idle) {
 						GameObject obj = new GameObject ();
 						// With no shot played, the direction is a random heading between 110 and
@@ -609,7 +607,7 @@ public class BallScript : MonoBehaviour
 	{
 		// The force equals percent times speed. For example, 60 × 100 gives 6000 under
 		// Acceleration mode.
-		float shotPowerValue = ((float)shotPowerPercent * (float)bowlingSpeed);	
+		float shotPowerValue = (shotPowerPercent * bowlingSpeed);	
 		if (isUsedBatPos) {
 			transform.position = BatsmanScript.SharedInstance.pos.transform.position;
 		}
@@ -660,7 +658,6 @@ public class BallScript : MonoBehaviour
 				isBallGrounded = false;
 				if (!isHitToBat && !ishitToStump) {
 					setRendererOff ();
-					float objSpeed = GetComponent<Rigidbody> ().velocity.magnitude;
 
 					// The velocity is cleared first so the shot force does not stack on top of the
 					// incoming delivery's motion.
