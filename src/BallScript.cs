@@ -368,25 +368,25 @@ public class BallScript : MonoBehaviour
 
 	/// <summary>
 	/// This picks the nearest marker that is not null. If every entry is null or the array is
-	/// empty, pos stays at -1 and the label lookup throws.
+	/// empty, nearestIndex stays at -1 and the label lookup throws.
 	/// </summary>
 	public void setShotAccuracyType ()
 	{
 		float minDistance = float.PositiveInfinity;
-		int pos = -1;
+		int nearestIndex = -1;
 		for (int i = 0; i < shotAccuracyTypes.Length; i++) {
 			if (shotAccuracyTypes [i] != null) {
-				float tempDistance = Vector3.Distance (shotAccuracyTypes [i].transform.position, Accuracy_Ball.position);
-				if (tempDistance < minDistance) {
-					minDistance = tempDistance;
-					pos = i;
+				float distance = Vector3.Distance (shotAccuracyTypes [i].transform.position, Accuracy_Ball.position);
+				if (distance < minDistance) {
+					minDistance = distance;
+					nearestIndex = i;
 				}
 			}
 		}
 
 		// This relies on the array order matching the SHOT_ACCURACY enum values.
-		shotAccuracyType = (SHOT_ACCURACY)pos;
-		shotAccuracyLabel = shotAccuracyTypes [pos].transform.name;
+		shotAccuracyType = (SHOT_ACCURACY)nearestIndex;
+		shotAccuracyLabel = shotAccuracyTypes [nearestIndex].transform.name;
 	}
 
 
@@ -553,12 +553,12 @@ public class BallScript : MonoBehaviour
 					shotPowerPercent = ((PlayerPrefs.GetInt (InGamecontroller.SharedInstance.DataPrefix + "GroundIndex") >= 1) ? 75 : 65);
 					float shotPowerValueAI = (shotPowerPercent * bowlingSpeed);
 					if (BatsmanScript.SharedInstance._currentState == BatsmanScript.SharedInstance.idle) {
-						GameObject obj = new GameObject ();
+						GameObject heading = new GameObject ();
 						// With no shot played, the direction is a random heading between 110 and
 						// 250 degrees around y.
-						obj.transform.rotation = Quaternion.Euler (0, UnityEngine.Random.Range (110, 250), 0);
-						GetComponent<Rigidbody> ().AddForce ((shotPowerValueAI) * obj.transform.forward, ForceMode.Acceleration);
-						Destroy (obj);
+						heading.transform.rotation = Quaternion.Euler (0, UnityEngine.Random.Range (110, 250), 0);
+						GetComponent<Rigidbody> ().AddForce ((shotPowerValueAI) * heading.transform.forward, ForceMode.Acceleration);
+						Destroy (heading);
 					} else {
 						GetComponent<Rigidbody> ().AddForce ((shotPowerValueAI) * BatsmanScript.SharedInstance.shotDirection, ForceMode.Acceleration);
 					}
