@@ -955,7 +955,7 @@ public class BallScript : MonoBehaviour
 		objectTrans.position = Vector3.Lerp (startPos, target.position, lerpPos);
 		// The height follows a sine bump that peaks at trajectoryHeight at the midpoint and is
 		// zero at both ends.
-		objectTrans.position = new Vector3 (objectTrans.position.x ,objectTrans.position.y+trajectoryHeight * Mathf.Sin (lerpPos * 3.1415927f),objectTrans.position.z);
+		objectTrans.position = new Vector3 (objectTrans.position.x ,objectTrans.position.y+trajectoryHeight * Mathf.Sin (lerpPos * Mathf.PI),objectTrans.position.z);
 
 	}
 
