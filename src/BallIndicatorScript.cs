@@ -126,19 +126,19 @@ public class BallIndicatorScript : MonoBehaviour
 
 	public BALL_LENGTH_TYPES GetBallLengthType ()
 	{
-		float curDist = Mathf.Infinity;
-		int temp = -1;
+		float minDistance = Mathf.Infinity;
+		int nearestIndex = -1;
 		for (int i = 0; i < BallLengthTypes.Length; i++) {
 			if (BallLengthTypes [i] != null) {
-				float val = Vector3.Distance (BallLengthTypes [i].transform.position, BallCursorTrans.position);
-				if (val < curDist) {
-					curDist = val;
-					temp = i;
+				float distance = Vector3.Distance (BallLengthTypes [i].transform.position, BallCursorTrans.position);
+				if (distance < minDistance) {
+					minDistance = distance;
+					nearestIndex = i;
 				}
 			}
 		}
 		// If the array is empty or every entry is null, this casts -1.
-		return (BALL_LENGTH_TYPES)temp;
+		return (BALL_LENGTH_TYPES)nearestIndex;
 	}
 
 	public void initCursorPos ()
@@ -166,11 +166,11 @@ public class BallIndicatorScript : MonoBehaviour
 		BallCursorTrans.position = pos;
 	}
 
-	public void autoSetCursorPos (int TempCurPos)
+	public void autoSetCursorPos (int deliveryType)
 	{
 		// Values other than 1..8 leave the length and the cursor unchanged. Random.Range(1, 3)
 		// gives 1 or 2.
-		switch (TempCurPos) {
+		switch (deliveryType) {
 		case 1:
 			ballLenghtType = (BALL_LENGTH_TYPES)Random.Range (1, 3);
 			// This pos is in scope for the whole switch, and the later cases only assign it.
@@ -299,9 +299,9 @@ public class BallIndicatorScript : MonoBehaviour
 		bowlingMaxSpeed = Random.Range (160, 400);
 				return  bowlingMaxSpeed;
 		}
-	public void autoSetBowlingSpeed (int TempBallSpeed)
+	public void autoSetBowlingSpeed (int deliveryType)
 	{
-		switch (TempBallSpeed) {
+		switch (deliveryType) {
 		case 1:
 			bowlingMaxSpeed = Random.Range (160, 400);
 			break;
@@ -355,9 +355,9 @@ public class BallIndicatorScript : MonoBehaviour
 		return ballSpinDirection;
 	}
 
-	public void autoSetSpinDirection (int TempSpinDirection)
+	public void autoSetSpinDirection (int deliveryType)
 	{
-		switch (TempSpinDirection) {
+		switch (deliveryType) {
 		case 1:
 			// The max is exclusive, so this gives -2..1, and case 3 gives -1 or 0.
 			ballSpinDirection = Random.Range (-2, 2);
