@@ -94,28 +94,28 @@ public class BallIndicatorScript : MonoBehaviour
 	
 			gui.BeginGroup (0, 0, 21, 40);
 			// The spin strip is 113 wide and the window shows 21 of it. A spin direction of -2..2
-			// gives val 0..4, so the strip shifts by 0..84.
+			// gives an index of 0..4, so the strip shifts by 0..84.
 			gui.DrawTexture (-21 * Mathf.Abs (-2 - ballSpinDirection), 0, 113, 40, IMAGE_TYPE.NONE);
 			gui.EndGroup ();
 	
 			// Values outside -2..2 match no case, so no spin ball is drawn.
-			int val = Mathf.Abs (-2 - ballSpinDirection);
+			int spinIndex = Mathf.Abs (-2 - ballSpinDirection);
 	
-			switch (val) {
+			switch (spinIndex) {
 			case 0:
-				gui.DrawTexture (0, 212 + val, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
+				gui.DrawTexture (0, 212 + spinIndex, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
 				break;
 			case 1:
-				gui.DrawTexture (14, 204 + val, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
+				gui.DrawTexture (14, 204 + spinIndex, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
 				break;
 			case 2:
-				gui.DrawTexture (34, 200 + val, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
+				gui.DrawTexture (34, 200 + spinIndex, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
 				break;
 			case 3:
-				gui.DrawTexture (51, 204 + val, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
+				gui.DrawTexture (51, 204 + spinIndex, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
 				break;
 			case 4:
-				gui.DrawTexture (68, 212 + val, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
+				gui.DrawTexture (68, 212 + spinIndex, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
 				break;
 			}
 	
