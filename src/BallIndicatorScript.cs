@@ -88,8 +88,7 @@ public class BallIndicatorScript : MonoBehaviour
 			gui.BeginGroup (0.85f, 25.75f + size.y * indicatorCurrentValue, size.x, size.y);
 			gui.DrawTexture (0, -size.y * indicatorCurrentValue, size.x, size.y, IMAGE_TYPE.NONE);
 			gui.EndGroup ();
-			float tempVal = -size.y * indicatorCurrentValue;
-			gui.DrawTexture (34, 185 + tempVal, 40, 20, IMAGE_TYPE.Bk_Tex_Ingame_BallSpeed_Indicator);
+			gui.DrawTexture (34, 185 - size.y * indicatorCurrentValue, 40, 20, IMAGE_TYPE.Bk_Tex_Ingame_BallSpeed_Indicator);
 	
 	
 			gui.BeginGroup (0, 0, 21, 40);
