@@ -66,7 +66,7 @@ public class Umpire : MonoBehaviour
 	public void setUmpireDecisionAfter(UMPIRE_DECISION decision, float sec)
 	{
 		// The enum's zero value does not enter the decision state.
-		if (InGamecontroller.SharedInstance != null && decision != 0)
+		if (InGamecontroller.SharedInstance != null && decision != UMPIRE_DECISION.IDLE)
 		{
 			InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.UMPIRE_DECISION);
 		}
@@ -110,7 +110,7 @@ public class Umpire : MonoBehaviour
 		// Calls through setUmpireDecisionAfter have already entered UMPIRE_DECISION, so this
 		// camera switch is skipped for them. That is why OUT, NO_BALL and NODDING set the camera
 		// themselves.
-		if (decision != 0 && InGamecontroller.SharedInstance.currentState != INGAME_STATES.UMPIRE_DECISION)
+		if (decision != UMPIRE_DECISION.IDLE && InGamecontroller.SharedInstance.currentState != INGAME_STATES.UMPIRE_DECISION)
 		{
 			InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.UMPIRE_DECISION);
 			if (!GameManager.SharedInstance.isFunMode)
@@ -394,7 +394,7 @@ public class Umpire : MonoBehaviour
 		animaton[animationClip[(int)currentDecision].name].speed = animationSpeed;
 		animaton.CrossFade(animationClip[(int)currentDecision].name);
 		// Any non-zero decision hides the HUD, except in fun or button mode.
-		if (decision != 0 && !GameManager.SharedInstance.isFunMode && !GameManager.SharedInstance.isButtonMode)
+		if (decision != UMPIRE_DECISION.IDLE && !GameManager.SharedInstance.isFunMode && !GameManager.SharedInstance.isButtonMode)
 		{
 			InGamecontroller.SharedInstance.isDisplayHud = false;
 		}
