@@ -101,7 +101,7 @@ public class EffectHandler : MonoBehaviour
 		}
 
 		//setting materials and textures for respective effect.
-		EffectType.GetComponent<Renderer>().material.mainTexture = Images.getTexture((IMAGE_TYPE)(557 + (int)effect));
+		EffectType.GetComponent<Renderer>().material.mainTexture = Images.getTexture(IMAGE_TYPE.TEX_EFFECT_1_RUN + (int)effect);
 
 
 		// A null glow texture means this is the first run, so the shared textures are loaded only

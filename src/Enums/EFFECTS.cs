@@ -1,5 +1,5 @@
 /// <summary>
-/// Score and decision effects. The first fourteen follow IMAGE_TYPE.TEX_EFFECT_1_RUN onwards, since EffectHandler draws (IMAGE_TYPE)(557 + effect).
+/// Score and decision effects. The first fourteen follow IMAGE_TYPE.TEX_EFFECT_1_RUN onwards, since EffectHandler draws IMAGE_TYPE.TEX_EFFECT_1_RUN + effect.
 /// </summary>
 public enum EFFECTS
 {
