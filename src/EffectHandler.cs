@@ -204,9 +204,9 @@ public class EffectHandler : MonoBehaviour
 
 
 		//setting game state to PITCH again after effect animation completes...
-		if ((InGamecontroller.SharedInstance != null) && ((int)curentEffet <= 2))
+		if ((InGamecontroller.SharedInstance != null) && (curentEffet <= EFFECTS.EFFECT_3_RUNS))
 		{
-			// Only effects whose enum value is 2 or less send play back to SHOW_PITCH. For any
+			// Only the 1, 2 and 3 run effects send play back to SHOW_PITCH. For any
 			// other effect the game state is left as it is.
 			InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
 		}

@@ -131,9 +131,9 @@ public class Effects : MonoBehaviour
 			{
 				_currentEffect = new CurrentState(diplayEffect);
 
-				if (GameManager.SharedInstance.isFunMode == true && InGamecontroller.SharedInstance != null && (int)currentEffect <= 2)
+				if (GameManager.SharedInstance.isFunMode == true && InGamecontroller.SharedInstance != null && currentEffect <= EFFECTS.EFFECT_3_RUNS)
 				{
-					// In fun mode, effects with enum value 2 or less end on their own after 1.5 s.
+					// In fun mode, the 1, 2 and 3 run effects end on their own after 1.5 s.
 					StartCoroutine(effectWaittime(1.5f));
 				}
 
@@ -155,7 +155,7 @@ public class Effects : MonoBehaviour
 		//setting game state to PITCH again
 		showEffect = false;
 
-		if ((InGamecontroller.SharedInstance != null) && ((int)currentEffect <= 2))
+		if ((InGamecontroller.SharedInstance != null) && (currentEffect <= EFFECTS.EFFECT_3_RUNS))
 		{
 			InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
 		}
