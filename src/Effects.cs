@@ -11,7 +11,7 @@ public class Effects : MonoBehaviour
 	private CurrentState _currentEffect = null;
 	public EFFECTS currentEffect = EFFECTS.NONE;
 	public bool showEffect = false;
-	private bool stopcoroutine = false;
+	private bool showDelayedEffect = false;
 
 	//Effects Animations...
 	private int rowCount = 3;
@@ -67,7 +67,7 @@ public class Effects : MonoBehaviour
 	{
 		// The flag is cleared by DisplayEffect(NONE), so a delayed effect is dropped if effects
 		// are reset before the wait ends.
-		stopcoroutine = true;
+		showDelayedEffect = true;
 		StartCoroutine(EffectWait(effect, sec));
 	}
 
@@ -76,7 +76,7 @@ public class Effects : MonoBehaviour
 	IEnumerator EffectWait(EFFECTS effect, float sec)
 	{
 		yield return new WaitForSeconds(sec);
-		if (stopcoroutine == true)
+		if (showDelayedEffect == true)
 		{
 			DisplayEffect(effect);
 		}
@@ -106,7 +106,7 @@ public class Effects : MonoBehaviour
 				//Stopping crowd sounds when effects end.
 				InGamecontroller.SharedInstance.stopCrowdSounds();
 
-				stopcoroutine = false;
+				showDelayedEffect = false;
 				StopAllCoroutines();
 				break;
 			}
