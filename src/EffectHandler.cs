@@ -81,13 +81,13 @@ public class EffectHandler : MonoBehaviour
 		case EFFECTS.EFFECT_WIDE:
 		case EFFECTS.EFFECT_RUN_OUT:
 			{
-				EffectType.GetComponent<Animation>().GetComponent<Animation>().Play();
+				EffectType.GetComponent<Animation>().Play();
 				break;
 
 			}
 		default:
 			{
-				EffectType.GetComponent<Animation>().GetComponent<Animation>().Play();
+				EffectType.GetComponent<Animation>().Play();
 				break;
 			}
 		}
@@ -97,7 +97,7 @@ public class EffectHandler : MonoBehaviour
 		{
 			// In fun mode the umpire decision clip plays at four times normal speed so the effect
 			// finishes sooner.
-			EffectType.GetComponent<Animation>().GetComponent<Animation>()["EffectUmpireDecision"].speed = 4.0f;
+			EffectType.GetComponent<Animation>()["EffectUmpireDecision"].speed = 4.0f;
 		}
 
 		//setting materials and textures for respective effect.
@@ -174,7 +174,7 @@ public class EffectHandler : MonoBehaviour
 
 		EffectType.GetComponent<Renderer>().material.mainTexture = null;
 
-		EffectType.GetComponent<Animation>().GetComponent<Animation>().Play();
+		EffectType.GetComponent<Animation>().Play();
 
 	}
 
@@ -200,7 +200,7 @@ public class EffectHandler : MonoBehaviour
 
 		EffectType.GetComponent<Renderer>().material.mainTexture = null;
 
-		EffectType.GetComponent<Animation>().GetComponent<Animation>().Play();
+		EffectType.GetComponent<Animation>().Play();
 
 
 		//setting game state to PITCH again after effect animation completes...
