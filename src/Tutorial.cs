@@ -32,7 +32,7 @@ public class Tutorial : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Draws the hint picked by the last ShowHelpFor1 call. It draws nothing before the first call
+	/// Draws the hint picked by the last ShowHelpFor call. It draws nothing before the first call
 	/// or after NONE.
 	/// </summary>
 	public void TutorialGUI()
@@ -45,7 +45,7 @@ public class Tutorial : MonoBehaviour {
 	}
 	
 	// 튜토리얼 도움말 설정
-	public void ShowHelpFor1(TUTORIAL state)
+	public void ShowHelpFor(TUTORIAL state)
 	{
 		// showTutorial is set true before the switch, and only the NONE case clears it.
 		currentTutorial = state;
