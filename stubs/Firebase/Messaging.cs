@@ -2,12 +2,6 @@
 // to, but nothing here receives pushes, so they are never raised by themselves.
 using System;
 
-namespace Firebase
-{
-	// Keeps the namespace present for `using Firebase;`.
-	internal static class FirebaseStandIn { }
-}
-
 namespace Firebase.Messaging
 {
 	public class FirebaseMessage

@@ -22,7 +22,6 @@ namespace UnityEngine
 		public float normalizedTime
 		{
 			get { return length > 0f ? time / length : 0f; }
-			set { time = value * length; }
 		}
 
 		internal AnimationState Copy() { return (AnimationState)MemberwiseClone(); }
@@ -42,8 +41,6 @@ namespace UnityEngine
 	{
 		List<AnimationState> states = new List<AnimationState>();
 
-		public AnimationClip clip { get; set; }
-
 		AnimationState State(string name, float length)
 		{
 			AnimationState s = states.Find(x => x.name == name);
@@ -56,12 +53,7 @@ namespace UnityEngine
 
 		public AnimationState this[string name] { get { return State(name, 1f); } }
 
-		public bool Play()
-		{
-			if (!(clip is null))
-				return Play(State(clip.name, clip.length).name);
-			return states.Count > 0 && Play(states[0].name);
-		}
+		public bool Play() { return states.Count > 0 && Play(states[0].name); }
 
 		// A state already playing goes on from where it is; the others stop.
 		public bool Play(string animation)
@@ -77,15 +69,6 @@ namespace UnityEngine
 		}
 
 		public void CrossFade(string animation) { Play(animation); }
-
-		public void Stop()
-		{
-			foreach (AnimationState s in states)
-			{
-				s.playing = false;
-				s.time = 0f;
-			}
-		}
 
 		public bool isPlaying { get { return states.Exists(s => s.playing); } }
 		public bool IsPlaying(string name) { return states.Exists(s => s.name == name && s.playing); }

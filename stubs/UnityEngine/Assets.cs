@@ -141,7 +141,6 @@ namespace UnityEngine
 	public sealed class AudioClip : Object
 	{
 		internal AudioClip() { }
-		public float length { get { return 1f; } }
 	}
 
 	public class AudioSource : Behaviour
@@ -160,7 +159,6 @@ namespace UnityEngine
 
 	public class AudioListener : Behaviour
 	{
-		public static float volume { get; set; } = 1f;
 		public static bool pause { get; set; }
 	}
 }

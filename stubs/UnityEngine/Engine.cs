@@ -116,7 +116,6 @@ namespace UnityEngine
 			frameCount = 0;
 			timeScale = frameScale = 1f;
 			Random.InitState(0);
-			AudioListener.volume = 1f;
 			AudioListener.pause = false;
 		}
 
@@ -581,11 +580,6 @@ namespace UnityEngine
 					i.cancelled = true;
 		}
 
-		internal static bool IsInvoking(MonoBehaviour mb, string name)
-		{
-			return invokes.Exists(i => !i.cancelled && ReferenceEquals(i.owner, mb) && i.method.Name == name);
-		}
-
 		static void RunInvokes()
 		{
 			foreach (Invocation i in invokes.ToArray())
@@ -593,10 +587,7 @@ namespace UnityEngine
 				i.cancelled |= Object.Dead(i.owner);
 				if (i.cancelled || time + 1e-6 < i.due)
 					continue;
-				if (i.rate < 0)
-					i.cancelled = true;
-				else
-					i.due += i.rate;
+				i.due += i.rate;
 				Call(i.owner, i.method, null);
 			}
 			invokes.RemoveAll(i => i.cancelled);
@@ -629,9 +620,7 @@ namespace UnityEngine
 		public static float deltaTime { get { return Engine.inFixed ? fixedDeltaTime : (float)(Engine.FrameSeconds * Engine.frameScale); } }
 		public static float timeScale { get { return Engine.timeScale; } set { Engine.timeScale = Math.Max(0f, value); } }
 		public static float fixedDeltaTime { get { return (float)Engine.fixedStep; } }
-		public static float unscaledTime { get { return (float)Engine.unscaledTime; } }
 		public static float realtimeSinceStartup { get { return (float)Engine.unscaledTime; } }
-		public static int frameCount { get { return Engine.frameCount; } }
 	}
 
 	public static class Debug

@@ -18,12 +18,10 @@ namespace UnityEngine
 	}
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
 	public class GUIStyleState
 	{
 		public Color textColor = Color.black;
-		public Texture2D background;
 	}
 
 	public class GUIStyle
@@ -32,19 +30,6 @@ namespace UnityEngine
 		public TextAnchor alignment;
 		public bool wordWrap;
 		public GUIStyleState normal = new GUIStyleState();
-
-		public GUIStyle() { }
-
-		public GUIStyle(GUIStyle other)
-		{
-			if (other == null)
-				return;
-			fontSize = other.fontSize;
-			alignment = other.alignment;
-			wordWrap = other.wordWrap;
-			normal.textColor = other.normal.textColor;
-			normal.background = other.normal.background;
-		}
 
 		public static GUIStyle none { get { return new GUIStyle(); } }
 	}
@@ -67,14 +52,12 @@ namespace UnityEngine
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static bool enabled { get; set; } = true;
 		public static int depth { get; set; }
-		public static Color color { get; set; } = Color.white;
 
 		// Each OnGUI call starts with Unity's fresh state.
 		internal static void BeginLayer()
 		{
 			matrix = Matrix4x4.identity;
 			enabled = true;
-			color = Color.white;
 			regions.Clear();
 		}
 
@@ -124,8 +107,6 @@ namespace UnityEngine
 
 		static string NameOf(Texture t) { return t is null ? "" : t.name; }
 
-		public static void Label(Rect position, string text) { Label(position, text, null); }
-
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
 			bool clicked;
@@ -141,8 +122,6 @@ namespace UnityEngine
 			return clicked;
 		}
 
-		public static bool Button(Rect position, Texture image) { return Button(position, image, null); }
-
 		public static bool Button(Rect position, Texture image, GUIStyle style)
 		{
 			bool clicked;
@@ -157,9 +136,7 @@ namespace UnityEngine
 			return clicked ? !value : value;
 		}
 
-		public static void DrawTexture(Rect position, Texture image) { DrawTexture(position, image, ScaleMode.StretchToFill); }
-
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode)
+		public static void DrawTexture(Rect position, Texture image)
 		{
 			bool clicked;
 			Place("texture", position, NameOf(image), 0, out clicked);

@@ -40,7 +40,7 @@ namespace UnityEngine.Networking
 		sealed class Reply
 		{
 			public bool failed;
-			public string text, error;
+			public string text;
 		}
 
 		readonly string url;
@@ -60,7 +60,6 @@ namespace UnityEngine.Networking
 
 		public DownloadHandler downloadHandler { get; private set; }
 		public bool isNetworkError { get; private set; }
-		public string error { get; private set; }
 
 		public bool isDone
 		{
@@ -70,7 +69,6 @@ namespace UnityEngine.Networking
 				{
 					Reply r = sending.Result;
 					isNetworkError = r.failed;
-					error = r.error;
 					downloadHandler.text = r.text;
 					finished = true;
 				}
@@ -94,14 +92,11 @@ namespace UnityEngine.Networking
 						using (HttpResponseMessage response = await client.PostAsync(url, new FormUrlEncodedContent(fields), token))
 						{
 							r.text = await response.Content.ReadAsStringAsync();
-							if (!response.IsSuccessStatusCode)
-								r.error = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
 						}
 					}
-					catch (Exception e)
+					catch (Exception)
 					{
 						r.failed = true;
-						r.error = e.Message;
 					}
 					return r;
 				});

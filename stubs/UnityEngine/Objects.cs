@@ -61,9 +61,7 @@ namespace UnityEngine
 		}
 
 		public static Object Instantiate(Object original) { return Engine.Clone(original); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original); }
 		public static Object FindObjectOfType(Type type) { return Engine.FindOfType(type); }
-		public static T FindObjectOfType<T>() where T : Object { return Engine.FindOfType(typeof(T)) as T; }
 	}
 
 	public sealed class GameObject : Object
@@ -194,11 +192,8 @@ namespace UnityEngine
 		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
 		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
 
-		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke(string methodName) { Engine.CancelInvokes(this, methodName); }
-		public void CancelInvoke() { Engine.CancelInvokes(this, null); }
-		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 	}
 
 	public class Transform : Component
@@ -253,8 +248,6 @@ namespace UnityEngine
 		internal void CopyPlace(Transform from) { pos = from.pos; rot = from.rot; }
 
 		public Vector3 forward { get { return rot * Vector3.forward; } }
-		public Vector3 up { get { return rot * Vector3.up; } }
-		public Vector3 right { get { return rot * Vector3.right; } }
 
 		public Transform parent { get { return parentT; } set { SetParent(value); } }
 		public Transform GetChild(int index) { return children[index]; }
