@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 
-		public override string ToString() { return "(" + F.S(x) + ", " + F.S(y) + ")"; }
+		public override string ToString() { return "(" + Format.Number(x) + ", " + Format.Number(y) + ")"; }
 	}
 
 	public struct Vector3
@@ -73,7 +73,7 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Vector3 && Equals((Vector3)other); }
 		public bool Equals(Vector3 other) { return x == other.x && y == other.y && z == other.z; }
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
-		public override string ToString() { return "(" + F.S(x) + ", " + F.S(y) + ", " + F.S(z) + ")"; }
+		public override string ToString() { return "(" + Format.Number(x) + ", " + Format.Number(y) + ", " + Format.Number(z) + ")"; }
 	}
 
 	public struct Quaternion
@@ -184,7 +184,7 @@ namespace UnityEngine
 			return v + q.w * t + Vector3.Cross(u, t);
 		}
 
-		public override string ToString() { return "(" + F.S(x) + ", " + F.S(y) + ", " + F.S(z) + ", " + F.S(w) + ")"; }
+		public override string ToString() { return "(" + Format.Number(x) + ", " + Format.Number(y) + ", " + Format.Number(z) + ", " + Format.Number(w) + ")"; }
 	}
 
 	public struct Matrix4x4
@@ -231,7 +231,7 @@ namespace UnityEngine
 			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
 		}
 
-		public override string ToString() { return "RGBA(" + F.S(r) + ", " + F.S(g) + ", " + F.S(b) + ", " + F.S(a) + ")"; }
+		public override string ToString() { return "RGBA(" + Format.Number(r) + ", " + Format.Number(g) + ", " + Format.Number(b) + ", " + Format.Number(a) + ")"; }
 	}
 
 	public struct Rect
@@ -248,12 +248,12 @@ namespace UnityEngine
 		public bool Contains(Vector2 p) { return p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax; }
 		public bool Contains(Vector3 p) { return Contains(new Vector2(p.x, p.y)); }
 
-		public override string ToString() { return "(x:" + F.S(x) + ", y:" + F.S(y) + ", width:" + F.S(width) + ", height:" + F.S(height) + ")"; }
+		public override string ToString() { return "(x:" + Format.Number(x) + ", y:" + Format.Number(y) + ", width:" + Format.Number(width) + ", height:" + Format.Number(height) + ")"; }
 	}
 
-	static class F
+	static class Format
 	{
-		internal static string S(float v) { return (v + 0f).ToString("0.##", CultureInfo.InvariantCulture); }
+		internal static string Number(float v) { return (v + 0f).ToString("0.##", CultureInfo.InvariantCulture); }
 	}
 
 	public static class Mathf
