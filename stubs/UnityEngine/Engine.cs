@@ -313,13 +313,13 @@ namespace UnityEngine
 			{
 				if (c is Transform || c.destroyed)
 					continue;
-				Component k = (Component)c.ShallowCopy();
-				k.go = g;
-				if (k is MonoBehaviour)
-					((MonoBehaviour)k).awoken = ((MonoBehaviour)k).started = false;
-				k.AfterClone();
-				g.comps.Add(k);
-				Register(k);
+				Component copy = (Component)c.ShallowCopy();
+				copy.go = g;
+				if (copy is MonoBehaviour)
+					((MonoBehaviour)copy).awoken = ((MonoBehaviour)copy).started = false;
+				copy.AfterClone();
+				g.comps.Add(copy);
+				Register(copy);
 			}
 			foreach (Transform child in source.transform.children.ToArray())
 				CloneTree(child.go, g.transform, child.go.name);
