@@ -218,7 +218,7 @@ public class BallScript : MonoBehaviour
 	/// randomIndex falls in 0 to 99, so for difficulty 0 the bands are 21 / 30 / 40 / 9 percent.
 	/// Any other DifficultyIndex leaves the old shotPowerPercent before the steps below.
 	/// </summary>
-	void setShortPercentFoFunMode ()
+	void setShotPercentForFunMode ()
 	{
 		int randomIndex = UnityEngine.Random.Range (0, 100);
 
@@ -273,7 +273,7 @@ public class BallScript : MonoBehaviour
 	/// The integer Random.Range excludes its upper bound. For example, Range(40, 60) gives 40 to
 	/// 59.
 	/// </summary>
-	void setShortPercentForNormalMode ()
+	void setShotPercentForNormalMode ()
 	{
 		switch (PlayerPrefs.GetInt ("DifficultyIndex")) {
 		case 0:
@@ -664,9 +664,9 @@ public class BallScript : MonoBehaviour
 					setBallVelocitToZero ();
 
 					if (GameManager.SharedInstance.isFunMode) {
-						setShortPercentFoFunMode ();
+						setShotPercentForFunMode ();
 					} else {
-						setShortPercentForNormalMode ();
+						setShotPercentForNormalMode ();
 					}
 
 
