@@ -42,7 +42,7 @@ public class BallScript : MonoBehaviour
 	public string shotAccuracyLabel;
 
 
-	private float tempSpeed;
+	private float initialSpeed;
 	private bool batBodyConflict;
 	[HideInInspector]
 	public float shotPowerPercent;
@@ -96,7 +96,7 @@ public class BallScript : MonoBehaviour
 		BallCursor = GameObject.FindGameObjectWithTag ("Ball_Cursor").transform;
 		target = BallCursor;
 		useTranslate = -1;
-		tempSpeed = speed;
+		initialSpeed = speed;
 	}
 
 
@@ -435,7 +435,7 @@ public class BallScript : MonoBehaviour
 		
 		
 		BallCursor.GetChild (0).GetComponent<Renderer> ().enabled = (InGamecontroller.SharedInstance.isPlayerBatting) ? false : true;
-		speed = tempSpeed;
+		speed = initialSpeed;
 		Fielder.fieldingActivated = false;
 		Accuracy_Ball.position = new Vector3 (Accuracy_Ball.position.x, Accuracy_Ball.position.y, -29.46f);
 		shotAccuracyType = SHOT_ACCURACY.NONE;
