@@ -24,7 +24,7 @@ public class BallIndicatorScript : MonoBehaviour
 
 	private int bowlingMaxSpeed = 0;
 	private int bowlingMinSpeed = 0;
-	private int bowlingSpeedConstant = 0;
+	private int bowlingSpeedSpan = 0;
 
 	private int ballSpinDirection = 0;
 
@@ -67,7 +67,7 @@ public class BallIndicatorScript : MonoBehaviour
 		bowlingMinSpeed = Random.Range (10, 100);
 		size = new Vector2 (40, indicatorLength);
 		// With max 160..399 and min 10..99, the span is 61..389.
-		bowlingSpeedConstant = bowlingMaxSpeed - bowlingMinSpeed;
+		bowlingSpeedSpan = bowlingMaxSpeed - bowlingMinSpeed;
 		BallCursorTrans = GameObject.FindGameObjectWithTag ("Ball_Cursor").transform;
 
 		xposNeedle = 49.16f;
@@ -294,7 +294,7 @@ public class BallIndicatorScript : MonoBehaviour
 	public int GetBowlingspeed(){
 
 		// This rerolls bowlingMaxSpeed (160..399) on every call. It does not update
-		// bowlingSpeedConstant.
+		// bowlingSpeedSpan.
 		bowlingMaxSpeed = Random.Range (160, 400);
 				return  bowlingMaxSpeed;
 		}
