@@ -24,7 +24,7 @@ public class BallIndicatorScript : MonoBehaviour
 
 	private int bowlingMaxSpeed = 0;
 	private int bowlingMinSpeed = 0;
-	private int bowlingSpeedConstant = 0;
+	private int bowlingSpeedSpan = 0;
 
 	private int ballSpinDirection = 0;
 
@@ -67,7 +67,7 @@ public class BallIndicatorScript : MonoBehaviour
 		bowlingMinSpeed = Random.Range (10, 100);
 		size = new Vector2 (40, indicatorLength);
 		// With max 160..399 and min 10..99, the span is 61..389.
-		bowlingSpeedConstant = bowlingMaxSpeed - bowlingMinSpeed;
+		bowlingSpeedSpan = bowlingMaxSpeed - bowlingMinSpeed;
 		BallCursorTrans = GameObject.FindGameObjectWithTag ("Ball_Cursor").transform;
 
 		xposNeedle = 49.16f;
@@ -88,34 +88,33 @@ public class BallIndicatorScript : MonoBehaviour
 			gui.BeginGroup (0.85f, 25.75f + size.y * indicatorCurrentValue, size.x, size.y);
 			gui.DrawTexture (0, -size.y * indicatorCurrentValue, size.x, size.y, IMAGE_TYPE.NONE);
 			gui.EndGroup ();
-			float tempVal = -size.y * indicatorCurrentValue;
-			gui.DrawTexture (34, 185 + tempVal, 40, 20, IMAGE_TYPE.Bk_Tex_Ingame_BallSpeed_Indicator);
+			gui.DrawTexture (34, 185 - size.y * indicatorCurrentValue, 40, 20, IMAGE_TYPE.Bk_Tex_Ingame_BallSpeed_Indicator);
 	
 	
 			gui.BeginGroup (0, 0, 21, 40);
 			// The spin strip is 113 wide and the window shows 21 of it. A spin direction of -2..2
-			// gives val 0..4, so the strip shifts by 0..84.
+			// gives an index of 0..4, so the strip shifts by 0..84.
 			gui.DrawTexture (-21 * Mathf.Abs (-2 - ballSpinDirection), 0, 113, 40, IMAGE_TYPE.NONE);
 			gui.EndGroup ();
 	
 			// Values outside -2..2 match no case, so no spin ball is drawn.
-			int val = Mathf.Abs (-2 - ballSpinDirection);
+			int spinIndex = Mathf.Abs (-2 - ballSpinDirection);
 	
-			switch (val) {
+			switch (spinIndex) {
 			case 0:
-				gui.DrawTexture (0, 212 + val, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
+				gui.DrawTexture (0, 212 + spinIndex, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
 				break;
 			case 1:
-				gui.DrawTexture (14, 204 + val, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
+				gui.DrawTexture (14, 204 + spinIndex, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
 				break;
 			case 2:
-				gui.DrawTexture (34, 200 + val, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
+				gui.DrawTexture (34, 200 + spinIndex, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
 				break;
 			case 3:
-				gui.DrawTexture (51, 204 + val, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
+				gui.DrawTexture (51, 204 + spinIndex, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
 				break;
 			case 4:
-				gui.DrawTexture (68, 212 + val, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
+				gui.DrawTexture (68, 212 + spinIndex, 21, 21, IMAGE_TYPE.Bk_Tex_Ingame_Spin_Ball_Display);
 				break;
 			}
 	
@@ -126,19 +125,19 @@ public class BallIndicatorScript : MonoBehaviour
 
 	public BALL_LENGTH_TYPES GetBallLengthType ()
 	{
-		float curDist = Mathf.Infinity;
-		int temp = -1;
+		float minDistance = Mathf.Infinity;
+		int nearestIndex = -1;
 		for (int i = 0; i < BallLengthTypes.Length; i++) {
 			if (BallLengthTypes [i] != null) {
-				float val = Vector3.Distance (BallLengthTypes [i].transform.position, BallCursorTrans.position);
-				if (val < curDist) {
-					curDist = val;
-					temp = i;
+				float distance = Vector3.Distance (BallLengthTypes [i].transform.position, BallCursorTrans.position);
+				if (distance < minDistance) {
+					minDistance = distance;
+					nearestIndex = i;
 				}
 			}
 		}
 		// If the array is empty or every entry is null, this casts -1.
-		return (BALL_LENGTH_TYPES)temp;
+		return (BALL_LENGTH_TYPES)nearestIndex;
 	}
 
 	public void initCursorPos ()
@@ -166,11 +165,11 @@ public class BallIndicatorScript : MonoBehaviour
 		BallCursorTrans.position = pos;
 	}
 
-	public void autoSetCursorPos (int TempCurPos)
+	public void autoSetCursorPos (int deliveryType)
 	{
 		// Values other than 1..8 leave the length and the cursor unchanged. Random.Range(1, 3)
 		// gives 1 or 2.
-		switch (TempCurPos) {
+		switch (deliveryType) {
 		case 1:
 			ballLenghtType = (BALL_LENGTH_TYPES)Random.Range (1, 3);
 			// This pos is in scope for the whole switch, and the later cases only assign it.
@@ -295,13 +294,13 @@ public class BallIndicatorScript : MonoBehaviour
 	public int GetBowlingspeed(){
 
 		// This rerolls bowlingMaxSpeed (160..399) on every call. It does not update
-		// bowlingSpeedConstant.
+		// bowlingSpeedSpan.
 		bowlingMaxSpeed = Random.Range (160, 400);
 				return  bowlingMaxSpeed;
 		}
-	public void autoSetBowlingSpeed (int TempBallSpeed)
+	public void autoSetBowlingSpeed (int deliveryType)
 	{
-		switch (TempBallSpeed) {
+		switch (deliveryType) {
 		case 1:
 			bowlingMaxSpeed = Random.Range (160, 400);
 			break;
@@ -355,9 +354,9 @@ public class BallIndicatorScript : MonoBehaviour
 		return ballSpinDirection;
 	}
 
-	public void autoSetSpinDirection (int TempSpinDirection)
+	public void autoSetSpinDirection (int deliveryType)
 	{
-		switch (TempSpinDirection) {
+		switch (deliveryType) {
 		case 1:
 			// The max is exclusive, so this gives -2..1, and case 3 gives -1 or 0.
 			ballSpinDirection = Random.Range (-2, 2);

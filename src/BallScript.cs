@@ -42,7 +42,7 @@ public class BallScript : MonoBehaviour
 	public string shotAccuracyLabel;
 
 
-	private float tempSpeed;
+	private float initialSpeed;
 	private bool batBodyConflict;
 	[HideInInspector]
 	public float shotPowerPercent;
@@ -96,7 +96,7 @@ public class BallScript : MonoBehaviour
 		BallCursor = GameObject.FindGameObjectWithTag ("Ball_Cursor").transform;
 		target = BallCursor;
 		useTranslate = -1;
-		tempSpeed = speed;
+		initialSpeed = speed;
 	}
 
 
@@ -129,7 +129,7 @@ public class BallScript : MonoBehaviour
 				FireBallHitPoint = GameObject.Find ("FireBallHitPoint").transform;
 				transform.LookAt (FireBallHitPoint);
 				Vector3 forwardDirection = FireBallHitPoint.position - transform.position;
-				transform.GetComponent<Rigidbody> ().AddForce (((float)bowlingSpeed) * forwardDirection * Time.deltaTime, ForceMode.VelocityChange);
+				transform.GetComponent<Rigidbody> ().AddForce (bowlingSpeed * forwardDirection * Time.deltaTime, ForceMode.VelocityChange);
 			} else {
 				transform.rotation = Quaternion.Euler (0, 0, 0);
 				// Pitch angle is -19.5 / (5 - ballLenghtType); with type 0 that gives -3.9 degrees
@@ -140,7 +140,7 @@ public class BallScript : MonoBehaviour
 				// The launch is a single velocity change, bowlingSpeed times the bowler's bounce
 				// factor. For example, a speed of 100 with a factor of 0.65 gives 65 units per
 				// second along the pitched direction.
-				transform.GetComponent<Rigidbody> ().AddForce (((float)bowlingSpeed) * forwardDirection * BounceSpeed [(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
+				transform.GetComponent<Rigidbody> ().AddForce (bowlingSpeed * forwardDirection * BounceSpeed [(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
 			}
 	
 			// The pitch collider is turned off once the ball is launched, so the ball cannot
@@ -218,7 +218,7 @@ public class BallScript : MonoBehaviour
 	/// randomIndex falls in 0 to 99, so for difficulty 0 the bands are 21 / 30 / 40 / 9 percent.
 	/// Any other DifficultyIndex leaves the old shotPowerPercent before the steps below.
 	/// </summary>
-	void setShortPercentFoFunMode ()
+	void setShotPercentForFunMode ()
 	{
 		int randomIndex = UnityEngine.Random.Range (0, 100);
 
@@ -273,7 +273,7 @@ public class BallScript : MonoBehaviour
 	/// The integer Random.Range excludes its upper bound. For example, Range(40, 60) gives 40 to
 	/// 59.
 	/// </summary>
-	void setShortPercentForNormalMode ()
+	void setShotPercentForNormalMode ()
 	{
 		switch (PlayerPrefs.GetInt ("DifficultyIndex")) {
 		case 0:
@@ -368,25 +368,25 @@ public class BallScript : MonoBehaviour
 
 	/// <summary>
 	/// This picks the nearest marker that is not null. If every entry is null or the array is
-	/// empty, pos stays at -1 and the label lookup throws.
+	/// empty, nearestIndex stays at -1 and the label lookup throws.
 	/// </summary>
 	public void setShotAccuracyType ()
 	{
 		float minDistance = float.PositiveInfinity;
-		int pos = -1;
+		int nearestIndex = -1;
 		for (int i = 0; i < shotAccuracyTypes.Length; i++) {
 			if (shotAccuracyTypes [i] != null) {
-				float tempDistance = Vector3.Distance (shotAccuracyTypes [i].transform.position, Accuracy_Ball.position);
-				if (tempDistance < minDistance) {
-					minDistance = tempDistance;
-					pos = i;
+				float distance = Vector3.Distance (shotAccuracyTypes [i].transform.position, Accuracy_Ball.position);
+				if (distance < minDistance) {
+					minDistance = distance;
+					nearestIndex = i;
 				}
 			}
 		}
 
 		// This relies on the array order matching the SHOT_ACCURACY enum values.
-		shotAccuracyType = (SHOT_ACCURACY)pos;
-		shotAccuracyLabel = shotAccuracyTypes [pos].transform.name;
+		shotAccuracyType = (SHOT_ACCURACY)nearestIndex;
+		shotAccuracyLabel = shotAccuracyTypes [nearestIndex].transform.name;
 	}
 
 
@@ -435,7 +435,7 @@ public class BallScript : MonoBehaviour
 		
 		
 		BallCursor.GetChild (0).GetComponent<Renderer> ().enabled = (InGamecontroller.SharedInstance.isPlayerBatting) ? false : true;
-		speed = tempSpeed;
+		speed = initialSpeed;
 		Fielder.fieldingActivated = false;
 		Accuracy_Ball.position = new Vector3 (Accuracy_Ball.position.x, Accuracy_Ball.position.y, -29.46f);
 		shotAccuracyType = SHOT_ACCURACY.NONE;
@@ -547,20 +547,18 @@ public class BallScript : MonoBehaviour
 				}
 
 				if (InGamecontroller.SharedInstance.use_Power_VampireBatsMan == true) {
-					
-					float objSpeed = GetComponent<Rigidbody> ().velocity.magnitude;
 					setBallVelocitToZero ();
 					// The strength depends on the ground index (75 or 65), and that number is
 					// scaled by the bowling speed the same way a bat shot is.
 					shotPowerPercent = ((PlayerPrefs.GetInt (InGamecontroller.SharedInstance.DataPrefix + "GroundIndex") >= 1) ? 75 : 65);
-					float shotPowerValueAI = (shotPowerPercent * ((float)bowlingSpeed));
+					float shotPowerValueAI = (shotPowerPercent * bowlingSpeed);
 					if (BatsmanScript.SharedInstance._currentState == BatsmanScript.SharedInstance.idle) {
-						GameObject obj = new GameObject ();
+						GameObject heading = new GameObject ();
 						// With no shot played, the direction is a random heading between 110 and
 						// 250 degrees around y.
-						obj.transform.rotation = Quaternion.Euler (0, UnityEngine.Random.Range (110, 250), 0);
-						GetComponent<Rigidbody> ().AddForce ((shotPowerValueAI) * obj.transform.forward, ForceMode.Acceleration);
-						Destroy (obj);
+						heading.transform.rotation = Quaternion.Euler (0, UnityEngine.Random.Range (110, 250), 0);
+						GetComponent<Rigidbody> ().AddForce ((shotPowerValueAI) * heading.transform.forward, ForceMode.Acceleration);
+						Destroy (heading);
 					} else {
 						GetComponent<Rigidbody> ().AddForce ((shotPowerValueAI) * BatsmanScript.SharedInstance.shotDirection, ForceMode.Acceleration);
 					}
@@ -609,7 +607,7 @@ public class BallScript : MonoBehaviour
 	{
 		// The force equals percent times speed. For example, 60 × 100 gives 6000 under
 		// Acceleration mode.
-		float shotPowerValue = ((float)shotPowerPercent * (float)bowlingSpeed);	
+		float shotPowerValue = (shotPowerPercent * bowlingSpeed);	
 		if (isUsedBatPos) {
 			transform.position = BatsmanScript.SharedInstance.pos.transform.position;
 		}
@@ -660,16 +658,15 @@ public class BallScript : MonoBehaviour
 				isBallGrounded = false;
 				if (!isHitToBat && !ishitToStump) {
 					setRendererOff ();
-					float objSpeed = GetComponent<Rigidbody> ().velocity.magnitude;
 
 					// The velocity is cleared first so the shot force does not stack on top of the
 					// incoming delivery's motion.
 					setBallVelocitToZero ();
 
 					if (GameManager.SharedInstance.isFunMode) {
-						setShortPercentFoFunMode ();
+						setShotPercentForFunMode ();
 					} else {
-						setShortPercentForNormalMode ();
+						setShotPercentForNormalMode ();
 					}
 
 
@@ -958,7 +955,7 @@ public class BallScript : MonoBehaviour
 		objectTrans.position = Vector3.Lerp (startPos, target.position, lerpPos);
 		// The height follows a sine bump that peaks at trajectoryHeight at the midpoint and is
 		// zero at both ends.
-		objectTrans.position = new Vector3 (objectTrans.position.x ,objectTrans.position.y+trajectoryHeight * Mathf.Sin (lerpPos * 3.1415927f),objectTrans.position.z);
+		objectTrans.position = new Vector3 (objectTrans.position.x ,objectTrans.position.y+trajectoryHeight * Mathf.Sin (lerpPos * Mathf.PI),objectTrans.position.z);
 
 	}
 

@@ -81,13 +81,13 @@ public class EffectHandler : MonoBehaviour
 		case EFFECTS.EFFECT_WIDE:
 		case EFFECTS.EFFECT_RUN_OUT:
 			{
-				EffectType.GetComponent<Animation>().GetComponent<Animation>().Play();
+				EffectType.GetComponent<Animation>().Play();
 				break;
 
 			}
 		default:
 			{
-				EffectType.GetComponent<Animation>().GetComponent<Animation>().Play();
+				EffectType.GetComponent<Animation>().Play();
 				break;
 			}
 		}
@@ -97,11 +97,11 @@ public class EffectHandler : MonoBehaviour
 		{
 			// In fun mode the umpire decision clip plays at four times normal speed so the effect
 			// finishes sooner.
-			EffectType.GetComponent<Animation>().GetComponent<Animation>()["EffectUmpireDecision"].speed = 4.0f;
+			EffectType.GetComponent<Animation>()["EffectUmpireDecision"].speed = 4.0f;
 		}
 
 		//setting materials and textures for respective effect.
-		EffectType.GetComponent<Renderer>().material.mainTexture = Images.getTexture((IMAGE_TYPE)(557 + (int)effect));
+		EffectType.GetComponent<Renderer>().material.mainTexture = Images.getTexture(IMAGE_TYPE.TEX_EFFECT_1_RUN + (int)effect);
 
 
 		// A null glow texture means this is the first run, so the shared textures are loaded only
@@ -174,7 +174,7 @@ public class EffectHandler : MonoBehaviour
 
 		EffectType.GetComponent<Renderer>().material.mainTexture = null;
 
-		EffectType.GetComponent<Animation>().GetComponent<Animation>().Play();
+		EffectType.GetComponent<Animation>().Play();
 
 	}
 
@@ -200,13 +200,13 @@ public class EffectHandler : MonoBehaviour
 
 		EffectType.GetComponent<Renderer>().material.mainTexture = null;
 
-		EffectType.GetComponent<Animation>().GetComponent<Animation>().Play();
+		EffectType.GetComponent<Animation>().Play();
 
 
 		//setting game state to PITCH again after effect animation completes...
-		if ((InGamecontroller.SharedInstance != null) && ((int)curentEffet <= 2))
+		if ((InGamecontroller.SharedInstance != null) && (curentEffet <= EFFECTS.EFFECT_3_RUNS))
 		{
-			// Only effects whose enum value is 2 or less send play back to SHOW_PITCH. For any
+			// Only the 1, 2 and 3 run effects send play back to SHOW_PITCH. For any
 			// other effect the game state is left as it is.
 			InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
 		}

@@ -11,7 +11,7 @@ public class Effects : MonoBehaviour
 	private CurrentState _currentEffect = null;
 	public EFFECTS currentEffect = EFFECTS.NONE;
 	public bool showEffect = false;
-	private bool stopcoroutine = false;
+	private bool showDelayedEffect = false;
 
 	//Effects Animations...
 	private int rowCount = 3;
@@ -67,7 +67,7 @@ public class Effects : MonoBehaviour
 	{
 		// The flag is cleared by DisplayEffect(NONE), so a delayed effect is dropped if effects
 		// are reset before the wait ends.
-		stopcoroutine = true;
+		showDelayedEffect = true;
 		StartCoroutine(EffectWait(effect, sec));
 	}
 
@@ -76,7 +76,7 @@ public class Effects : MonoBehaviour
 	IEnumerator EffectWait(EFFECTS effect, float sec)
 	{
 		yield return new WaitForSeconds(sec);
-		if (stopcoroutine == true)
+		if (showDelayedEffect == true)
 		{
 			DisplayEffect(effect);
 		}
@@ -106,7 +106,7 @@ public class Effects : MonoBehaviour
 				//Stopping crowd sounds when effects end.
 				InGamecontroller.SharedInstance.stopCrowdSounds();
 
-				stopcoroutine = false;
+				showDelayedEffect = false;
 				StopAllCoroutines();
 				break;
 			}
@@ -131,9 +131,9 @@ public class Effects : MonoBehaviour
 			{
 				_currentEffect = new CurrentState(diplayEffect);
 
-				if (GameManager.SharedInstance.isFunMode == true && InGamecontroller.SharedInstance != null && (int)currentEffect <= 2)
+				if (GameManager.SharedInstance.isFunMode == true && InGamecontroller.SharedInstance != null && currentEffect <= EFFECTS.EFFECT_3_RUNS)
 				{
-					// In fun mode, effects with enum value 2 or less end on their own after 1.5 s.
+					// In fun mode, the 1, 2 and 3 run effects end on their own after 1.5 s.
 					StartCoroutine(effectWaittime(1.5f));
 				}
 
@@ -155,7 +155,7 @@ public class Effects : MonoBehaviour
 		//setting game state to PITCH again
 		showEffect = false;
 
-		if ((InGamecontroller.SharedInstance != null) && ((int)currentEffect <= 2))
+		if ((InGamecontroller.SharedInstance != null) && (currentEffect <= EFFECTS.EFFECT_3_RUNS))
 		{
 			InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
 		}
