@@ -69,11 +69,11 @@ public partial class GameManager : MonoBehaviour
 				
 				//Drawing Team Names and bg
 				if (Screen.width == 2048) {
-					gui.DrawTexture (18, 78, 752, 34, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + opponentTeamIndex));
-					gui.DrawTexture (138, 82, 53, 27, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + opponentTeamIndex));
+					gui.DrawTexture (18, 78, 752, 34, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + opponentTeamIndex);
+					gui.DrawTexture (138, 82, 53, 27, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + opponentTeamIndex);
 				} else {
-					gui.DrawTexture (18, 78, 752, 34, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + opponentTeamIndex));
-					gui.DrawTexture (138, 82, 53, 27, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + opponentTeamIndex));
+					gui.DrawTexture (18, 78, 752, 34, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + opponentTeamIndex);
+					gui.DrawTexture (138, 82, 53, 27, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + opponentTeamIndex);
 				}
 				gui.DrawTexture (18, 112, 752, 31, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 				gui.DrawTexture (6, 0, 321, 640, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
@@ -113,7 +113,7 @@ public partial class GameManager : MonoBehaviour
 
 				// Rows are 27 px apart but drawn 28 px tall, so neighbouring rows overlap by 1 px.
 				for (int i = 0; i < OpponentTeam.Count; i ++) {
-					gui.DrawTexture (214, y + i * 27, 165, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_batter01 + opponentTeamIndex));
+					gui.DrawTexture (214, y + i * 27, 165, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batter01 + opponentTeamIndex);
 					
 					gui.Label (228, y - 3 + i * 27, 300, 45, OpponentTeam [i].Name, 20, Color.white);
 					
@@ -122,13 +122,13 @@ public partial class GameManager : MonoBehaviour
 					// only their name.
 					if (OpponentTeam [i].isOut) {
 						gui.DrawTexture (380, y + i * 27, 309, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_out_tab);
-						gui.DrawTexture (624, y + i * 27, 126, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + opponentTeamIndex));
+						gui.DrawTexture (624, y + i * 27, 126, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + opponentTeamIndex);
 						gui.Label (395, y + i * 27, 200, 45, "" + OpponentTeam [i].outStatus, 20, Color.white);
 						gui.Label (647, y + i * 27, 250, 45, "" + OpponentTeam [i].BatsmanRuns, 20, Color.white);
 						gui.Label (708, y + i * 27, 250, 45, "(" + OpponentTeam [i].BallsPlayed + ")", 20, Color.white);
 					} else if (!OpponentTeam [i].isAvailable) {
 						gui.DrawTexture (380, y + i * 27, 309, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_notout_tab);
-						gui.DrawTexture (624, y + i * 27, 126, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + opponentTeamIndex));
+						gui.DrawTexture (624, y + i * 27, 126, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + opponentTeamIndex);
 						gui.Label (395, y + i * 27, 300, 45, "Not out", 18, Color.white);
 						gui.Label (647, y + i * 27, 250, 45, "" + OpponentTeam [i].BatsmanRuns, 20, Color.white);
 						gui.Label (708, y + i * 27, 250, 45, "(" + OpponentTeam [i].BallsPlayed + ")", 20, Color.white);
@@ -180,11 +180,11 @@ public partial class GameManager : MonoBehaviour
 
 
 			if (Screen.width == 2048) {
-				gui.DrawTexture (18, 78, 752, 34, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + playerTeamIndex));
-				gui.DrawTexture (138, 82, 53, 27, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + playerTeamIndex));
+				gui.DrawTexture (18, 78, 752, 34, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + playerTeamIndex);
+				gui.DrawTexture (138, 82, 53, 27, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + playerTeamIndex);
 			} else {
-				gui.DrawTexture (18, 78, 752, 34, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + playerTeamIndex));
-				gui.DrawTexture (138, 82, 53, 27, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + playerTeamIndex));
+				gui.DrawTexture (18, 78, 752, 34, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + playerTeamIndex);
+				gui.DrawTexture (138, 82, 53, 27, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + playerTeamIndex);
 			}
 			gui.DrawTexture (18, 112, 752, 31, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 			gui.DrawTexture (6, 0, 321, 640, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
@@ -193,19 +193,19 @@ public partial class GameManager : MonoBehaviour
 			
 			
 			for (int i = 0; i < PlayerTeam.Count; i ++) {
-				gui.DrawTexture (214, y + i * 27, 165, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_batter01 + playerTeamIndex));
+				gui.DrawTexture (214, y + i * 27, 165, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batter01 + playerTeamIndex);
 				
 				gui.Label (228, y - 3 + i * 27, 300, 45, PlayerTeam [i].Name, 20, Color.white);
 				
 				if (PlayerTeam [i].isOut) {
 					gui.DrawTexture (380, y + i * 27, 309, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_out_tab);
-					gui.DrawTexture (624, y + i * 27, 126, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + playerTeamIndex));
+					gui.DrawTexture (624, y + i * 27, 126, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + playerTeamIndex);
 					gui.Label (395, y + i * 27, 200, 45, "" + PlayerTeam [i].outStatus, 20, Color.white);
 					gui.Label (647, y + i * 27, 250, 45, "" + PlayerTeam [i].BatsmanRuns, 20, Color.white);
 					gui.Label (708, y + i * 27, 250, 45, "" + PlayerTeam [i].BallsPlayed, 20, Color.white);
 				} else if (!PlayerTeam [i].isAvailable) {
 					gui.DrawTexture (380, y + i * 27, 309, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_notout_tab);
-					gui.DrawTexture (624, y + i * 27, 126, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + playerTeamIndex));
+					gui.DrawTexture (624, y + i * 27, 126, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + playerTeamIndex);
 					gui.Label (395, y + i * 27, 300, 45, "Not out", 18, Color.white);
 					gui.Label (647, y + i * 27, 250, 45, "" + PlayerTeam [i].BatsmanRuns, 20, Color.white);
 					gui.Label (708, y + i * 27, 250, 45, "" + PlayerTeam [i].BallsPlayed, 20, Color.white);
@@ -303,11 +303,11 @@ public partial class GameManager : MonoBehaviour
 
 				
 				if (Screen.width == 2048) {
-					gui.DrawTexture (18, 78, 752, 34, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + opponentTeamIndex));
-					gui.DrawTexture (138, 82, 53, 27, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + opponentTeamIndex));
+					gui.DrawTexture (18, 78, 752, 34, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + opponentTeamIndex);
+					gui.DrawTexture (138, 82, 53, 27, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + opponentTeamIndex);
 				} else {
-					gui.DrawTexture (18, 78, 752, 34, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + opponentTeamIndex));
-					gui.DrawTexture (138, 82, 53, 27, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + opponentTeamIndex));
+					gui.DrawTexture (18, 78, 752, 34, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + opponentTeamIndex);
+					gui.DrawTexture (138, 82, 53, 27, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + opponentTeamIndex);
 				}
 				gui.DrawTexture (18, 112, 752, 31, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 				gui.DrawTexture (6, 0, 321, 640, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
@@ -333,13 +333,13 @@ public partial class GameManager : MonoBehaviour
 				}
 				
 				for (int i = 0; i < OpponentTeam.Count; i ++) {
-					gui.DrawTexture (214, y + i * 27, 165, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_batter01 + opponentTeamIndex));		
+					gui.DrawTexture (214, y + i * 27, 165, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batter01 + opponentTeamIndex);		
 				
 					gui.DrawTexture (380, BatsMan_Selected_plate_y, 309, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_notout_tab);
-					gui.DrawTexture (624, BatsMan_Selected_plate_y, 126, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + opponentTeamIndex));	
+					gui.DrawTexture (624, BatsMan_Selected_plate_y, 126, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + opponentTeamIndex);	
 					
 					gui.DrawTexture (380, Runner_Selected_plate_y, 309, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_notout_tab);
-					gui.DrawTexture (624, Runner_Selected_plate_y, 126, 28,(IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + opponentTeamIndex));
+					gui.DrawTexture (624, Runner_Selected_plate_y, 126, 28,IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + opponentTeamIndex);
 
 					
 					gui.Label (228, y - 3 + i * 27, 300, 45, OpponentTeam [i].Name, 20, Color.white);
@@ -412,11 +412,11 @@ public partial class GameManager : MonoBehaviour
 
 
 				if (Screen.width == 2048) {
-					gui.DrawTexture (18, 78, 752, 34, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + playerTeamIndex));
-					gui.DrawTexture (138, 82, 53, 27, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + playerTeamIndex));
+					gui.DrawTexture (18, 78, 752, 34, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + playerTeamIndex);
+					gui.DrawTexture (138, 82, 53, 27, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + playerTeamIndex);
 				} else {
-					gui.DrawTexture (18, 78, 752, 34, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + playerTeamIndex));
-					gui.DrawTexture (138, 82, 53, 27, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + playerTeamIndex));
+					gui.DrawTexture (18, 78, 752, 34, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_send01 + playerTeamIndex);
+					gui.DrawTexture (138, 82, 53, 27, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_ball01 + playerTeamIndex);
 				}
 				gui.DrawTexture (18, 112, 752, 31, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 				gui.DrawTexture (6, 0, 321, 640, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
@@ -425,13 +425,13 @@ public partial class GameManager : MonoBehaviour
 			
 				for (int i = 0; i < PlayerTeam.Count; i ++) {
 					
-					gui.DrawTexture (214, y + i * 27, 165, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_batter01 + playerTeamIndex));
+					gui.DrawTexture (214, y + i * 27, 165, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batter01 + playerTeamIndex);
 					
 					gui.DrawTexture (380, BatsMan_Selected_plate_y, 309, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_notout_tab);
-					gui.DrawTexture (624, BatsMan_Selected_plate_y, 126, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + playerTeamIndex));	
+					gui.DrawTexture (624, BatsMan_Selected_plate_y, 126, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + playerTeamIndex);	
 					
 					gui.DrawTexture (380, Runner_Selected_plate_y, 309, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_notout_tab);
-					gui.DrawTexture (624, Runner_Selected_plate_y, 126, 28, (IMAGE_TYPE)(IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + playerTeamIndex));
+					gui.DrawTexture (624, Runner_Selected_plate_y, 126, 28, IMAGE_TYPE.Bk_Tex_PlayerSelection_not_out01 + playerTeamIndex);
 					
 					
 					

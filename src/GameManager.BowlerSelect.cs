@@ -83,16 +83,16 @@ public partial class GameManager : MonoBehaviour
 					// The team texture is found by offsetting the enum by playerTeamIndex.
 					// Per-team textures must stay consecutive in IMAGE_TYPE and in the same team
 					// order as TempTeamName.
-					gui.DrawTexture (18f, 78f, 752f, 34f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex));
-					gui.DrawTexture(138f, 82f, 53f, 27f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex));
+					gui.DrawTexture (18f, 78f, 752f, 34f, IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex);
+					gui.DrawTexture(138f, 82f, 53f, 27f, IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex);
 					gui.DrawTexture(18f, 112f, 752f, 31f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 					gui.DrawTexture(6f, 0f, 321f, 640f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
 				}
 				else
 				{
-					gui.DrawTexture (18f, 78f, 752f, 34f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex));
-					gui.DrawTexture(138f, 82f, 53f, 27f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex));
+					gui.DrawTexture (18f, 78f, 752f, 34f, IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex);
+					gui.DrawTexture(138f, 82f, 53f, 27f, IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex);
 					gui.DrawTexture(18f, 112f, 752f, 31f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 					gui.DrawTexture(6f, 0f, 321f, 640f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
@@ -112,7 +112,7 @@ public partial class GameManager : MonoBehaviour
 				{
 					if(((PlayerTeam[i].BowlerBowlingType) !=BOWLER_TYPE.NONE))
 					{
-						gui.DrawTexture(214f, y + (count*27), 165f, 28f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_name_tab_India+playerTeamIndex));
+						gui.DrawTexture(214f, y + (count*27), 165f, 28f, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_name_tab_India+playerTeamIndex);
 						gui.DrawTexture(380f, y + (count*27), 371f, 28f, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_out_tab);
 						
 						gui.Label (228, (y-3) + (count*27),300,45,PlayerTeam[i].Name,20,Color.white);
@@ -190,16 +190,16 @@ public partial class GameManager : MonoBehaviour
 				
 				if(Screen.width == 2048)
 				{
-					gui.DrawTexture (18f, 78f, 752f, 34f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex));
-					gui.DrawTexture(138f, 82f, 53f, 27f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex));
+					gui.DrawTexture (18f, 78f, 752f, 34f, IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex);
+					gui.DrawTexture(138f, 82f, 53f, 27f, IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex);
 					gui.DrawTexture(18f, 112f, 752f, 31f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 					gui.DrawTexture(6f, 0f, 321f, 640f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
 				}
 				else
 				{
-					gui.DrawTexture (18f, 78f, 752f, 34f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex));
-					gui.DrawTexture(138f, 82f, 53f, 27f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex));
+					gui.DrawTexture (18f, 78f, 752f, 34f, IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex);
+					gui.DrawTexture(138f, 82f, 53f, 27f, IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex);
 					gui.DrawTexture(18f, 112f, 752f, 31f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 					gui.DrawTexture(6f, 0f, 321f, 640f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
@@ -216,7 +216,7 @@ public partial class GameManager : MonoBehaviour
 				{
 					if(((PlayerTeam[i].BowlerBowlingType) !=BOWLER_TYPE.NONE))
 					{
-						gui.DrawTexture(214f, y + (count*27), 165f, 28f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_name_tab_India+playerTeamIndex));
+						gui.DrawTexture(214f, y + (count*27), 165f, 28f, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_name_tab_India+playerTeamIndex);
 						gui.DrawTexture(380f, y + (count*27), 371f, 28f, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_out_tab);
 						
 						gui.Label (228, (y-3) + (count*27),300,45,PlayerTeam[i].Name,20,Color.white);
@@ -296,16 +296,16 @@ public partial class GameManager : MonoBehaviour
 
 				if(Screen.width == 2048)
 				{
-					gui.DrawTexture (18f, 78f, 752f, 34f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex));
-					gui.DrawTexture(138f, 82f, 53f, 27f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex));
+					gui.DrawTexture (18f, 78f, 752f, 34f, IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex);
+					gui.DrawTexture(138f, 82f, 53f, 27f, IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex);
 					gui.DrawTexture(18f, 112f, 752f, 31f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 					gui.DrawTexture(6f, 0f, 321f, 640f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
 				}
 				else
 				{
-					gui.DrawTexture (18f, 78f, 752f, 34f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex));
-					gui.DrawTexture(138f, 82f, 53f, 27f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex));
+					gui.DrawTexture (18f, 78f, 752f, 34f, IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex);
+					gui.DrawTexture(138f, 82f, 53f, 27f, IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex);
 					gui.DrawTexture(18f, 112f, 752f, 31f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 					gui.DrawTexture(6f, 0f, 321f, 640f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
@@ -322,7 +322,7 @@ public partial class GameManager : MonoBehaviour
 				{
 					if(((PlayerTeam[i].BowlerBowlingType) !=BOWLER_TYPE.NONE))
 					{
-						gui.DrawTexture(214f, y + (count*27), 165f, 28f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_name_tab_India+playerTeamIndex));
+						gui.DrawTexture(214f, y + (count*27), 165f, 28f, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_name_tab_India+playerTeamIndex);
 						gui.DrawTexture(380f, y + (count*27), 371f, 28f, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_out_tab);
 
 						// gui.Button is evaluated first so the hit area exists on every row. A tap
@@ -467,16 +467,16 @@ public partial class GameManager : MonoBehaviour
 				
 				if(Screen.width == 2048)
 				{
-					gui.DrawTexture (18f, 78f, 752f, 34f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+opponentTeamIndex));
-					gui.DrawTexture(138f, 82f, 53f, 27f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+opponentTeamIndex));
+					gui.DrawTexture (18f, 78f, 752f, 34f, IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+opponentTeamIndex);
+					gui.DrawTexture(138f, 82f, 53f, 27f, IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+opponentTeamIndex);
 					gui.DrawTexture(18f, 112f, 752f, 31f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 					gui.DrawTexture(6f, 0f, 321f, 640f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
 				}
 				else
 				{
-					gui.DrawTexture (18f, 78f, 752f, 34f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+opponentTeamIndex));
-					gui.DrawTexture(138f, 82f, 53f, 27f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+opponentTeamIndex));
+					gui.DrawTexture (18f, 78f, 752f, 34f, IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+opponentTeamIndex);
+					gui.DrawTexture(138f, 82f, 53f, 27f, IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+opponentTeamIndex);
 					gui.DrawTexture(18f, 112f, 752f, 31f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 					gui.DrawTexture(6f, 0f, 321f, 640f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
@@ -493,7 +493,7 @@ public partial class GameManager : MonoBehaviour
 				{
 					if(((OpponentTeam[i].BowlerBowlingType) !=BOWLER_TYPE.NONE))
 					{
-						gui.DrawTexture(214f, y + (count*27), 165f, 28f, (IMAGE_TYPE)((int)IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_name_tab_India+opponentTeamIndex));
+						gui.DrawTexture(214f, y + (count*27), 165f, 28f, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_name_tab_India+opponentTeamIndex);
 						gui.DrawTexture(380f, y + (count*27), 371f, 28f, IMAGE_TYPE.Bk_Tex_PlayerSelection_batsman_out_tab);
 						
 						if((OpponentTeam[i].isBowlerAvailable==false) || ((OpponentTeam[i].BowlerBowlingType) ==BOWLER_TYPE.NONE))

@@ -60,24 +60,24 @@ public partial class GameManager : MonoBehaviour {
 				player_info.BatsmanTypeLabel = BatsManType[i];
 				// Any label other than exactly "RH", including an empty entry, becomes a left-hand
 				// batsman.
-				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?(BATSMAN_TYPE)BATSMAN_TYPE.RIGH_HAND_BAT:(BATSMAN_TYPE)BATSMAN_TYPE.LEFT_HAND_BAT;
+				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?BATSMAN_TYPE.RIGH_HAND_BAT:BATSMAN_TYPE.LEFT_HAND_BAT;
 				player_info.BowlerBowlingTypeLabel = BowlerBowlingType[i];
 				
 				// A label other than the three listed leaves BowlerBowlingType at its default
 				// value, while the raw label is still kept in BowlerBowlingTypeLabel.
 				switch(BowlerBowlingType[i]){
 				case "Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 					break;
 				case "Medium Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 					break;
 				case "Spin":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.SPIN_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
 					break;
 				}
 				// Any hand label other than exactly "Right-Hand" becomes a left-hand bowler.
-				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
+				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
 				team_players.Add(player_info);
 			}
 				break;
@@ -107,21 +107,21 @@ public partial class GameManager : MonoBehaviour {
 					player_info.PlayerId = i;
 					player_info.Name = persons[i];
 					player_info.BatsmanTypeLabel = BatsManType[i];
-					player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?(BATSMAN_TYPE)BATSMAN_TYPE.RIGH_HAND_BAT:(BATSMAN_TYPE)BATSMAN_TYPE.LEFT_HAND_BAT;
+					player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?BATSMAN_TYPE.RIGH_HAND_BAT:BATSMAN_TYPE.LEFT_HAND_BAT;
 						player_info.BowlerBowlingTypeLabel = BowlerBowlingType[i];
 						
 						switch(BowlerBowlingType[i]){
 							case "Fast":
-								player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.FAST_BOWLER;
+								player_info.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 								break;
 							case "Medium Fast":
-								player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+								player_info.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 								break;
 							case "Spin":
-								player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.SPIN_BOWLER;
+								player_info.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
 								break;
 						}
-					player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
+					player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
 					team_players.Add(player_info);
 				}
 				break;
@@ -152,21 +152,21 @@ public partial class GameManager : MonoBehaviour {
 				player_info.PlayerId = i;
 				player_info.Name = persons[i];
 				player_info.BatsmanTypeLabel = BatsManType[i];
-				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?(BATSMAN_TYPE)BATSMAN_TYPE.RIGH_HAND_BAT:(BATSMAN_TYPE)BATSMAN_TYPE.LEFT_HAND_BAT;
+				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?BATSMAN_TYPE.RIGH_HAND_BAT:BATSMAN_TYPE.LEFT_HAND_BAT;
 				player_info.BowlerBowlingTypeLabel = BowlerBowlingType[i];
 				
 				switch(BowlerBowlingType[i]){
 				case "Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 					break;
 				case "Medium Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 					break;
 				case "Spin":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.SPIN_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
 					break;
 				}
-				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
+				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
 				team_players.Add(player_info);
 			}
 				break;
@@ -196,21 +196,21 @@ public partial class GameManager : MonoBehaviour {
 				player_info.PlayerId = i;
 				player_info.Name = persons[i];
 				player_info.BatsmanTypeLabel = BatsManType[i];
-				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?(BATSMAN_TYPE)BATSMAN_TYPE.RIGH_HAND_BAT:(BATSMAN_TYPE)BATSMAN_TYPE.LEFT_HAND_BAT;
+				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?BATSMAN_TYPE.RIGH_HAND_BAT:BATSMAN_TYPE.LEFT_HAND_BAT;
 				player_info.BowlerBowlingTypeLabel = BowlerBowlingType[i];
 				
 				switch(BowlerBowlingType[i]){
 				case "Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 					break;
 				case "Medium Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 					break;
 				case "Spin":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.SPIN_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
 					break;
 				}
-				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
+				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
 				team_players.Add(player_info);
 			}
 				break;
@@ -237,21 +237,21 @@ public partial class GameManager : MonoBehaviour {
 					player_info.PlayerId = i;
 					player_info.Name = persons[i];
 					player_info.BatsmanTypeLabel = BatsManType[i];
-					player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?(BATSMAN_TYPE)BATSMAN_TYPE.RIGH_HAND_BAT:(BATSMAN_TYPE)BATSMAN_TYPE.LEFT_HAND_BAT;
+					player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?BATSMAN_TYPE.RIGH_HAND_BAT:BATSMAN_TYPE.LEFT_HAND_BAT;
 						player_info.BowlerBowlingTypeLabel = BowlerBowlingType[i];
 						
 						switch(BowlerBowlingType[i]){
 							case "Fast":
-								player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.FAST_BOWLER;
+								player_info.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 								break;
 							case "Medium Fast":
-								player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+								player_info.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 								break;
 							case "Spin":
-								player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.SPIN_BOWLER;
+								player_info.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
 								break;
 						}
-					player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
+					player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
 					team_players.Add(player_info);
 				}
 				break;
@@ -281,21 +281,21 @@ public partial class GameManager : MonoBehaviour {
 				player_info.PlayerId = i;
 				player_info.Name = persons[i];
 				player_info.BatsmanTypeLabel = BatsManType[i];
-				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?(BATSMAN_TYPE)BATSMAN_TYPE.RIGH_HAND_BAT:(BATSMAN_TYPE)BATSMAN_TYPE.LEFT_HAND_BAT;
+				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?BATSMAN_TYPE.RIGH_HAND_BAT:BATSMAN_TYPE.LEFT_HAND_BAT;
 				player_info.BowlerBowlingTypeLabel = BowlerBowlingType[i];
 				
 				switch(BowlerBowlingType[i]){
 				case "Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 					break;
 				case "Medium Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 					break;
 				case "Spin":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.SPIN_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
 					break;
 				}
-				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
+				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
 				team_players.Add(player_info);
 			}
 				break;
@@ -324,21 +324,21 @@ public partial class GameManager : MonoBehaviour {
 				player_info.PlayerId = i;
 				player_info.Name = persons[i];
 				player_info.BatsmanTypeLabel = BatsManType[i];
-				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?(BATSMAN_TYPE)BATSMAN_TYPE.RIGH_HAND_BAT:(BATSMAN_TYPE)BATSMAN_TYPE.LEFT_HAND_BAT;
+				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?BATSMAN_TYPE.RIGH_HAND_BAT:BATSMAN_TYPE.LEFT_HAND_BAT;
 				player_info.BowlerBowlingTypeLabel = BowlerBowlingType[i];
 				
 				switch(BowlerBowlingType[i]){
 				case "Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 					break;
 				case "Medium Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 					break;
 				case "Spin":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.SPIN_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
 					break;
 				}
-				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
+				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
 				team_players.Add(player_info);
 			}
 				break;
@@ -369,21 +369,21 @@ public partial class GameManager : MonoBehaviour {
 				player_info.PlayerId = i;
 				player_info.Name = persons[i];
 				player_info.BatsmanTypeLabel = BatsManType[i];
-				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?(BATSMAN_TYPE)BATSMAN_TYPE.RIGH_HAND_BAT:(BATSMAN_TYPE)BATSMAN_TYPE.LEFT_HAND_BAT;
+				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?BATSMAN_TYPE.RIGH_HAND_BAT:BATSMAN_TYPE.LEFT_HAND_BAT;
 				player_info.BowlerBowlingTypeLabel = BowlerBowlingType[i];
 				
 				switch(BowlerBowlingType[i]){
 				case "Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 					break;
 				case "Medium Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 					break;
 				case "Spin":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.SPIN_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
 					break;
 				}
-				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
+				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
 				team_players.Add(player_info);
 			}
 				break;
@@ -415,21 +415,21 @@ public partial class GameManager : MonoBehaviour {
 				player_info.PlayerId = i;
 				player_info.Name = persons[i];
 				player_info.BatsmanTypeLabel = BatsManType[i];
-				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?(BATSMAN_TYPE)BATSMAN_TYPE.RIGH_HAND_BAT:(BATSMAN_TYPE)BATSMAN_TYPE.LEFT_HAND_BAT;
+				player_info.batsManType = player_info.BatsmanTypeLabel.Equals("RH")?BATSMAN_TYPE.RIGH_HAND_BAT:BATSMAN_TYPE.LEFT_HAND_BAT;
 				player_info.BowlerBowlingTypeLabel = BowlerBowlingType[i];
 				
 				switch(BowlerBowlingType[i]){
 				case "Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 					break;
 				case "Medium Fast":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 					break;
 				case "Spin":
-					player_info.BowlerBowlingType = (BOWLER_TYPE)BOWLER_TYPE.SPIN_BOWLER;
+					player_info.BowlerBowlingType = BOWLER_TYPE.SPIN_BOWLER;
 					break;
 				}
-				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:(BOWLER_HAND_TYPE)BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
+				player_info.BowlerHandType = BowlerHandType[i].Equals("Right-Hand")?BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
 				team_players.Add(player_info);
 				
 			}
