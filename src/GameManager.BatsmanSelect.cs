@@ -78,7 +78,7 @@ public partial class GameManager : MonoBehaviour
 				gui.DrawTexture (18, 112, 752, 31, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 				gui.DrawTexture (6, 0, 321, 640, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 				gui.DrawTexture (668, 0, 294, 629, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
-				gui.Label (210, 75, 300, 40, "" + TempTeamName [opponentTeamIndex], 28, Color.white, TextAnchor.MiddleLeft);
+				gui.Label (210, 75, 300, 40, "" + TeamNames [opponentTeamIndex], 28, Color.white, TextAnchor.MiddleLeft);
 
 				// selectBatsman makes the automatic pick run once per visit. It is cleared after
 				// the pick, so later frames only redraw the card.
@@ -189,7 +189,7 @@ public partial class GameManager : MonoBehaviour
 			gui.DrawTexture (18, 112, 752, 31, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 			gui.DrawTexture (6, 0, 321, 640, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 			gui.DrawTexture (668, 0, 294, 629, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
-			gui.Label (210, 75, 400, 40, "" + TempTeamName [playerTeamIndex], 28, Color.white, TextAnchor.MiddleLeft);
+			gui.Label (210, 75, 400, 40, "" + TeamNames [playerTeamIndex], 28, Color.white, TextAnchor.MiddleLeft);
 			
 			
 			for (int i = 0; i < PlayerTeam.Count; i ++) {
@@ -312,7 +312,7 @@ public partial class GameManager : MonoBehaviour
 				gui.DrawTexture (18, 112, 752, 31, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 				gui.DrawTexture (6, 0, 321, 640, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 				gui.DrawTexture (668, 0, 294, 629, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
-				gui.Label (210, 75, 300, 40, "" + TempTeamName [opponentTeamIndex], 28, Color.white, TextAnchor.MiddleLeft);
+				gui.Label (210, 75, 300, 40, "" + TeamNames [opponentTeamIndex], 28, Color.white, TextAnchor.MiddleLeft);
 
 
 
@@ -421,7 +421,7 @@ public partial class GameManager : MonoBehaviour
 				gui.DrawTexture (18, 112, 752, 31, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
 				gui.DrawTexture (6, 0, 321, 640, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 				gui.DrawTexture (668, 0, 294, 629, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
-				gui.Label (210, 75, 400, 40, "" + TempTeamName [playerTeamIndex], 28, Color.white, TextAnchor.MiddleLeft);
+				gui.Label (210, 75, 400, 40, "" + TeamNames [playerTeamIndex], 28, Color.white, TextAnchor.MiddleLeft);
 			
 				for (int i = 0; i < PlayerTeam.Count; i ++) {
 					

@@ -82,7 +82,7 @@ public partial class GameManager : MonoBehaviour
 				{
 					// The team texture is found by offsetting the enum by playerTeamIndex.
 					// Per-team textures must stay consecutive in IMAGE_TYPE and in the same team
-					// order as TempTeamName.
+					// order as TeamNames.
 					gui.DrawTexture (18f, 78f, 752f, 34f, IMAGE_TYPE.Bk_Tex_PlayerSelection_team_name_flag_India+playerTeamIndex);
 					gui.DrawTexture(138f, 82f, 53f, 27f, IMAGE_TYPE.Bk_Tex_PlayerSelection_Flag_IND+playerTeamIndex);
 					gui.DrawTexture(18f, 112f, 752f, 31f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_heading_tab_top2);
@@ -98,7 +98,7 @@ public partial class GameManager : MonoBehaviour
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
 
 				}
-				gui.Label(210,75,400,40,string.Empty+TempTeamName[playerTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
+				gui.Label(210,75,400,40,string.Empty+TeamNames[playerTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
 
 				gui.Label(448,102, 100,50,"Overs",18,Color.black, TextAnchor.MiddleCenter);
 				gui.Label(513,102, 100,50,"MDNS",18,Color.black, TextAnchor.MiddleCenter);
@@ -204,7 +204,7 @@ public partial class GameManager : MonoBehaviour
 					gui.DrawTexture(6f, 0f, 321f, 640f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
 				}
-				gui.Label(210,75,400,40,string.Empty+TempTeamName[playerTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
+				gui.Label(210,75,400,40,string.Empty+TeamNames[playerTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
 				
 				gui.Label(448,102, 100,50,"Overs",18,Color.black, TextAnchor.MiddleCenter);
 				gui.Label(513,102, 100,50,"MDNS",18,Color.black, TextAnchor.MiddleCenter);
@@ -310,7 +310,7 @@ public partial class GameManager : MonoBehaviour
 					gui.DrawTexture(6f, 0f, 321f, 640f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
 				}
-				gui.Label(210,75,400,40,string.Empty+TempTeamName[playerTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
+				gui.Label(210,75,400,40,string.Empty+TeamNames[playerTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
 
 				gui.Label(448,102, 100,50,"Overs",18,Color.black, TextAnchor.MiddleCenter);
 				gui.Label(513,102, 100,50,"MDNS",18,Color.black, TextAnchor.MiddleCenter);
@@ -482,7 +482,7 @@ public partial class GameManager : MonoBehaviour
 					gui.DrawTexture(668f, 0f, 294f, 629f, IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
 					
 				}
-				gui.Label(210,75,300,40,string.Empty+TempTeamName[opponentTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
+				gui.Label(210,75,300,40,string.Empty+TeamNames[opponentTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
 				
 				gui.Label(448,102, 100,50,"Overs",18,Color.black, TextAnchor.MiddleCenter);
 				gui.Label(513,102, 100,50,"MDNS",18,Color.black, TextAnchor.MiddleCenter);

@@ -478,10 +478,10 @@ public partial class GameManager : MonoBehaviour {
 
 	
 		playerTeamIndex = SwipeScrollableObjects4.currentSelectedOption;
-		PlayerTeamName.GetComponent<TextMesh>().text = TempTeamName[playerTeamIndex];
+		PlayerTeamName.GetComponent<TextMesh>().text = TeamNames[playerTeamIndex];
 
 		opponentTeamIndex = SwipeScrollableObjects5.currentSelectedOption;
-		OpponentTeamName.GetComponent<TextMesh>().text = TempTeamName[opponentTeamIndex];
+		OpponentTeamName.GetComponent<TextMesh>().text = TeamNames[opponentTeamIndex];
 
 
 		gui.DrawTexture(0, 588, 960, 52, IMAGE_TYPE.Bk_Tex_Story_Bottom_Strip);

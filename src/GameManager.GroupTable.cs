@@ -24,13 +24,13 @@ public partial class GameManager : MonoBehaviour
 
         // Team Slider Textfield
         gui.DrawTexture(334, 340, 282, 61, IMAGE_TYPE.FHC_TEX_SETTINGS_OPTION_1_BG);
-        gui.Label(338, 350, 276, 40, "" + FullTeamName[TournamentplayerTeamIndex], 32, Color.white, TextAnchor.MiddleCenter);
+        gui.Label(338, 350, 276, 40, "" + TeamNames[TournamentplayerTeamIndex], 32, Color.white, TextAnchor.MiddleCenter);
 
         //Left Arrow
         if (gui.Button(233, 322, 95, 95, "", GUIStyle.none) || gui.Button(292, 350, 32, 40, IMAGE_TYPE.FHC_BTN_SETTINGS_OPTION_1_LEFT_NORMAL, IMAGE_TYPE.FHC_BTN_SETTINGS_OPTION_1_LEFT_ACTIVE))
         {
             // Wraps from the first team to the last, so eight teams (0..7) are assumed here and in
-            // FullTeamName.
+            // TeamNames.
             if (TournamentplayerTeamIndex == 0)
             {
                 TournamentplayerTeamIndex = 7;
@@ -462,13 +462,13 @@ public partial class GameManager : MonoBehaviour
 
         // Team Name
         GetTeamDetails();
-        gui.Label(265, 92, 400, 45, "" + TempTeamName[playerTeamIndex], 20, Color.white, TextAnchor.MiddleCenter);
+        gui.Label(265, 92, 400, 45, "" + TeamNames[playerTeamIndex], 20, Color.white, TextAnchor.MiddleCenter);
         // The flag image is picked by offset from the first flag, so flag entries must stay in
         // team index order.
         gui.DrawTexture(230, 82, 100, 63, IMAGE_TYPE.FHC_COMMON_FLAG_GRLA + playerTeamIndex);
 
         gui.Label(465, 90, 99, 68, "Vs", 35, Color.white);
-        gui.Label(455, 103, 250, 25, "" + TempTeamName[opponentTeamIndex], 20, Color.white, TextAnchor.MiddleCenter);
+        gui.Label(455, 103, 250, 25, "" + TeamNames[opponentTeamIndex], 20, Color.white, TextAnchor.MiddleCenter);
         gui.DrawTexture(640, 82, 100, 63, IMAGE_TYPE.FHC_COMMON_FLAG_GRLA + opponentTeamIndex);
 
         // Settings Button

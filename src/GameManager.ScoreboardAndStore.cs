@@ -221,7 +221,7 @@ public partial class GameManager : MonoBehaviour
 
             gui.DrawTexture(6,0,321,640,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
             gui.DrawTexture(668,0,294,629,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
-            gui.Label(210,75,400,40,string.Empty + TempTeamName[battingTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
+            gui.Label(210,75,400,40,string.Empty + TeamNames[battingTeamIndex],28,Color.white, TextAnchor.MiddleLeft);
             for(int i=0;i<11;i++)
             {
                 gui.DrawTexture(214,y + i * 27,165,28, IMAGE_TYPE.Bk_Tex_BattongScreen_PlayerName_INDIA + battingTeamIndex);
@@ -245,7 +245,7 @@ public partial class GameManager : MonoBehaviour
 
             gui.DrawTexture(6,0,321,640,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Left);
             gui.DrawTexture(668,0,294,629,IMAGE_TYPE.Bk_Tex_PlayerSelection_panel_edge_Right);
-            // The batting view names the team from TempTeamName, while this view uses TEAMS.
+            // The batting view names the team from TeamNames, while this view uses TEAMS.
             gui.Label(210,75,400,40, string.Empty + TEAMS[bowlingTeamIndex],18,Color.white,TextAnchor.MiddleLeft);
             gui.Label(448, 102, 100, 50,"Overs" ,18,Color.black,TextAnchor.MiddleCenter);
             gui.Label(513, 102, 100, 50,"MDNS" ,18,Color.black,TextAnchor.MiddleCenter);

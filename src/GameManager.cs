@@ -254,7 +254,7 @@ public partial class GameManager : MonoBehaviour
 	
 	public int opponentTeamIndex=1;
 	
-	string[] TempTeamName=new string[]{"INDIA","PAKISTAN","SOUTH AFRICA","SRI LANKA","NEW ZEALAND","ENGLAND","AUSTRALIA","BANGLADESH"};
+	string[] TeamNames=new string[]{"INDIA","PAKISTAN","SOUTH AFRICA","SRI LANKA","NEW ZEALAND","ENGLAND","AUSTRALIA","BANGLADESH"};
 	string[] TempGroundName=new string[]{"Eden Garden","Brabourne Stadium","VCA Stadium"};
 	 
 	//ScoreBoard - Image Set Values
@@ -872,7 +872,6 @@ public partial class GameManager : MonoBehaviour
 	//how many times you hit the shot
 	public int RewardCoins=0;
 	 
-	string[] FullTeamName=new string[]{"INDIA","PAKISTAN","SOUTH AFRICA","SRI LANKA","NEW ZEALAND","ENGLAND","AUSTRALIA","BANGLADESH"};
 	
 	public ArrayList Group_A = new ArrayList();
 	public ArrayList Group_B = new ArrayList();
