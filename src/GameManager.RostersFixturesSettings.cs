@@ -701,7 +701,7 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public void setSettingParameters()
         {
-            setX = -724;
+            settingsPanelX = -724;
             moveOut = -1;
         }
 
@@ -714,18 +714,18 @@ public partial class GameManager : MonoBehaviour {
     {
         if (moveOut == 1)
         {
-            setX += 100;
-            if (setX >= 0)
+            settingsPanelX += 100;
+            if (settingsPanelX >= 0)
             {
-                setX = 0;
+                settingsPanelX = 0;
             }
         }
         else if (moveOut == 0)
         {
-            setX -= 100;
-            if (setX <= -724)
+            settingsPanelX -= 100;
+            if (settingsPanelX <= -724)
             {
-                setX = -724;
+                settingsPanelX = -724;
                 moveOut = -1;
             }
         }

@@ -706,7 +706,7 @@ public partial class GameManager : MonoBehaviour
     public float x1,x2,x3,x4
 	;
 	
-	float setX = -723;			
+	float settingsPanelX = -723;			
 	public int moveOut = -1;	
 	
 	//BowlingScreen Variable
